@@ -1,0 +1,41 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+using Xamarin.Forms;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Presentation.View.UseCase;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
+{
+    public partial class CalcularPulsosFluxometroComando : ContentPage, PresenterBase<CalcularPulsosFluxometroComandoViewModel, Void, Void>
+    {
+        public CalcularPulsosFluxometroComando(CalcularPulsosFluxometroComandoViewModel calcularPulsosFluxometroComandoViewModel)
+        {
+            BindingContext = ModeloApresentacao = calcularPulsosFluxometroComandoViewModel;
+
+            InitializeComponent();
+        }
+
+        public CalcularPulsosFluxometroComandoViewModel ModeloApresentacao { get; }
+
+        public void Dispose() { }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ModeloApresentacao.TaskBtnVoltar();
+            return base.OnBackButtonPressed();
+        }
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+            => ModeloApresentacao.RunAsync(input, context, cancellationToken);
+
+        public Task<bool> Finish(Void result)
+            => ModeloApresentacao.Finish(result);
+
+        public Task<bool> FinishWithError(Exception exception)
+            => ModeloApresentacao.FinishWithError(exception);
+    }
+}

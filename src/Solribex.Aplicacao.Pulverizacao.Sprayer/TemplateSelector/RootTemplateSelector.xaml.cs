@@ -1,0 +1,37 @@
+using System;
+using Xamarin.Forms;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.TemplateSelector
+{
+    public class RootTemplateSelector : DataTemplateSelector
+    {
+
+        #region Atributos
+        public DataTemplate Operacao { get; set; }
+        public DataTemplate Configuracao { get; set; }
+        public DataTemplate Navegacao { get; set; }
+        #endregion
+
+        protected override DataTemplate OnSelectTemplate(object item, BindableObject container)
+        {
+            if (item is EnumTelaRoot root)
+            {
+                switch (root)
+                {
+                    case EnumTelaRoot.Configuracao:
+                        return Configuracao;
+
+                    case EnumTelaRoot.Operacao:
+                        return Operacao;
+
+                    case EnumTelaRoot.Navegacao:
+                        return Navegacao;
+                    default:
+                        throw new InvalidOperationException("Template não encontrado");
+                }
+            }
+            return Operacao;
+        }
+    }
+}

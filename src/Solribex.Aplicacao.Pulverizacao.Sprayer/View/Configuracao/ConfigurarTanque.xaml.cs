@@ -1,0 +1,47 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao.Comando;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
+{
+    public partial class ConfigurarTanque : PresenterBase<ConfigurarTanqueViewModel, Void, Void>
+    {
+        public ConfigurarTanque(ConfigurarTanqueViewModel viewModel)
+        {
+            BindingContext = ModeloApresentacao = viewModel;
+            InitializeComponent();
+        }
+
+        public ConfigurarTanqueViewModel ModeloApresentacao { get; }
+
+        public void Dispose()
+        {
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ModeloApresentacao.TaskBtnVoltar();
+            return base.OnBackButtonPressed();
+        }
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+        }
+
+        public Task<bool> Finish(Void result)
+        {
+            return ModeloApresentacao.Finish(result);
+        }
+
+        public Task<bool> FinishWithError(Exception exception)
+        {
+            return ModeloApresentacao.FinishWithError(exception);
+        }
+    }
+}

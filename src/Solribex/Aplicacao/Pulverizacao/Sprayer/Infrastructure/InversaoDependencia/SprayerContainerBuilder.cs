@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure;
+using Solribex.Infraestrutura.Dependency;
+using Solribex.Presentation.View.XamarinForms.DependencyInversion;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteH;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDependencia
+{
+    public class SprayerContainerBuilder : ImmutableContainerBuilder
+    {
+
+        public SprayerContainerBuilder() : base(GetBuilders())
+        {
+        }
+
+        private static IEnumerable<ContainerBuilder> GetBuilders()
+        {
+            yield return new XamarinFormsViewContainerBuilder(false);
+            yield return new ApresentacaoContainerBuilder();
+            yield return new SprayerCoreContainerBuilder();
+        }
+
+        private sealed class ApresentacaoContainerBuilder : ImmutableContainerBuilder
+        {
+            public ApresentacaoContainerBuilder() : base(GetContainerRegistrations().WithAbstractions()) {}
+
+            private static IEnumerable<ContainerRegistration> GetContainerRegistrations()
+            {
+                yield return CreateSingleton<Root>();
+                yield return CreateSingleton<ConteudoCentralConfiguracao> ();
+                yield return CreateSingleton<ConteudoCentralOperacao> ();
+                yield return CreateSingleton<ConteudoCentralNavegacao> ();
+                yield return CreateSingleton<ConteudoCentralNavegacao2> ();
+                yield return CreateSingleton<ConteudoCentralConfiguracaoIsoBus>();
+                yield return CreateSingleton<ConteudoCentralOperacaoIsoBus>();
+                yield return CreateSingleton<ConteudoCentralNavegacaoIsoBus>();
+                yield return CreateSingleton<ConteudoCentralRelatorio> ();
+                yield return CreateSingleton<ConteudoCentralConfiguracaoPonteH> ();
+                yield return CreateSingleton<ConteudoCentralOperacaoPonteH> ();
+                yield return CreateSingleton<ConteudoCentralNavegacaoPonteH> ();
+                yield return CreateSingleton<ConteudoCentralConfiguracaoTransistor> ();
+                yield return CreateSingleton<ConteudoCentralOperacaoTransistor> ();
+                yield return CreateSingleton<ConteudoCentralNavegacaoTransistor> ();
+                yield return CreateSingleton<CalcularPulsosFluxometroComando>();
+                yield return CreateSingleton<ConfiguracaoAvancadaDeControle>();
+                yield return CreateSingleton<ConfiguracaoAvancadaDeValvula>();
+                yield return CreateSingleton<ConfiguracaoDeEnderecoAtuador>();
+                yield return CreateSingleton<ConfiguracaoDeEnderecoDoComando>();
+                yield return CreateSingleton<ConfiguracaoDeInstalacao>();
+                yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressao>();
+                yield return CreateSingleton<ConfiguracaoSensorPressao>();
+                yield return CreateSingleton<ConfigurarBotoeiraDeTrabalho>();
+                yield return CreateSingleton<ConfigurarGuiaDeNavegacao>();
+                yield return CreateSingleton<ConfigurarProduto>();
+                yield return CreateSingleton<ConfigurarSecoes>();
+                yield return CreateSingleton<ConfigurarTanque>();
+                yield return CreateSingleton<View.Configuracao.ConfiguracaoGpsSprayer>();
+                yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStart>();
+                yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>();
+                yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>();
+                yield return CreateSingleton<DoseTeorica>();
+                yield return CreateSingleton<EncherTanque>();
+                yield return CreateSingleton<FaixaDeErroDoComando>();
+                yield return CreateSingleton<InerciaDoCorteDasSecoes>();
+                yield return CreateSingleton<InerciaDoCorteDeSecaoAtuador>();
+                yield return CreateSingleton<LarguraDasSecoes>();
+                yield return CreateSingleton<PulsosFluxometroDoComando>();
+                yield return CreateSingleton<AcionamentoManualDoComando>();
+                yield return CreateSingleton<EnderecoDaEletronica>();
+                yield return CreateSingleton<InformacaoDoGps>();
+                yield return CreateSingleton<InformacaoDoSistema>();
+                yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacao>();
+                yield return CreateSingleton<TesteDeCalibracaoDoComando>();
+                yield return CreateSingleton<NodoPulverizacao>();
+                yield return CreateSingleton<NodoTanquePulverizacao>();
+                yield return CreateSingleton<TelaControladores>().WithAbstractions();
+                yield return CreateSingleton<SeletorPulverizacaoTransistorApresentacao>().WithAbstractions();
+                yield return CreateSingleton<SeletorPulverizacaoIsoBusApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoNenhumApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoGuiaApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoTransistorComGuiaApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoIsoBusComGuiaApresentacao> ().WithAbstractions ();
+            }
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Login.Aplicacao.Login;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
+{
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool), Void>, LifecycleStep<(SessaoUsuario, bool), Void>, IDisposable, PresenterHandle
+    {
+        public Root(RootViewModel viewModel)
+        {
+            BindingContext = ModeloApresentacao = viewModel;
+            InitializeComponent();
+        }
+
+        public RootViewModel ModeloApresentacao { get; }
+
+        public void Dispose()
+        {
+        }
+
+        public async Task<Void> RunAsync((SessaoUsuario, bool) input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return await ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken).WithSync();
+        }
+
+        public Task<bool> Finish(Void result)
+        {
+            return ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).Finish(result);
+        }
+
+        public Task<bool> FinishWithError(Exception exception)
+        {
+            return ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).FinishWithError(exception);
+        }
+
+
+        protected override bool OnBackButtonPressed() => false;
+
+
+        private void TapConfiguracaoSistema(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.SistemaPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoGps(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.GpsPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoComando(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.ComandoPopUp).AtualizarPosicao((VisualElement)sender);
+            ((PopUpPosicionavel)ModeloApresentacao.ComandoAvancadoPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoTanque(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.ConfiguracaoTanquePopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapFrameTanque(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.OperacaoTanquePopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoRover(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.RoverPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoRTK(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.RtkPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoPiloto(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.PilotoPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+
+        private void TapConfiguracaoSecoes(object sender, EventArgs e)
+        {
+            ((PopUpPosicionavel)ModeloApresentacao.ControleDeSecaoPopUp).AtualizarPosicao((VisualElement)sender);
+        }
+    }
+}

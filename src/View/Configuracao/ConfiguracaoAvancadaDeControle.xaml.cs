@@ -1,0 +1,51 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ConfiguracaoAvancadaDeControle : ContentPage, PresenterBase<ConfiguracaoAvancadaDeControleViewModel, Void, Void>
+    {
+        public ConfiguracaoAvancadaDeControleViewModel ModeloApresentacao { get; }
+
+        string PresenterHandle.Title => base.Title;
+
+        public ConfiguracaoAvancadaDeControle(ConfiguracaoAvancadaDeControleViewModel configuracaoAvancadaDeControleViewModel)
+        {
+            BindingContext = ModeloApresentacao = configuracaoAvancadaDeControleViewModel;
+            InitializeComponent();
+        }
+
+        public void Dispose()
+        {
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ModeloApresentacao.TaskBtnVoltar();
+            return base.OnBackButtonPressed();
+        }
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        }
+
+        public Task<bool> Finish(Void result)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).Finish(result);
+        }
+
+        public Task<bool> FinishWithError(Exception exception)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).FinishWithError(exception);
+        }
+    }
+}

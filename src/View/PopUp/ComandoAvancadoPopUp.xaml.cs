@@ -1,0 +1,53 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.Forms;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
+{
+    public partial class ComandoAvancadoPopUp : PopUpPosicionavel, PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>, LifecycleStep<Void, Void>, IDisposable, PresenterHandle
+    {
+        public ComandoAvancadoPopUp(ComandoAvancadoPopUpViewModel viewModel)
+        {
+            BindingContext = ModeloApresentacao = viewModel;
+            InitializeComponent();
+        }
+
+        public ComandoAvancadoPopUpViewModel ModeloApresentacao { get; }
+
+        string PresenterHandle.Title => base.Title;
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken);
+        }
+
+        public Task<bool> Finish(Void result)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).Finish(result);
+        }
+
+        public Task<bool> FinishWithError(Exception exception)
+        {
+            return ((PresentationModelBase<Void, Void>)ModeloApresentacao).FinishWithError(exception);
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value).WithSync();
+            return true;
+        }
+        protected override bool OnBackgroundClicked()
+        {
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value).WithSync();
+            return true;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

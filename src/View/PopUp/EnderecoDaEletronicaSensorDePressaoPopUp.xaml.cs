@@ -1,0 +1,59 @@
+using System.Threading;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+using Xamarin.CommunityToolkit.Extensions;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class EnderecoDaEletronicaSensorDePressaoPopUp : PopUpPosicionavel, PresenterBase<EnderecoDaEletronicaSensorDePressaoPopUpViewModel, Void, Void>, LifecycleStep<Void, Void>, System.IDisposable, PresenterHandle
+    {
+        public EnderecoDaEletronicaSensorDePressaoPopUp(EnderecoDaEletronicaSensorDePressaoPopUpViewModel enderecoDaEletronicaSensorDePressaoPopUpViewModel)
+        {
+            BindingContext = ModeloApresentacao = enderecoDaEletronicaSensorDePressaoPopUpViewModel;
+
+            InitializeComponent();
+        }
+
+        public EnderecoDaEletronicaSensorDePressaoPopUpViewModel ModeloApresentacao { get; }
+
+        string PresenterHandle.Title => Title;
+
+        public Task<Void> RunAsync(Void input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        {
+            return ModeloApresentacao.RunAsync(input, context, cancellationToken);
+        }
+
+        public Task<bool> Finish(Void result)
+        {
+            return ModeloApresentacao.Finish(result);
+        }
+
+        public Task<bool> FinishWithError(System.Exception exception)
+        {
+            return ModeloApresentacao.FinishWithError(exception);
+        }
+
+        protected override bool OnBackButtonPressed()
+        {
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value).WithSync();
+
+            return true;
+        }
+
+        protected override bool OnBackgroundClicked()
+        {
+            ModeloApresentacao.VoltarComBackButtonPressAsync(Void.Value).WithSync();
+
+            return true;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}
