@@ -5,7 +5,7 @@ using Solribex.Framework.Infraestrutura;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Drawing.Application.Screens.SinglePrecision;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Presentation.View;

@@ -6,7 +6,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.IoC;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Presentation.View;

@@ -1966,6 +1966,36 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao {
             }
         }
         
+        internal static string RootNavegacaoBotaoNodoGps {
+            get {
+                return ResourceManager.GetString("RootNavegacaoBotaoNodoGps", resourceCulture);
+            }
+        }
+        
+        internal static string RootNavegacaoBotaoNodoPiloto {
+            get {
+                return ResourceManager.GetString("RootNavegacaoBotaoNodoPiloto", resourceCulture);
+            }
+        }
+        
+        internal static string RootNavegacaoBotaoNodoRover {
+            get {
+                return ResourceManager.GetString("RootNavegacaoBotaoNodoRover", resourceCulture);
+            }
+        }
+        
+        internal static string RootNavegacaoBotaoNodoRtk {
+            get {
+                return ResourceManager.GetString("RootNavegacaoBotaoNodoRtk", resourceCulture);
+            }
+        }
+        
+        internal static string RootNavegacaoBotaoNodoSistema {
+            get {
+                return ResourceManager.GetString("RootNavegacaoBotaoNodoSistema", resourceCulture);
+            }
+        }
+        
         internal static string RootNavegacaoTravar {
             get {
                 return ResourceManager.GetString("RootNavegacaoTravar", resourceCulture);

@@ -1,6 +1,6 @@
 using System;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
 using Xamarin.Forms;

@@ -16,7 +16,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Services.Estatisticas;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 

@@ -12,7 +12,7 @@ using Solribex.Presentation.View.Layout.XamarinForms;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using txt = Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao.ListaTextos;
+using txt = Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao.ListaTextos;
 using Rg.Plugins.Popup.Extensions;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;

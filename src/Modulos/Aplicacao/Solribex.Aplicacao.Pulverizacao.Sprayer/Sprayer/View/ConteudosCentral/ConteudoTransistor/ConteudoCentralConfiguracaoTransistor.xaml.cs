@@ -6,7 +6,7 @@ using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;

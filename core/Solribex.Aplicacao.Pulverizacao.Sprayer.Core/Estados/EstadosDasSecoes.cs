@@ -1,0 +1,8 @@
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados
+{
+    public enum EstadosDasSecoes
+    {
+        NaoSelecionada,
+        Selecionada
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the maker's layout library: an Image whose source is an embedded image id.
+using Xamarin.Forms;
+
+namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
+{
+    public class ImageSolribex : Image
+    {
+    }
+}
