@@ -1,8 +1,10 @@
-// Stand-in for Solribex.Presentation.View (the maker's framework): WithSync(), awaiting a task back on the caller's context.
+// Stand-in for the maker's framework: WithSync(), awaiting a task back on the caller's context. It lives in namespace Solribex:
+// ComandoPopUp finds it through `using Solribex;` alone, and GpsPopUp's TaskExtensions.WithSync(...) resolves to it (the
+// enclosing namespace wins over System.Threading.Tasks.TaskExtensions).
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
-namespace Solribex.Presentation.View
+namespace Solribex
 {
     public static class TaskExtensions
     {

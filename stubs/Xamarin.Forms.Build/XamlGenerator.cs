@@ -34,18 +34,27 @@ namespace Xamarin.Forms.Build
             var outputs = context.AdditionalTextsProvider
                 .Where(file => file.Path.EndsWith(".xaml", StringComparison.OrdinalIgnoreCase))
                 .Select((file, token) => Generate(file.Path, file.GetText(token)?.ToString()));
-            context.RegisterSourceOutput(outputs, (spc, output) =>
+            context.RegisterSourceOutput(outputs.Collect(), (spc, all) =>
             {
-                if (output.Error != null)
+                foreach (var output in all.Where(o => o.Error != null))
                     spc.ReportDiagnostic(Diagnostic.Create(InvalidXaml, Location.Create(output.Path, default, default), output.Path, output.Error));
-                else if (output.Source != null)
-                    spc.AddSource(output.HintName, SourceText.From(output.Source, Encoding.UTF8));
+                foreach (var sameClass in all.Where(o => o.Source != null).GroupBy(o => o.ClassName))
+                {
+                    var files = sameClass.OrderBy(o => o.Path, StringComparer.Ordinal).ToList();
+                    if (files.Count > 1)
+                        spc.ReportDiagnostic(Diagnostic.Create(SameClass, Location.Create(files[1].Path, default, default),
+                            sameClass.Key, string.Join(", ", files.Select(f => f.Path))));
+                    spc.AddSource(files[0].HintName, SourceText.From(files[0].Source, Encoding.UTF8));
+                }
             });
         }
 
+        static readonly DiagnosticDescriptor SameClass = new DiagnosticDescriptor("XFB002", "Two XAML files for one class",
+            "x:Class=\"{0}\" is declared by more than one XAML file in the build: {1}", "Xamarin.Forms.Build", DiagnosticSeverity.Error, isEnabledByDefault: true);
+
         sealed class Output : IEquatable<Output>
         {
-            public string Path, HintName, Source, Error;
+            public string Path, ClassName, HintName, Source, Error;
             public bool Equals(Output other) => other != null && Path == other.Path && HintName == other.HintName && Source == other.Source && Error == other.Error;
             public override bool Equals(object obj) => Equals(obj as Output);
             public override int GetHashCode() => (Path ?? "").GetHashCode() ^ (Source ?? "").GetHashCode();
@@ -93,7 +102,8 @@ namespace Xamarin.Forms.Build
             sb.AppendLine("    }");
             if (ns != null) sb.AppendLine("}");
 
-            output.HintName = fullName + "." + StableHash(path).ToString("x8") + ".xaml.g.cs";
+            output.ClassName = fullName;
+            output.HintName = fullName + ".xaml.g.cs";
             output.Source = sb.ToString();
             return output;
         }
@@ -138,12 +148,5 @@ namespace Xamarin.Forms.Build
             => XNamespaces.Select(ns => element.Attribute(XName.Get(name, ns))).FirstOrDefault(a => a != null);
 
         static string Identifier(string name) => SyntaxFacts.GetKeywordKind(name) != Microsoft.CodeAnalysis.CSharp.SyntaxKind.None ? "@" + name : name;
-
-        static uint StableHash(string text)
-        {
-            uint hash = 2166136261;
-            foreach (char c in text) hash = (hash ^ c) * 16777619;
-            return hash;
-        }
     }
 }

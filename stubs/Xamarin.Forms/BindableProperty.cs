@@ -81,7 +81,7 @@ namespace Xamarin.Forms
         /// <summary>Converts a value to this property's type (strings through the type's string form); throws when it can't.</summary>
         internal object Convert(object value)
         {
-            if (value == null || ReturnType.IsInstanceOfType(value)) return value;
+            if (value != null && ReturnType.IsInstanceOfType(value)) return value;
             return TypeConversion.ConvertTo(value, ReturnType, this);
         }
 

@@ -35,7 +35,7 @@ namespace Xamarin.Forms
         public static Task InvokeOnMainThreadAsync(Func<Task> funcTask) => funcTask();
         public static Task<T> InvokeOnMainThreadAsync<T>(Func<Task<T>> funcTask) => funcTask();
 
-        /// <summary>Calls back every interval (on a thread-pool timer) until the callback returns false.</summary>
+        /// <summary>Calls back every interval (on a thread-pool timer) until the callback returns false or throws.</summary>
         public static void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             Timer timer = null;
@@ -43,7 +43,12 @@ namespace Xamarin.Forms
             {
                 bool again;
                 try { again = callback(); }
-                catch { again = false; }
+                catch (Exception e)
+                {
+                    // a platform would crash the app; here the timer stops and says why
+                    Console.Error.WriteLine($"Device.StartTimer: the callback failed and the timer stopped: {e}");
+                    again = false;
+                }
                 if (again) return;
                 lock (timers) timers.Remove(timer);
                 timer.Dispose();

@@ -29,6 +29,7 @@ namespace Xamarin.Forms
             [typeof(ImageSource)] = s => string.IsNullOrWhiteSpace(s) ? null : ImageSource.FromFile(s.Trim()),
             [typeof(TimeSpan)] = s => TimeSpan.Parse(s, CultureInfo.InvariantCulture),
             [typeof(Uri)] = s => new Uri(s, UriKind.RelativeOrAbsolute),
+            [typeof(IList<string>)] = s => s.Split(new[] { ',', ' ', '\t', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
             [typeof(Size)] = s => { var n = Rectangle.Numbers(s, typeof(Size), 2); return new Size(n[0], n[1]); },
         };
 

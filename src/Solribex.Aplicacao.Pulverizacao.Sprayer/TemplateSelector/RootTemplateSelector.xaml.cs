@@ -1,10 +1,11 @@
 using System;
+using System.Globalization;
 using Xamarin.Forms;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.TemplateSelector
 {
-    public class RootTemplateSelector : DataTemplateSelector
+    public class RootTemplateSelector : DataTemplateSelector, IValueConverter
     {
 
         #region Atributos
@@ -33,5 +34,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.TemplateSelector
             }
             return Operacao;
         }
+
+        // O Root usa o seletor como conversor: a tela escolhida vira o conteúdo central.
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture) => SelectTemplate(value, null)?.CreateContent();
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => throw new NotSupportedException();
     }
 }

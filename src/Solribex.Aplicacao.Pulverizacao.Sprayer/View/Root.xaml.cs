@@ -1,6 +1,5 @@
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
-using Solribex.Core.Presentation;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
@@ -8,8 +7,8 @@ using Xamarin.Forms;
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
     public partial class Root : ContentPage,
-        PresenterBase<RootViewModel, (SessaoUsuario, bool), Void>,
-        LifecycleStep<(SessaoUsuario, bool), Void>,
+        PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>,
+        LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>,
         System.IDisposable,
         PresenterHandle
     {

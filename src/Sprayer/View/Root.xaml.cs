@@ -11,7 +11,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario, bool), Void>, LifecycleStep<(SessaoUsuario, bool), Void>, IDisposable, PresenterHandle
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>, IDisposable, PresenterHandle
     {
         public Root(RootViewModel viewModel)
         {
@@ -21,11 +21,19 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 
         public RootViewModel ModeloApresentacao { get; }
 
+        /// <summary>Formato do id das imagens embutidas: string.Format(Root.ImagePrefix, "x.png").</summary>
+        public const string ImagePrefix = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.{0}";
+
+        private void OnEditorChanged(object sender, TextChangedEventArgs e)
+        {
+            ModeloApresentacao.Caminho = e.NewTextValue;
+        }
+
         public void Dispose()
         {
         }
 
-        public async Task<Void> RunAsync((SessaoUsuario, bool) input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
+        public async Task<Void> RunAsync((SessaoUsuario SessaoUsuario, bool Simulacao) input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
         {
             return await ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken).WithSync();
         }

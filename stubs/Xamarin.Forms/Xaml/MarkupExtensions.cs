@@ -11,10 +11,11 @@ namespace Xamarin.Forms.Xaml
 {
     [Flags] public enum XamlCompilationOptions { Skip = 1 << 0, Compile = 1 << 1 }
 
-    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class, Inherited = false)]
+    // AllowMultiple: the pieces of one partial class (A.xaml.cs, A.2.xaml.cs) may each carry it; XAML is never compiled here.
+    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class XamlCompilationAttribute : Attribute
     {
-        public XamlCompilationAttribute(XamlCompilationOptions xamlCompilationOptions) => XamlCompilationOptions = xamlCompilationOptions;
+        public XamlCompilationAttribute(XamlCompilationOptions compilationOptions) => XamlCompilationOptions = compilationOptions;
         public XamlCompilationOptions XamlCompilationOptions { get; set; }
     }
 

@@ -304,8 +304,9 @@ namespace Xamarin.Forms.Xaml
             foreach (var child in children)
             {
                 var value = ValueOf(child, instance, member);
-                bool assignable = value == null || value is BindingBase || value is DynamicResource || member.Type.IsInstanceOfType(value);
-                var current = assignable && member.CanSet || !member.CanGet ? null : member.Get(instance);
+                bool assignable = value == null || member.Type.IsInstanceOfType(value) || member.Bindable != null && (value is BindingBase || value is DynamicResource);
+                // several elements (e.g. a keyed resource and a <ResourceDictionary/>) all go into the collection the property holds
+                var current = assignable && member.CanSet && children.Count == 1 || !member.CanGet ? null : member.Get(instance);
                 if (current != null && IsCollection(current.GetType())) AddToCollection(current, child, value);
                 else Assign(instance, member, value, child);
             }
@@ -366,7 +367,7 @@ namespace Xamarin.Forms.Xaml
                     case BindingBase binding when member.Bindable != null && !typeof(BindingBase).IsAssignableFrom(member.Type):
                         ((BindableObject)instance).SetBinding(member.Bindable, binding);
                         return;
-                    case DynamicResource dynamic when member.Bindable != null && member.Type != typeof(object):
+                    case DynamicResource dynamic when member.Bindable != null:
                         ((BindableObject)instance).SetDynamicResource(member.Bindable, dynamic.Key);
                         return;
                     case DynamicResource dynamic when member.Bindable == null && member.Type != typeof(object):
@@ -678,6 +679,6 @@ namespace Xamarin.Forms.Xaml
         static Exception Inner(Exception e) => e is TargetInvocationException t && t.InnerException != null ? Inner(t.InnerException) : e;
 
         XamlParseException Error(string message, IXmlLineInfo line, Exception inner = null)
-            => new XamlParseException($"{className}: {message}", line, inner);
+            => new XamlParseException(className == null ? message : $"{className}: {message}", line, inner);
     }
 }

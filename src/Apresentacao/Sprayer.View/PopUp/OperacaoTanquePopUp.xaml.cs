@@ -8,7 +8,6 @@ using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
-using Solribex.Presentation.View.Components.Popup;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp

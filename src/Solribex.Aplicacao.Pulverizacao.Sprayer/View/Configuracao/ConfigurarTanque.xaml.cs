@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao.Comando;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms.Xaml;

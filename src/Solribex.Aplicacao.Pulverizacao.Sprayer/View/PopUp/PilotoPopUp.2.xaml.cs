@@ -10,6 +10,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
 {
     public partial class PilotoPopUp : PopUpPosicionavel
     {
+        private PilotoPopUp TelaPilotoPopUp;
+
         private static readonly Color CorEscura = new Color(0.19607843458652496, 0.19607843458652496, 0.19607843458652496, 1);
 
         private void InitializeComponent()

@@ -1,9 +1,7 @@
 using System;
 using System.Threading;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Components.Pontters;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Layout.XamarinForms;
-using Solribex.Presentation.View.Resources;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

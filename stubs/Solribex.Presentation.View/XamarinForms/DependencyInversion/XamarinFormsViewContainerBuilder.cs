@@ -4,7 +4,7 @@ using Solribex.Infraestrutura.Dependency;
 
 namespace Solribex.Presentation.View.XamarinForms.DependencyInversion
 {
-    /// <summary>Registers NavigationController (singleton), the open generic Factory&lt;&gt; and MessageDialog.</summary>
+    /// <summary>Registers NavigationController (singleton; the popup-aware PopupNavigationController), the open generic Factory&lt;&gt; and MessageDialog.</summary>
     public class XamarinFormsViewContainerBuilder : ImmutableContainerBuilder
     {
         /// <param name="modal">
@@ -18,12 +18,12 @@ namespace Solribex.Presentation.View.XamarinForms.DependencyInversion
 
         private static IEnumerable<ContainerRegistration> GetRegistrations(bool modal)
         {
-            yield return modal ? CreateSingleton<ModalNavigationController>().WithAbstractions() : CreateSingleton<NavigationController>();
+            yield return modal ? CreateSingleton<ModalNavigationController>().WithAbstractions() : CreateSingleton<PopupNavigationController>().WithAbstractions();
             yield return CreateSingleton(typeof(Factory<>));
             yield return CreateSingleton<MessageDialog>();
         }
 
-        private sealed class ModalNavigationController : NavigationController
+        private sealed class ModalNavigationController : PopupNavigationController
         {
             public ModalNavigationController()
                 : base(true)

@@ -10,7 +10,7 @@ using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
-    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario usuarioLogado, bool isCadastrado), Void>, LifecycleStep<(SessaoUsuario usuarioLogado, bool isCadastrado), Void>, IDisposable, PresenterHandle
+    public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>, IDisposable, PresenterHandle
     {
     }
 }

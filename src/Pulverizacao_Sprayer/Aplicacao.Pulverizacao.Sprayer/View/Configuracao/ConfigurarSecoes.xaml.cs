@@ -11,6 +11,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
 {
     public partial class ConfigurarSecoes : ContentPage, PresenterBase<ConfigurarSecoesViewModel, Void, Void>, LifecycleStep<Void, Void>, System.IDisposable, PresenterHandle
     {
+        private ConfigurarSecoes TelaConfigurarSecoes;
+        private ProportionalFrame FrameAviso;
+
         private void InitializeComponent()
         {
             var corTexto = Color.FromHex("#323232");

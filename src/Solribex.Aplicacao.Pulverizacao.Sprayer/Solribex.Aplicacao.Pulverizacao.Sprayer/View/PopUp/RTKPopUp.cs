@@ -1,6 +1,5 @@
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.Components.XamarinForms.PopUp;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Solribex.Aplicacao.Login.Aplicacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
-using Solribex.Presentation.View.Component.UIModel.Figma;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

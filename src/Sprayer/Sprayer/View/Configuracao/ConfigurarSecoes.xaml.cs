@@ -5,8 +5,6 @@ using Xamarin.Forms.Xaml;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Solribex.Presentation.View.Ext;
-using Solribex.Presentation.View.Trash;
 using Solribex.Presentation.View;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao

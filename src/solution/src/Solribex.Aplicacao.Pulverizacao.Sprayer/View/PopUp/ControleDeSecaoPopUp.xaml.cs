@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.ViewModel;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 

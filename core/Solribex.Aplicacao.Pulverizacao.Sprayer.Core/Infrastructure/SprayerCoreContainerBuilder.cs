@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Infraestrutura.Dependency;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
+{
+    /// <summary>Os modelos de apresentação do Sprayer.</summary>
+    public class SprayerCoreContainerBuilder : ImmutableContainerBuilder
+    {
+        public SprayerCoreContainerBuilder() : base(GetContainerRegistrations())
+        {
+        }
+
+        private static IEnumerable<ContainerRegistration> GetContainerRegistrations()
+        {
+            yield return CreateSingleton<RootViewModel>();
+            yield return CreateSingleton<Tanque>();
+            yield return CreateSingleton<ConfiguracaoPulverizador>();
+            yield return CreateSingleton<ConfigurarTanqueViewModel>();
+            yield return CreateSingleton<EncherTanqueViewModel>();
+            yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStartViewModel>();
+            yield return CreateSingleton<AvisoVelocidadeViewModel>();
+            yield return CreateSingleton<DistanciaEntreGpsEaAplicacaoViewModel>();
+            yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentralViewModel>();
+            yield return CreateSingleton<InerciaDoCorteDasSecoesViewModel>();
+            yield return CreateSingleton<InerciaDoCorteDeSecaoAtuadorViewModel>();
+            yield return CreateSingleton<ConfigurarGuiaDeNavegacaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoGpsSprayerViewModel>();
+            yield return CreateSingleton<ConfigurarProdutoViewModel>();
+            yield return CreateSingleton<LarguraDasSecoesViewModel>();
+            yield return CreateSingleton<ConfigurarSecoesViewModel>();
+            yield return CreateSingleton<PilotoPopUpViewModel>();
+            yield return CreateSingleton<SistemaPopUpViewModel>();
+            yield return CreateSingleton<GpsPopUpViewModel>();
+            yield return CreateSingleton<ComandoPopUpViewModel>();
+            yield return CreateSingleton<ComandoAvancadoPopUpViewModel>();
+            yield return CreateSingleton<SensorDePressaoPopUpViewModel>();
+            yield return CreateSingleton<ControleDeSecaoPopUpViewModel>();
+            yield return CreateSingleton<ConfiguracaoTanquePopUpViewModel>();
+            yield return CreateSingleton<OperacaoTanquePopUpViewModel>();
+            yield return CreateSingleton<RoverPopUpViewModel>();
+            yield return CreateSingleton<RTKPopUpViewModel>();
+        }
+    }
+}

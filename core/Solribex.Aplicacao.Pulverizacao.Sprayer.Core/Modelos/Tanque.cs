@@ -1,0 +1,24 @@
+using PropertyChanged;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
+{
+    /// <summary>
+    /// O tanque do pulverizador: um só no aplicativo (singleton). A capacidade e o nível de alarme vêm de
+    /// ConfigurarTanque; a quantidade presente vem de EncherTanque; os popups do tanque e as telas de operação mostram estes valores.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class Tanque
+    {
+        /// <summary>Capacidade do tanque (litros).</summary>
+        public double Capacidade { get; set; } = 2000;
+
+        /// <summary>Nível de alarme.</summary>
+        public double NivelAlarme { get; set; } = 15;
+
+        /// <summary>Quantidade presente no tanque (litros).</summary>
+        public double Quantidade { get; set; }
+
+        /// <summary>Quanto do tanque está cheio, de 0 a 100.</summary>
+        public double Percentual => Capacidade > 0 ? System.Math.Min(100, 100 * Quantidade / Capacidade) : 0;
+    }
+}

@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
+{
+    /// <summary>O GPS do veículo: tipo de antena, porta serial e baudrate, escolhidos em listas.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConfiguracaoGpsSprayerViewModel : ConfiguracaoViewModelBase
+    {
+        private readonly ConfiguracaoPulverizador configuracao;
+
+        public ConfiguracaoGpsSprayerViewModel(ConfiguracaoPulverizador configuracao)
+        {
+            this.configuracao = configuracao;
+            Carregar();
+        }
+
+        /// <summary>Os tipos de antena (a tela os lista sob este nome).</summary>
+        public IReadOnlyList<string> ListaTipoSimulacao { get; } = new[] { "GPS", "GPS RTK", "Simulador" };
+
+        public string TipoAntenaSelecionado { get; set; }
+
+        /// <summary>As portas seriais do tablet.</summary>
+        public IReadOnlyList<string> PortasSeriaisDetectadas { get; } = new[] { "COM1", "COM2", "COM3", "COM4" };
+
+        public string ParametroNomeDaPortaSerial { get; set; }
+
+        public IReadOnlyList<int> ListaBaudratePadrao { get; } = new[] { 4800, 9600, 19200, 38400, 57600, 115200 };
+
+        public int BaundrateSelecionado { get; set; }
+
+        /// <summary>O endereço (ID) da antena: a tela o mostra desabilitado.</summary>
+        public object TipoSimulacaoType { get; set; }
+
+        protected override void Carregar()
+        {
+            TipoAntenaSelecionado = configuracao.GpsTipoAntena;
+            ParametroNomeDaPortaSerial = configuracao.GpsPortaSerial;
+            BaundrateSelecionado = configuracao.GpsBaudrate;
+        }
+
+        protected override Task<bool> Gravar()
+        {
+            configuracao.GpsTipoAntena = TipoAntenaSelecionado;
+            configuracao.GpsPortaSerial = ParametroNomeDaPortaSerial;
+            configuracao.GpsBaudrate = BaundrateSelecionado;
+            return Task.FromResult(true);
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
+{
+    /// <summary>O produto: nome, quantidade de seções e de bicos, vazão mínima; "Configurar" do tanque abre ConfigurarTanque e o da seção, ConfigurarSecoes.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConfigurarProdutoViewModel : ConfiguracaoViewModelBase
+    {
+        private readonly ConfiguracaoPulverizador configuracao;
+
+        public ConfigurarProdutoViewModel(ConfiguracaoPulverizador configuracao,
+            Factory<PresenterBase<ConfigurarTanqueViewModel, Void, Void>> fabricaConfigurarTanque,
+            Factory<PresenterBase<ConfigurarSecoesViewModel, Void, Void>> fabricaConfigurarSecoes)
+        {
+            this.configuracao = configuracao;
+            BtnConfigurarTanque = new SynchronizedCommand(() => Abrir(fabricaConfigurarTanque.Create()), SynchronizationBehavior.Ignore, true);
+            BtnConfigurarSecoes = new SynchronizedCommand(() => Abrir(fabricaConfigurarSecoes.Create()), SynchronizationBehavior.Ignore, true);
+            Carregar();
+        }
+
+        public string NomeDoProduto { get; set; }
+
+        public double QuantidadeDeSecoes { get; set; }
+
+        public double QuantidadeDeBicos { get; set; }
+
+        public double VazaoMinima { get; set; }
+
+        public SynchronizedCommand BtnConfigurarTanque { get; }
+
+        public SynchronizedCommand BtnConfigurarSecoes { get; }
+
+        /// <summary>Abre a tela <paramref name="tela"/> sobre esta e espera que ela saia.</summary>
+        protected Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela) =>
+            Executar(() => Context.NavigationController.PushAsync(tela));
+
+        protected override void Carregar()
+        {
+            NomeDoProduto = configuracao.NomeDoProduto;
+            QuantidadeDeSecoes = configuracao.QuantidadeDeSecoes;
+            QuantidadeDeBicos = configuracao.QuantidadeDeBicos;
+            VazaoMinima = configuracao.VazaoMinima;
+        }
+
+        protected override Task<bool> Gravar()
+        {
+            configuracao.NomeDoProduto = NomeDoProduto;
+            configuracao.QuantidadeDeSecoes = QuantidadeDeSecoes;
+            configuracao.QuantidadeDeBicos = QuantidadeDeBicos;
+            configuracao.VazaoMinima = VazaoMinima;
+            return Task.FromResult(true);
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
+{
+    /// <summary>
+    /// A configuração das seções: cada "Configurar" abre sua tela (largura das seções, distância entre o GPS e a
+    /// aplicação, inércia do corte de seção, deslocamento da seção central, este só com a caixa marcada); o botão tocado
+    /// fica Pressionado enquanto a tela está aberta. Confirmar grava a caixa "Deslocamento da seção central".
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConfigurarSecoesViewModel : ConfiguracaoViewModelBase
+    {
+        private readonly ConfiguracaoPulverizador configuracao;
+
+        public ConfigurarSecoesViewModel(ConfiguracaoPulverizador configuracao,
+            Factory<PresenterBase<LarguraDasSecoesViewModel, Void, Void>> fabricaLarguraDasSecoes,
+            Factory<PresenterBase<DistanciaEntreGpsEaAplicacaoViewModel, Void, Void>> fabricaDistanciaEntreGpsEaAplicacao,
+            Factory<PresenterBase<InerciaDoCorteDasSecoesViewModel, Void, Void>> fabricaInerciaDoCorteDasSecoes,
+            Factory<PresenterBase<DistanciaEntreGpsEaSecaoCentralViewModel, Void, Void>> fabricaDistanciaEntreGpsEaSecaoCentral)
+        {
+            this.configuracao = configuracao;
+            BtnLarguraDasSecoes = Comando(() => Abrir(fabricaLarguraDasSecoes.Create(), e => EstadoBtnLarguraDasSecoes = e));
+            BtnDistanciaEntreOGpsEAAplicacao = Comando(() => Abrir(fabricaDistanciaEntreGpsEaAplicacao.Create(), e => EstadoBtnDistanciaEntreOGpsEAAplicacao = e));
+            BtnInerciaDoCorteDeSecao = Comando(() => Abrir(fabricaInerciaDoCorteDasSecoes.Create(), e => EstadoBtnInerciaDoCoroteDeSecao = e));
+            BtnDeslocamentoDaSecaoCentral = Comando(() => Abrir(fabricaDistanciaEntreGpsEaSecaoCentral.Create(), e => EstadoBtnDeslocamentoDaSecaoCentral = e));
+            Carregar();
+        }
+
+        /// <summary>A caixa "Deslocamento da seção central"; habilita o seu botão Configurar.</summary>
+        public bool CheckBoxDeslocamentoSecaoCentral { get; set; }
+
+        public EstadosDoBotao EstadoBtnLarguraDasSecoes { get; private set; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstadoBtnDistanciaEntreOGpsEAAplicacao { get; private set; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstadoBtnInerciaDoCoroteDeSecao { get; private set; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstadoBtnDeslocamentoDaSecaoCentral { get; private set; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnLarguraDasSecoes { get; }
+        public SynchronizedCommand BtnDistanciaEntreOGpsEAAplicacao { get; }
+        public SynchronizedCommand BtnInerciaDoCorteDeSecao { get; }
+        public SynchronizedCommand BtnDeslocamentoDaSecaoCentral { get; }
+
+        protected override void Carregar() => CheckBoxDeslocamentoSecaoCentral = configuracao.DeslocamentoSecaoCentral;
+
+        protected override Task<bool> Gravar()
+        {
+            configuracao.DeslocamentoSecaoCentral = CheckBoxDeslocamentoSecaoCentral;
+            return Task.FromResult(true);
+        }
+
+        private static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
+
+        private Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela, System.Action<EstadosDoBotao> estado) => Executar(async () =>
+        {
+            estado(EstadosDoBotao.Pressionado);
+            try
+            {
+                await Context.NavigationController.PushAsync(tela).ConfigureAwait(true);
+            }
+            finally
+            {
+                estado(EstadosDoBotao.Normal);
+            }
+        });
+    }
+}

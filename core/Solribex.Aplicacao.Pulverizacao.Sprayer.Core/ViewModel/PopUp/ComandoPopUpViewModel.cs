@@ -1,0 +1,49 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Login.Aplicacao.Login;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
+{
+    /// <summary>
+    /// O menu do nodo "Comando" (comando de válvulas) na configuração: teste de calibração, pulsos do fluxômetro, o
+    /// submenu do sensor de pressão, acionamento manual e o submenu de configuração avançada. Roda com a sessão do usuário.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ComandoPopUpViewModel : ModeloApresentacaoPopUp<SessaoUsuario>
+    {
+        public ComandoPopUpViewModel(Factory<PresenterBase<SensorDePressaoPopUpViewModel, Void, Void>> fabricaSensorDePressaoPopUp,
+                                     Factory<PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>> fabricaComandoAvancadoPopUp)
+        {
+            // TODO(issue 7): abrir TesteDeCalibracaoDoComando.
+            BtnTesteDeCalibracao = CriarComando(estado => EstadoTesteDeCalibracao = estado, () => Task.CompletedTask);
+            // TODO(issue 6): abrir PulsosFluxometroDoComando.
+            BtnPulsosDoFluxometro = CriarComando(estado => EstadoPulsosDoFluxometro = estado, () => Task.CompletedTask);
+            BtnPopUpSensorDePressao = CriarComando(estado => EstadoSensorDePressao = estado, () => AbrirPopUpAsync(fabricaSensorDePressaoPopUp));
+            // TODO(issue 7): abrir AcionamentoManualDoComando.
+            BtnAcionamentoManual = CriarComando(estado => EstadoAcionamentoManual = estado, () => Task.CompletedTask);
+            BtnPopUpComandoAvancado = CriarComando(estado => EstadoConfiguracaoAvancada = estado, () => AbrirPopUpAsync(fabricaComandoAvancadoPopUp));
+        }
+
+        /// <summary>O usuário da sessão com que o menu foi aberto.</summary>
+        public SessaoUsuario SessaoUsuario => Input;
+
+        public EstadosDoBotao EstadoTesteDeCalibracao { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoPulsosDoFluxometro { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoSensorDePressao { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoAcionamentoManual { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoConfiguracaoAvancada { get; private set; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnTesteDeCalibracao { get; }
+        public SynchronizedCommand BtnPulsosDoFluxometro { get; }
+        public SynchronizedCommand BtnPopUpSensorDePressao { get; }
+        public SynchronizedCommand BtnAcionamentoManual { get; }
+        public SynchronizedCommand BtnPopUpComandoAvancado { get; }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Presentation.View;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
+{
+    /// <summary>O menu do nodo "Seções" na configuração: inércia no corte de seção e endereço da eletrônica.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ControleDeSecaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
+    {
+        public ControleDeSecaoPopUpViewModel()
+        {
+            // TODO(issue 5): abrir InerciaDoCorteDasSecoes.
+            BtnInerciaDoCorteDeSecao = CriarComando(estado => EstadoInerciaNoCorteDeSecao = estado, () => Task.CompletedTask);
+            // TODO(issue 7): abrir EnderecoDaEletronica.
+            BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => Task.CompletedTask);
+        }
+
+        public EstadosDoBotao EstadoInerciaNoCorteDeSecao { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoEndereco { get; private set; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnInerciaDoCorteDeSecao { get; }
+        public SynchronizedCommand BtnEndereco { get; }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Presentation.View;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
+{
+    /// <summary>O menu do nodo "Sistema" na configuração: configuração de instalação, velocidade de simulação e informação.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class SistemaPopUpViewModel : ModeloApresentacaoPopUp<Void>
+    {
+        public SistemaPopUpViewModel()
+        {
+            // TODO(issue 6): abrir ConfiguracaoDeInstalacao.
+            BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => Task.CompletedTask);
+            // TODO(issue 5): abrir ConfigurarVelocidadeSimulacaoStart.
+            BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => Task.CompletedTask);
+            // TODO(issue 7): abrir InformacaoDoSistema.
+            BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
+        }
+
+        public EstadosDoBotao EstadoConfiguracao { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoVelocidadeSimulacao { get; private set; } = EstadosDoBotao.Normal;
+
+        public EstadosDoBotao EstadoInformacao { get; private set; } = EstadosDoBotao.Normal;
+
+        public SynchronizedCommand BtnConfiguracaoDeInstalacao { get; }
+        public SynchronizedCommand BtnVelocidadeDeSimulacao { get; }
+        public SynchronizedCommand BtnInformacao { get; }
+    }
+}

@@ -1,0 +1,39 @@
+// The host's part and no more: starts App on the stand-in platform (no renderer), prints what the current page
+// shows as an indented tree, and reads simple lines from standard input:
+//   toque <nome ou texto>    tap an element (toque2: double tap)
+//   digite <nome> <texto>    type text into an entry
+//   fundo                    tap outside the popup on top
+//   voltar                   the back button
+// End of input ends it.
+using System;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Xamarin.Forms;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            Console.OutputEncoding = Encoding.UTF8;
+            SynchronizationContext.SetSynchronizationContext(null);
+            var app = new App(args.FirstOrDefault() ?? "operador", args.Contains("--simulacao"));
+            bool encerrado = false;
+            app.QuitRequested += (s, e) => encerrado = true;
+            app.SendStart();
+            Console.Write(Tela.Imprimir(app));
+            string linha;
+            while (!encerrado && (linha = Console.ReadLine()) != null)
+            {
+                Console.WriteLine("> " + linha);
+                Console.WriteLine(Tela.Executar(app, linha.Trim()));
+                if (encerrado) break;
+                Console.Write(Tela.Imprimir(app));
+            }
+            Console.WriteLine(encerrado ? "(aplicativo encerrado)" : "(fim da entrada)");
+            return 0;
+        }
+    }
+}

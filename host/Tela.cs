@@ -1,0 +1,105 @@
+// Prints a page (and the popups on top of it) as text, and runs the host's commands on it.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Forms;
+using Visao = Xamarin.Forms.View;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
+{
+    public static class Tela
+    {
+        public static Page PaginaAtual(Application app)
+        {
+            Page pagina = app.MainPage;
+            if (pagina?.Navigation.ModalStack.Count > 0) pagina = pagina.Navigation.ModalStack.Last();
+            while (pagina is NavigationPage navegacao) pagina = navegacao.CurrentPage;
+            return pagina;
+        }
+
+        /// <summary>The page on top: the last popup, else the current page.</summary>
+        public static Page Topo(Application app) => Popups(app).LastOrDefault() ?? PaginaAtual(app);
+
+        static IEnumerable<Page> Popups(Application app) => PopupNavigation.Instance.PopupStack;
+
+        public static string Imprimir(Application app)
+        {
+            var texto = new StringBuilder();
+            Escrever(texto, PaginaAtual(app), 0);
+            foreach (var popup in Popups(app))
+            {
+                texto.AppendLine("── popup ──");
+                Escrever(texto, popup, 0);
+            }
+            return texto.ToString();
+        }
+
+        public static string Executar(Application app, string linha)
+        {
+            var partes = linha.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (partes.Length == 0) return "";
+            var topo = Topo(app);
+            switch (partes[0])
+            {
+                case "toque":
+                case "toque2":
+                    var alvo = Achar(topo, string.Join(" ", partes.Skip(1)));
+                    if (alvo == null) return "não achei: " + string.Join(" ", partes.Skip(1));
+                    int toques = partes[0] == "toque2" ? 2 : 1;
+                    for (var e = alvo; e != null; e = e.Parent as Visao)
+                    {
+                        if (e is Button botao) { botao.SendClicked(); return "ok"; }
+                        if (e.SendTap(toques)) return "ok";
+                    }
+                    return "nada a tocar em " + Nome(alvo);
+                case "digite" when partes.Length == 3:
+                    if (Achar(topo, partes[1]) is InputView entrada) { entrada.Text = partes[2]; return "ok"; }
+                    return "não achei a entrada " + partes[1];
+                case "fundo":
+                    if (topo is not PopupPage popup) return "não há popup";
+                    _ = popup.SendBackgroundClick();
+                    return "ok";
+                case "voltar":
+                    if (!topo.SendBackButtonPressed()) topo.Navigation.PopAsync();
+                    return "ok";
+                default:
+                    return "comandos: toque <nome|texto>, toque2 <nome|texto>, digite <nome> <texto>, fundo, voltar";
+            }
+        }
+
+        static Visao Achar(Element raiz, string chave) =>
+            raiz.Descendants().OfType<Visao>().Where(v => v.IsVisible).FirstOrDefault(v => v.StyleId == chave || Texto(v) == chave);
+
+        static string Nome(Element e) => e.GetType().Name + (string.IsNullOrEmpty(e.StyleId) ? "" : " #" + e.StyleId);
+
+        static string Texto(Element e) => e switch
+        {
+            Label l when l.FormattedText != null => string.Concat(l.FormattedText.Spans.Select(s => s.Text)),
+            Label l => l.Text,
+            Button b => b.Text,
+            InputView i => i.Text,
+            _ => null
+        };
+
+        static void Escrever(StringBuilder texto, Element e, int nivel)
+        {
+            if (e == null || (e is VisualElement v && !v.IsVisible)) return;
+            texto.Append(' ', nivel * 2).Append(Nome(e));
+            if (e is Page p && !string.IsNullOrEmpty(p.Title)) texto.Append(" \"").Append(p.Title).Append('"');
+            var t = Texto(e);
+            if (!string.IsNullOrEmpty(t)) texto.Append(" \"").Append(t).Append('"');
+            if (e is Image img && img.Source != null) texto.Append(" [").Append(img.Source).Append(']');
+            if (e is VisualElement ve)
+            {
+                if (ve.BackgroundColor != Color.Default) texto.Append(" fundo=").Append(ve.BackgroundColor.ToHex());
+                if (!ve.IsEnabled) texto.Append(" (desabilitado)");
+            }
+            if (e is Visao view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) texto.Append(" (tocável)");
+            texto.AppendLine();
+            foreach (var filho in e.LogicalChildren) Escrever(texto, filho, nivel + 1);
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System.Linq;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Presentation.View.Components.XamarinForms;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    public class RootTests
+    {
+        [Fact]
+        public void OAplicativoMostraORootDaSessao()
+        {
+            var (app, root) = Iniciar();
+            Assert.Same(root, ((NavigationPage)app.MainPage).CurrentPage);
+            Assert.Equal("maria", root.ModeloApresentacao.SessaoUsuario.NomeUsuario);
+            Assert.Equal("Operação", root.Title);
+            Assert.IsType<EditorSemEnter>(Centro(root).Content);
+        }
+
+        [Theory]
+        [InlineData("bntTelaConfiguracao", EnumTelaRoot.Configuracao, "Configuração", "engrenagem_chumbo.png")]
+        [InlineData("btnNavegacao", EnumTelaRoot.Navegacao, "Navegação", "icone_navegacao_chumbo.png")]
+        [InlineData("btnTelaOperacao", EnumTelaRoot.Operacao, "Operação", "operario_chumbo.png")]
+        public void ABarraEsquerdaTrocaOCentroEAsImagens(string botao, EnumTelaRoot tela, string titulo, string imagem)
+        {
+            var (_, root) = Iniciar();
+            if (tela == EnumTelaRoot.Operacao) Tocar(root, "btnNavegacao");
+            Tocar(root, botao);
+
+            Assert.Equal(tela, root.ModeloApresentacao.CaminhoCompleto);
+            Assert.Equal(titulo, root.Title);
+            Assert.EndsWith(imagem, ((ResourceImageSource)Imagem(root, botao).Source).ResourceId);
+            var outro = botao == "btnNavegacao" ? "bntTelaConfiguracao" : "btnNavegacao";
+            Assert.EndsWith("branc" + (outro == "btnNavegacao" ? "o.png" : "a.png"), ((ResourceImageSource)Imagem(root, outro).Source).ResourceId);
+            var conteudo = Centro(root).Content;
+            Assert.Equal(tela == EnumTelaRoot.Navegacao, conteudo is Frame);
+            Assert.Equal(tela == EnumTelaRoot.Configuracao, conteudo.GetType() == typeof(Xamarin.Forms.Entry));
+        }
+
+        [Fact]
+        public void UmToqueNoAtuadorOLigaEOutroODesliga()
+        {
+            var (_, root) = Iniciar();
+            Tocar(root, "btnNavegacao");
+            var frame = (Frame)Centro(root).Content;
+            var atuador = (Atuador)frame.BindingContext;
+            Assert.Equal("1", frame.Descendants().OfType<Label>().Single().Text);
+
+            Assert.True(frame.SendTap());
+            Assert.Equal(EstadosDoBotao.Pressionado, atuador.Estado);
+            Assert.Equal(Color.FromHex("#323232"), frame.BackgroundColor);
+            Assert.True(frame.SendTap());
+            Assert.Equal(EstadosDoBotao.Normal, atuador.Estado);
+            Assert.Equal(Color.FromHex("#789720"), frame.BackgroundColor);
+        }
+
+        [Fact]
+        public void SoOToqueDuploEmSairEncerraOAplicativo()
+        {
+            var (app, root) = Iniciar();
+            bool encerrado = false;
+            app.QuitRequested += (s, e) => encerrado = true;
+            var sair = (Xamarin.Forms.View)root.FindByName("btnSair");
+
+            sair.SendTap(1);
+            Assert.False(encerrado);
+            sair.SendTap(2);
+            Assert.True(encerrado);
+            Assert.False(root.ModeloApresentacao.IsRunning);
+        }
+
+        internal static (App, Root) Iniciar()
+        {
+            var app = new App("maria");
+            app.SendStart();
+            return (app, (Root)((NavigationPage)app.MainPage).CurrentPage);
+        }
+
+        static void Tocar(Root root, string nome) => Assert.True(((Xamarin.Forms.View)root.FindByName(nome)).SendTap());
+
+        static Image Imagem(Root root, string nome) => ((Xamarin.Forms.View)root.FindByName(nome)).Descendants().OfType<Image>().Single();
+
+        static ContentView Centro(Root root) => root.Descendants().OfType<ContentView>().First(c => c.GetType() == typeof(ContentView));
+    }
+}
