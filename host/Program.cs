@@ -18,17 +18,20 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
         public static int Main(string[] args)
         {
             Console.OutputEncoding = Encoding.UTF8;
-            SynchronizationContext.SetSynchronizationContext(null);
+            var laco = new LacoPrincipal();
+            SynchronizationContext.SetSynchronizationContext(laco);
             var app = new App(args.FirstOrDefault() ?? "operador", args.Contains("--simulacao"));
             bool encerrado = false;
             app.QuitRequested += (s, e) => encerrado = true;
             app.SendStart();
+            laco.Esvaziar();
             Console.Write(Tela.Imprimir(app));
             string linha;
             while (!encerrado && (linha = Console.ReadLine()) != null)
             {
                 Console.WriteLine("> " + linha);
                 Console.WriteLine(Tela.Executar(app, linha.Trim()));
+                laco.Esvaziar();
                 if (encerrado) break;
                 Console.Write(Tela.Imprimir(app));
             }

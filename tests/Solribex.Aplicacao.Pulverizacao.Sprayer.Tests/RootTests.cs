@@ -61,14 +61,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public void SoOToqueDuploEmSairEncerraOAplicativo()
         {
             var (app, root) = Iniciar();
-            bool encerrado = false;
-            app.QuitRequested += (s, e) => encerrado = true;
+            var encerrado = new System.Threading.ManualResetEventSlim();
+            app.QuitRequested += (s, e) => encerrado.Set();
             var sair = (Xamarin.Forms.View)root.FindByName("btnSair");
 
             sair.SendTap(1);
-            Assert.False(encerrado);
+            Assert.False(encerrado.Wait(200));
             sair.SendTap(2);
-            Assert.True(encerrado);
+            Assert.True(encerrado.Wait(5000));
             Assert.False(root.ModeloApresentacao.IsRunning);
         }
 
