@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
@@ -62,6 +63,64 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Same(root, ((NavigationPage)app.MainPage).CurrentPage);
             Assert.Equal(EstadosDoBotao.Normal, comando.ModeloApresentacao.EstadoConfiguracaoAvancada);
             Assert.Equal(EstadosDoBotao.Normal, comando.ModeloApresentacao.EstadoSensorDePressao);
+        }
+
+        [Theory]
+        [InlineData("TapConfiguracaoSistema", "BtnPopUpSistema", typeof(SistemaPopUp))]
+        [InlineData("TapConfiguracaoGps", "BtnPopUpGps", typeof(GpsPopUp))]
+        [InlineData("TapConfiguracaoComando", "BtnPopUpComando", typeof(ComandoPopUp))]
+        [InlineData("TapConfiguracaoTanque", "BtnPopUpConfiguracaoTanque", typeof(ConfiguracaoTanquePopUp))]
+        [InlineData("TapFrameTanque", "BtnPopUpOperacaoTanque", typeof(OperacaoTanquePopUp))]
+        [InlineData("TapConfiguracaoRover", "BtnPopUpRover", typeof(RoverPopUp))]
+        [InlineData("TapConfiguracaoRTK", "BtnPopUpRtk", typeof(RTKPopUp))]
+        [InlineData("TapConfiguracaoPiloto", "BtnPopUpPiloto", typeof(PilotoPopUp))]
+        [InlineData("TapConfiguracaoSecoes", "BtnPopUpControleDeSecao", typeof(ControleDeSecaoPopUp))]
+        public async Task OPopupAbreDoRootJuntoAoElementoTocadoEFecharVoltaAoRoot(string tap, string comando, Type tipo)
+        {
+            var (app, root) = Iniciar();
+            var popup = (PopUpPosicionavel)app.Servicos.GetService(tipo);
+            var posicoes = new System.Collections.Generic.List<Point>();
+            foreach (var nome in new[] { "bntTelaConfiguracao", "btnNavegacao" })
+            {
+                // o que o Tap* do Root faz com o elemento tocado, e então o comando do Root que abre o popup
+                var tocado = (VisualElement)root.FindByName(nome);
+                typeof(Root).GetMethod(tap, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(root, new object[] { tocado, EventArgs.Empty });
+                var abrir = (SynchronizedCommand)typeof(Core.ViewModel.RootViewModel).GetProperty(comando).GetValue(root.ModeloApresentacao);
+                var aberto = abrir.ExecuteAsync(null);
+
+                Assert.Equal(new[] { popup }, PopupNavigation.Instance.PopupStack);
+                Assert.Same(root, ((NavigationPage)app.MainPage).CurrentPage);
+                posicoes.Add(new Point(popup.Content.TranslationX - tocado.X - tocado.Width / 2, popup.Content.TranslationY - tocado.Y - tocado.Height / 2));
+
+                await popup.SendBackgroundClick();
+                await aberto;
+                Assert.Empty(PopupNavigation.Instance.PopupStack);
+                Assert.Same(root, ((NavigationPage)app.MainPage).CurrentPage);
+            }
+            // o conteúdo do popup acompanha o elemento tocado (a correção de borda é a mesma nos dois)
+            Assert.Equal(posicoes[0], posicoes[1]);
+            Assert.NotEqual(0, popup.Content.TranslationY);
+        }
+
+        [Theory]
+        [InlineData(typeof(OperacaoTanquePopUp), "Encher", typeof(View.Configuracao.EncherTanque))]
+        [InlineData(typeof(ConfiguracaoTanquePopUp), "Configurar", typeof(View.Configuracao.ConfigurarTanque))]
+        [InlineData(typeof(SistemaPopUp), "Velocidade de simulação", typeof(View.Configuracao.ConfigurarVelocidadeSimulacaoStart))]
+        [InlineData(typeof(ControleDeSecaoPopUp), "Inércia no corte de seção", typeof(View.Configuracao.InerciaDoCorteDasSecoes))]
+        public async Task UmItemQueNomeiaUmaTelaAbreATelaEFechaOMenu(Type tipo, string item, Type tela)
+        {
+            var (app, root) = Iniciar();
+            var popup = (PopupPage)app.Servicos.GetService(tipo);
+            var execucao = (Task)Navegacao(app).PushAsync((dynamic)popup);
+
+            Assert.True(Item(popup, item).SendTap());
+            await execucao;
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            var aberta = ((NavigationPage)app.MainPage).CurrentPage;
+            Assert.IsType(tela, aberta);
+
+            aberta.SendBackButtonPressed();
+            await Ate(() => ((NavigationPage)app.MainPage).CurrentPage == root);
         }
 
         internal static (App, Root) Iniciar()

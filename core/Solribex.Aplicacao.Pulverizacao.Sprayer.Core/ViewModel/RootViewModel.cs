@@ -4,6 +4,7 @@ using PropertyChanged;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -23,6 +24,46 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
             ClickBtnGPS = new SynchronizedCommand(() => Exibir(EnumTelaRoot.Navegacao), SynchronizationBehavior.Ignore, true);
             FechaAplicativo = new SynchronizedCommand(() => Finish(Void.Value), SynchronizationBehavior.Ignore, true);
             BtnOperacaoAtuadores = new SynchronizedCommand(TaskBtnOperacaoAtuadores, SynchronizationBehavior.Ignore, true);
+        }
+
+        /// <summary>
+        /// Com os popups que a tela abre: cada BtnPopUp* mostra o seu popup (já posicionado pelo Tap* da tela junto ao
+        /// elemento tocado) pela navegação do Root; o popup fecha sozinho e a tela volta ao Root.
+        /// </summary>
+        public RootViewModel(Factory<PresenterBase<SistemaPopUpViewModel, Void, Void>> fabricaSistemaPopUp,
+                             Factory<PresenterBase<GpsPopUpViewModel, Void, Void>> fabricaGpsPopUp,
+                             Factory<PresenterBase<ComandoPopUpViewModel, SessaoUsuario, Void>> fabricaComandoPopUp,
+                             Factory<PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>> fabricaComandoAvancadoPopUp,
+                             Factory<PresenterBase<ConfiguracaoTanquePopUpViewModel, Void, Void>> fabricaConfiguracaoTanquePopUp,
+                             Factory<PresenterBase<OperacaoTanquePopUpViewModel, Void, Void>> fabricaOperacaoTanquePopUp,
+                             Factory<PresenterBase<RoverPopUpViewModel, Void, Void>> fabricaRoverPopUp,
+                             Factory<PresenterBase<RTKPopUpViewModel, Void, Void>> fabricaRtkPopUp,
+                             Factory<PresenterBase<PilotoPopUpViewModel, Void, Void>> fabricaPilotoPopUp,
+                             Factory<PresenterBase<ControleDeSecaoPopUpViewModel, Void, Void>> fabricaControleDeSecaoPopUp)
+            : this()
+        {
+            SistemaPopUp = fabricaSistemaPopUp.Create();
+            GpsPopUp = fabricaGpsPopUp.Create();
+            ComandoPopUp = fabricaComandoPopUp.Create();
+            ComandoAvancadoPopUp = fabricaComandoAvancadoPopUp.Create();
+            ConfiguracaoTanquePopUp = fabricaConfiguracaoTanquePopUp.Create();
+            OperacaoTanquePopUp = fabricaOperacaoTanquePopUp.Create();
+            RoverPopUp = fabricaRoverPopUp.Create();
+            RtkPopUp = fabricaRtkPopUp.Create();
+            PilotoPopUp = fabricaPilotoPopUp.Create();
+            ControleDeSecaoPopUp = fabricaControleDeSecaoPopUp.Create();
+
+            BtnPopUpSistema = ComandoAbrirPopUp<SistemaPopUpViewModel>(() => SistemaPopUp);
+            BtnPopUpGps = ComandoAbrirPopUp<GpsPopUpViewModel>(() => GpsPopUp);
+            BtnPopUpComando = new SynchronizedCommand(
+                () => Navegacao.PushAsync((PresenterBase<ComandoPopUpViewModel, SessaoUsuario, Void>)ComandoPopUp, SessaoUsuario),
+                SynchronizationBehavior.Ignore, true);
+            BtnPopUpConfiguracaoTanque = ComandoAbrirPopUp<ConfiguracaoTanquePopUpViewModel>(() => ConfiguracaoTanquePopUp);
+            BtnPopUpOperacaoTanque = ComandoAbrirPopUp<OperacaoTanquePopUpViewModel>(() => OperacaoTanquePopUp);
+            BtnPopUpRover = ComandoAbrirPopUp<RoverPopUpViewModel>(() => RoverPopUp);
+            BtnPopUpRtk = ComandoAbrirPopUp<RTKPopUpViewModel>(() => RtkPopUp);
+            BtnPopUpPiloto = ComandoAbrirPopUp<PilotoPopUpViewModel>(() => PilotoPopUp);
+            BtnPopUpControleDeSecao = ComandoAbrirPopUp<ControleDeSecaoPopUpViewModel>(() => ControleDeSecaoPopUp);
         }
 
         /// <summary>As vinculações da tela passam por ModeloApresentacao.</summary>
@@ -66,6 +107,23 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
         public SynchronizedCommand ClickBtnGPS { get; }
         public SynchronizedCommand FechaAplicativo { get; }
         public SynchronizedCommand BtnOperacaoAtuadores { get; }
+
+        // Abrem os popups acima (ComandoAvancadoPopUp abre-se pelo ComandoPopUp).
+        public SynchronizedCommand BtnPopUpSistema { get; }
+        public SynchronizedCommand BtnPopUpGps { get; }
+        public SynchronizedCommand BtnPopUpComando { get; }
+        public SynchronizedCommand BtnPopUpConfiguracaoTanque { get; }
+        public SynchronizedCommand BtnPopUpOperacaoTanque { get; }
+        public SynchronizedCommand BtnPopUpRover { get; }
+        public SynchronizedCommand BtnPopUpRtk { get; }
+        public SynchronizedCommand BtnPopUpPiloto { get; }
+        public SynchronizedCommand BtnPopUpControleDeSecao { get; }
+
+        private NavigationController Navegacao => Context?.NavigationController
+            ?? throw new InvalidOperationException("O Root não está rodando: não há navegação para abrir o popup.");
+
+        private SynchronizedCommand ComandoAbrirPopUp<TModelo>(Func<object> popup) => new SynchronizedCommand(
+            () => Navegacao.PushAsync((PresenterBase<TModelo, Void, Void>)popup()), SynchronizationBehavior.Ignore, true);
 
         private void Exibir(EnumTelaRoot tela)
         {

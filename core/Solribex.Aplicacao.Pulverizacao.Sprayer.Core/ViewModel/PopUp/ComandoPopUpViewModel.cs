@@ -21,10 +21,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
             BtnTesteDeCalibracao = CriarComando(estado => EstadoTesteDeCalibracao = estado, () => Task.CompletedTask);
             // TODO(issue 6): abrir PulsosFluxometroDoComando.
             BtnPulsosDoFluxometro = CriarComando(estado => EstadoPulsosDoFluxometro = estado, () => Task.CompletedTask);
-            BtnPopUpSensorDePressao = CriarComando(estado => EstadoSensorDePressao = estado, () => AbrirPopUpAsync(fabricaSensorDePressaoPopUp));
+            BtnPopUpSensorDePressao = CriarComando(estado => EstadoSensorDePressao = estado, () => AbrirAsync(fabricaSensorDePressaoPopUp));
             // TODO(issue 7): abrir AcionamentoManualDoComando.
             BtnAcionamentoManual = CriarComando(estado => EstadoAcionamentoManual = estado, () => Task.CompletedTask);
-            BtnPopUpComandoAvancado = CriarComando(estado => EstadoConfiguracaoAvancada = estado, () => AbrirPopUpAsync(fabricaComandoAvancadoPopUp));
+            BtnPopUpComandoAvancado = CriarComando(estado => EstadoConfiguracaoAvancada = estado, () => AbrirAsync(fabricaComandoAvancadoPopUp));
         }
 
         /// <summary>O usuário da sessão com que o menu foi aberto.</summary>

@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,10 +11,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoTanquePopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public ConfiguracaoTanquePopUpViewModel()
+        public ConfiguracaoTanquePopUpViewModel(Factory<PresenterBase<ConfigurarTanqueViewModel, Void, Void>> fabricaConfigurarTanque)
         {
-            // TODO(issue 5): abrir ConfigurarTanque.
-            BtnConfigurarTanque = CriarComando(estado => EstadoConfigurar = estado, () => Task.CompletedTask);
+            BtnConfigurarTanque = CriarComando(estado => EstadoConfigurar = estado, () => AbrirAsync(fabricaConfigurarTanque));
         }
 
         public EstadosDoBotao EstadoConfigurar { get; private set; } = EstadosDoBotao.Normal;

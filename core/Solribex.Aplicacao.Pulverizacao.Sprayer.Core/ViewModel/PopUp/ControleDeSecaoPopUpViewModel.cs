@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,10 +11,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class ControleDeSecaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public ControleDeSecaoPopUpViewModel()
+        public ControleDeSecaoPopUpViewModel(Factory<PresenterBase<InerciaDoCorteDasSecoesViewModel, Void, Void>> fabricaInerciaDoCorteDasSecoes)
         {
-            // TODO(issue 5): abrir InerciaDoCorteDasSecoes.
-            BtnInerciaDoCorteDeSecao = CriarComando(estado => EstadoInerciaNoCorteDeSecao = estado, () => Task.CompletedTask);
+            BtnInerciaDoCorteDeSecao = CriarComando(estado => EstadoInerciaNoCorteDeSecao = estado, () => AbrirAsync(fabricaInerciaDoCorteDasSecoes));
             // TODO(issue 7): abrir EnderecoDaEletronica.
             BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => Task.CompletedTask);
         }

@@ -37,8 +37,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
             await aberta.ConfigureAwait(true);
         }
 
-        /// <summary>Abre o popup que <paramref name="fabrica"/> faz (um submenu) no lugar deste.</summary>
-        protected Task AbrirPopUpAsync<TModelo>(Factory<PresenterBase<TModelo, Void, Void>> fabrica)
+        /// <summary>Abre a tela ou o popup (um submenu) que <paramref name="fabrica"/> faz, no lugar deste menu.</summary>
+        protected Task AbrirAsync<TModelo>(Factory<PresenterBase<TModelo, Void, Void>> fabrica)
         {
             return AbrirAsync(navegacao => navegacao.PushAsync(fabrica.Create()));
         }

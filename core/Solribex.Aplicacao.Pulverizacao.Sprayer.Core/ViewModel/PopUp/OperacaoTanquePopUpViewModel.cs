@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,10 +11,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class OperacaoTanquePopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public OperacaoTanquePopUpViewModel()
+        public OperacaoTanquePopUpViewModel(Factory<PresenterBase<EncherTanqueViewModel, Void, Void>> fabricaEncherTanque)
         {
-            // TODO(issue 5): abrir EncherTanque.
-            BtnEncherTanque = CriarComando(estado => EstadoEncher = estado, () => Task.CompletedTask);
+            BtnEncherTanque = CriarComando(estado => EstadoEncher = estado, () => AbrirAsync(fabricaEncherTanque));
         }
 
         public EstadosDoBotao EstadoEncher { get; private set; } = EstadosDoBotao.Normal;

@@ -1,7 +1,9 @@
 using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,12 +11,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class SistemaPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public SistemaPopUpViewModel()
+        public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart)
         {
             // TODO(issue 6): abrir ConfiguracaoDeInstalacao.
             BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => Task.CompletedTask);
-            // TODO(issue 5): abrir ConfigurarVelocidadeSimulacaoStart.
-            BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => Task.CompletedTask);
+            BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => AbrirAsync(fabricaConfigurarVelocidadeSimulacaoStart));
             // TODO(issue 7): abrir InformacaoDoSistema.
             BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
         }
