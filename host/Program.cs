@@ -23,6 +23,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
             var app = new App(args.FirstOrDefault() ?? "operador", args.Contains("--simulacao"));
             bool encerrado = false;
             app.QuitRequested += (s, e) => encerrado = true;
+            // o controlador (stand-in) passa a andar sozinho, como o aparelho ligado
+            ((Solribex.Maquina.Controladores.ControladorPulverizador)app.Servicos.GetService(typeof(Solribex.Maquina.Controladores.ControladorPulverizador))).Iniciar();
             app.SendStart();
             laco.Esvaziar();
             Console.Write(Tela.Imprimir(app));

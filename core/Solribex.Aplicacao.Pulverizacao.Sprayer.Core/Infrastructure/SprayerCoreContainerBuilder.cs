@@ -5,6 +5,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Infraestrutura.Dependency;
+using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
 {
@@ -20,6 +21,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<RootViewModel>();
             yield return CreateSingleton<Tanque>();
             yield return CreateSingleton<ConfiguracaoPulverizador>();
+            yield return CreateSingleton<ControladorPulverizador>();
             yield return CreateSingleton<ConfigurarTanqueViewModel>();
             yield return CreateSingleton<EncherTanqueViewModel>();
             yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStartViewModel>();
