@@ -10,14 +10,15 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
         Normal,
         CancelarConfirmar,
         Interno,
-        Mk1
+        Mk1,
+        Voltar
     }
 
     /// <summary>
     /// A header: a "Cancelar" part (StyleId "Cancelar") that runs ComandoCancelar when tapped, a Label with TextoCentral,
     /// and a "Confirmar" part (StyleId "Confirmar") that runs ComandoConfirmar. No renderer: TipoCabecalho is only held.
     /// </summary>
-    public class Cabecalho : ContentView
+    public partial class Cabecalho : ContentView
     {
         public static readonly BindableProperty ComandoCancelarProperty =
             BindableProperty.Create(nameof(ComandoCancelar), typeof(ICommand), typeof(Cabecalho));
@@ -42,6 +43,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
             grade.Children.Add(Parte("Cancelar", ComandoCancelarProperty), 0, 0);
             grade.Children.Add(titulo, 1, 0);
             grade.Children.Add(Parte("Confirmar", ComandoConfirmarProperty), 2, 0);
+            grade.Children.Add(parteVoltar = Parte("Voltar", ComandoVoltarProperty), 0, 0);
+            parteVoltar.IsVisible = false;
             Content = grade;
         }
 

@@ -1,0 +1,32 @@
+// Stand-in for the sprayer controller's models: the spraying controller as the app drives it; Power turns the
+// application on (the valve works in automatic) and off (the valve is shut).
+using System.Windows.Input;
+using PropertyChanged;
+
+namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
+{
+    [AddINotifyPropertyChangedInterface]
+    public class ModeloAplicacaoControladorPulverizacao
+    {
+        public ModeloAplicacaoControladorPulverizacao(ControladorPulverizador controlador)
+        {
+            Controlador = controlador;
+            Ligado = controlador.Modo != ModoDoComando.Desligado;
+            ComandoPower = new ComandoDoDispositivo(_ => LigarDesligar(!Ligado));
+        }
+
+        public ControladorPulverizador Controlador { get; }
+
+        /// <summary>A aplicação está ligada.</summary>
+        public bool Ligado { get; private set; }
+
+        /// <summary>Liga a aplicação se está desligada, e a desliga se está ligada.</summary>
+        public ICommand ComandoPower { get; }
+
+        public void LigarDesligar(bool ligar)
+        {
+            Controlador.Modo = ligar ? ModoDoComando.Automatico : ModoDoComando.Desligado;
+            Ligado = ligar;
+        }
+    }
+}
