@@ -6,6 +6,11 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
 {
@@ -22,6 +27,18 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<Tanque>();
             yield return CreateSingleton<ConfiguracaoPulverizador>();
             yield return CreateSingleton<ControladorPulverizador>();
+            yield return CreateSingleton<ModeloAplicacaoControladorVeiculoGuia>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoIsoBusViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoIsoBusViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoIsoBusViewModel>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoPonteHViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoPonteHViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoPonteHGuiaViewModel>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoTransistorViewModel>();
+            yield return CreateSingleton<ConteudoCentralOperacaoTransistorViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacaoTransistorViewModel>();
+            yield return CreateSingleton<ConteudoCentralRelatorioTransistorViewModel>();
+            yield return CreateSingleton<ConteudoCentralNavegacao2ViewModel>();
             yield return CreateSingleton<ConfigurarTanqueViewModel>();
             yield return CreateSingleton<EncherTanqueViewModel>();
             yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStartViewModel>();

@@ -77,8 +77,10 @@ namespace Solribex.Maquina.Controladores
         public void Avancar(TimeSpan intervalo)
         {
             double segundos = intervalo.TotalSeconds;
-            LitrosPassados += Vazao / 60 * segundos;
+            double litros = Vazao / 60 * segundos;
+            LitrosPassados += litros;
             double metros = Velocidade / 3.6 * segundos;
+            Aplicar(metros, litros);
             DistanciaPercorrida += metros;
             double rumo = Rumo * Math.PI / 180;
             Latitude += metros * Math.Cos(rumo) / MetrosPorGrauDeLatitude;
@@ -86,6 +88,8 @@ namespace Solribex.Maquina.Controladores
             TempoDeFuncionamento += intervalo;
             AoAvancar?.Invoke(this, intervalo);
         }
+
+        partial void Aplicar(double metros, double litros);
 
         /// <summary>Depois de cada passo do tempo.</summary>
         public event EventHandler<TimeSpan> AoAvancar;

@@ -18,13 +18,13 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloSp
         public ModeloAplicacaoControladorPulverizacao ModeloAplicacaoControladorPulverizacao { get; }
     }
 
-    /// <summary>O pulverizador com o guia do veículo.</summary>
+    /// <summary>O pulverizador com o guia do veículo (um guia por controlador: as telas que o mostram recebem o mesmo).</summary>
     public abstract class ConfiguracaoSprayerVeiculoGuia : ConfiguracaoSprayer
     {
-        protected ConfiguracaoSprayerVeiculoGuia(ControladorPulverizador controlador)
+        protected ConfiguracaoSprayerVeiculoGuia(ControladorPulverizador controlador, ModeloAplicacaoControladorVeiculoGuia guia)
             : base(controlador)
         {
-            ModeloAplicacaoControladorVeiculoGuia = new ModeloAplicacaoControladorVeiculoGuia(controlador);
+            ModeloAplicacaoControladorVeiculoGuia = guia;
         }
 
         public ModeloAplicacaoControladorVeiculoGuia ModeloAplicacaoControladorVeiculoGuia { get; }
@@ -32,16 +32,16 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloSp
 
     public abstract class PulverizacaoTransistorVeiculoGuia : ConfiguracaoSprayerVeiculoGuia
     {
-        protected PulverizacaoTransistorVeiculoGuia(ControladorPulverizador controlador)
-            : base(controlador)
+        protected PulverizacaoTransistorVeiculoGuia(ControladorPulverizador controlador, ModeloAplicacaoControladorVeiculoGuia guia)
+            : base(controlador, guia)
         {
         }
     }
 
     public abstract class PulverizacaoPonteHVeiculoGuia : ConfiguracaoSprayerVeiculoGuia
     {
-        protected PulverizacaoPonteHVeiculoGuia(ControladorPulverizador controlador)
-            : base(controlador)
+        protected PulverizacaoPonteHVeiculoGuia(ControladorPulverizador controlador, ModeloAplicacaoControladorVeiculoGuia guia)
+            : base(controlador, guia)
         {
         }
     }

@@ -1,0 +1,11 @@
+using PropertyChanged;
+using Solribex.Presentation.View.Components.Seletor;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor
+{
+    /// <summary>O conteúdo central de navegação do Transistor.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConteudoCentralNavegacaoTransistorViewModel : IModeloApresentacaoConteudoPrincipal
+    {
+    }
+}
