@@ -16,7 +16,6 @@ namespace Xamarin.Forms
     {
         static Application current;
         readonly List<Page> modalStack = new List<Page>();
-        ResourceDictionary resources;
         Page mainPage;
 
         public Application() => current = this;
@@ -39,27 +38,6 @@ namespace Xamarin.Forms
                 if (modalStack.Count == 0) value.SendAppearing();
             }
         }
-
-        public ResourceDictionary Resources
-        {
-            get
-            {
-                if (resources == null) Resources = new ResourceDictionary();
-                return resources;
-            }
-            set
-            {
-                if (ReferenceEquals(resources, value)) return;
-                if (resources != null) resources.ValuesChanged -= OnResourcesChanged;
-                resources = value;
-                if (resources != null) resources.ValuesChanged += OnResourcesChanged;
-                OnTreeChanged();
-            }
-        }
-
-        void OnResourcesChanged(object sender, EventArgs e) => OnTreeChanged();
-
-        internal override ResourceDictionary OwnResources => resources;
 
         public IDictionary<string, object> Properties { get; } = new Dictionary<string, object>();
         public Task SavePropertiesAsync() => Task.CompletedTask;

@@ -28,6 +28,7 @@ namespace Xamarin.Forms
         readonly List<Element> logicalChildren = new List<Element>();
         readonly List<Element> attachedChildren = new List<Element>();
         Element parent;
+        ResourceDictionary resources;
 
         public string AutomationId { get => (string)GetValue(AutomationIdProperty); set => SetValue(AutomationIdProperty, value); }
         public string ClassId { get => (string)GetValue(ClassIdProperty); set => SetValue(ClassIdProperty, value); }
@@ -121,8 +122,28 @@ namespace Xamarin.Forms
             foreach (var child in InheritingChildren.ToList()) child.OnTreeChanged();
         }
 
-        /// <summary>The resources that this element itself holds (none for a plain element).</summary>
-        internal virtual ResourceDictionary OwnResources => null;
+        /// <summary>The resources of this element (the application's, a page's, a view's); made on first read.</summary>
+        public ResourceDictionary Resources
+        {
+            get
+            {
+                if (resources == null) Resources = new ResourceDictionary();
+                return resources;
+            }
+            set
+            {
+                if (ReferenceEquals(resources, value)) return;
+                if (resources != null) resources.ValuesChanged -= OnResourcesValuesChanged;
+                resources = value;
+                if (resources != null) resources.ValuesChanged += OnResourcesValuesChanged;
+                OnTreeChanged();
+            }
+        }
+
+        void OnResourcesValuesChanged(object sender, EventArgs e) => OnTreeChanged();
+
+        /// <summary>The resources that this element itself holds, without making them (null when it has none).</summary>
+        internal ResourceDictionary OwnResources => resources;
 
         internal override bool TryFindResource(string key, out object value)
         {

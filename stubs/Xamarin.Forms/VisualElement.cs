@@ -61,7 +61,6 @@ namespace Xamarin.Forms
         static readonly BindablePropertyKey HeightPropertyKey = BindableProperty.CreateReadOnly(nameof(Height), typeof(double), typeof(VisualElement), -1.0);
         public static readonly BindableProperty HeightProperty = HeightPropertyKey.BindableProperty;
 
-        ResourceDictionary resources;
         readonly ObservableCollection<string> styleClass = new ObservableCollection<string>();
 
         public VisualElement()
@@ -111,27 +110,6 @@ namespace Xamarin.Forms
                 foreach (var name in names) styleClass.Add(name);
             }
         }
-
-        public ResourceDictionary Resources
-        {
-            get
-            {
-                if (resources == null) Resources = new ResourceDictionary();
-                return resources;
-            }
-            set
-            {
-                if (ReferenceEquals(resources, value)) return;
-                if (resources != null) resources.ValuesChanged -= OnResourcesValuesChanged;
-                resources = value;
-                if (resources != null) resources.ValuesChanged += OnResourcesValuesChanged;
-                OnTreeChanged();
-            }
-        }
-
-        void OnResourcesValuesChanged(object sender, EventArgs e) => OnTreeChanged();
-
-        internal override ResourceDictionary OwnResources => resources;
 
         public event EventHandler<FocusEventArgs> Focused;
         public event EventHandler<FocusEventArgs> Unfocused;
