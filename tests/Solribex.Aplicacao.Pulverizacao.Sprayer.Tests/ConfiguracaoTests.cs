@@ -82,14 +82,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var tela = Abrir<ConfigurarVelocidadeSimulacaoStart, ConfigurarVelocidadeSimulacaoStartViewModel>(out var app, out var fim);
             var informacao = tela.Descendants().OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0);
-            Assert.True(informacao.SendTap());
+            var aberto = Executando(informacao);
 
             var aviso = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.OfType<AvisoVelocidade>().Single();
             Assert.Equal(4, aviso.Descendants().OfType<Label>().Count(l => !string.IsNullOrWhiteSpace(l.Text)));
             Assert.False(tela.ModeloApresentacao.UILivre);
             await aviso.SendBackgroundClick();
-            await Ate(() => !Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Contains(aviso));
-            await Ate(() => tela.ModeloApresentacao.UILivre);
+            await aberto;
+            Assert.DoesNotContain(aviso, Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack);
+            Assert.True(tela.ModeloApresentacao.UILivre);
 
             Tocar(tela, "Cancelar");
             await fim;
@@ -204,12 +205,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             numeros[2].Text = "1.2";
 
             var botoes = tela.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ToArray();
-            Assert.True(botoes[0].SendTap());
+            var aberta = Executando(botoes[0]);
             Tocar(Assert.IsType<ConfigurarTanque>(Atual(app)), "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
-            Assert.True(botoes[1].SendTap());
+            await aberta;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            aberta = Executando(botoes[1]);
             Tocar(Assert.IsType<ConfigurarSecoes>(Atual(app)), "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await aberta;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
 
             Tocar(tela, botao);
             await fim;
@@ -251,12 +254,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             tela.Descendants().OfType<CheckBox>().Single().IsChecked = true;
             Assert.True(botoes[3].IsEnabled);
 
-            Assert.True(botoes[botao].SendTap());
+            var executando = Executando(botoes[botao]);
             var aberta = Atual(app);
             Assert.IsType(telaAberta, aberta);
             Assert.Equal(Color.FromHex("#F6A500"), botoes[botao].BackgroundColor);
             Tocar(aberta, "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await executando;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
             Assert.Equal(Color.FromHex("#FFFFFF"), botoes[botao].BackgroundColor);
 
             Tocar(tela, "Confirmar");
@@ -292,11 +296,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             return tela;
         }
 
-        /// <summary>Espera (até 5 s) a condição, que um comando assíncrono torna verdadeira.</summary>
-        internal static async Task Ate(System.Func<bool> condicao)
+        /// <summary>
+        /// Toca <paramref name="botao"/> (roda o comando do seu toque, como SendTap) e devolve a execução do comando, que
+        /// termina quando a tela que ele abriu saiu e a tela de baixo voltou a ficar livre.
+        /// </summary>
+        internal static Task Executando(Xamarin.Forms.View botao)
         {
-            for (int i = 0; i < 500 && !condicao(); i++) await Task.Delay(10);
-            Assert.True(condicao());
+            Assert.True(botao.IsEnabled);
+            var toque = botao.GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+            return ((SynchronizedCommand)toque.Command).ExecuteAsync(toque.CommandParameter);
         }
 
         internal static TServico Servico<TServico>(App app) => (TServico)app.Servicos.GetService(typeof(TServico));
