@@ -4,6 +4,7 @@
 //   digite <nome> <texto>    type text into an entry
 //   fundo                    tap outside the popup on top
 //   voltar                   the back button
+//   arquivo <caminho>        the file that answers the next file picker (none given: the picker is cancelled)
 // End of input ends it.
 using System;
 using System.Linq;
@@ -25,6 +26,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
             app.QuitRequested += (s, e) => encerrado = true;
             // o controlador (stand-in) passa a andar sozinho, como o aparelho ligado
             ((Solribex.Maquina.Controladores.ControladorPulverizador)app.Servicos.GetService(typeof(Solribex.Maquina.Controladores.ControladorPulverizador))).Iniciar();
+            Xamarin.Essentials.FilePicker.PlatformPick = Tela.Escolher;
             app.SendStart();
             laco.Esvaziar();
             Console.Write(Tela.Imprimir(app));

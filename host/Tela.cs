@@ -3,8 +3,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Visao = Xamarin.Forms.View;
 
@@ -12,6 +14,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
 {
     public static class Tela
     {
+        /// <summary>The files that answer the next file pickers (`arquivo` lines), the first one first.</summary>
+        static readonly Queue<string> arquivos = new Queue<string>();
+
+        /// <summary>The platform's file picker: the next file given with `arquivo`; none left, null (as a user who cancels).</summary>
+        public static Task<FileResult> Escolher(PickOptions opcoes)
+        {
+            string caminho = arquivos.Count > 0 ? arquivos.Dequeue() : null;
+            Console.WriteLine($"seletor \"{opcoes.PickerTitle}\": {caminho ?? "(cancelado)"}");
+            return Task.FromResult(caminho == null ? null : new FileResult(caminho));
+        }
+
         public static Page PaginaAtual(Application app)
         {
             Page pagina = app.MainPage;
@@ -62,11 +75,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
                     if (topo is not PopupPage popup) return "não há popup";
                     _ = popup.SendBackgroundClick();
                     return "ok";
+                case "arquivo" when partes.Length > 1:
+                    arquivos.Enqueue(linha.Substring(linha.IndexOf(' ')).Trim());
+                    return "ok";
                 case "voltar":
                     if (!topo.SendBackButtonPressed()) topo.Navigation.PopAsync();
                     return "ok";
                 default:
-                    return "comandos: toque <nome|texto>, toque2 <nome|texto>, digite <nome> <texto>, fundo, voltar";
+                    return "comandos: toque <nome|texto>, toque2 <nome|texto>, digite <nome> <texto>, fundo, voltar, arquivo <caminho>";
             }
         }
 

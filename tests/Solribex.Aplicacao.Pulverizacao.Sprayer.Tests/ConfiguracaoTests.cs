@@ -1,14 +1,21 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
+using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.Components.XamarinForms;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.Double;
 using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
 using Solribex.Presentation.View.UseCase;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 using Void = Solribex.Libraries.Common.Infrastructure.Void;
@@ -277,6 +284,55 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await fim;
             Assert.False(Servico<ConfiguracaoPulverizador>(app).DeslocamentoSecaoCentral);
         }
+
+        [Fact]
+        public async Task DoseTeoricaImportaOShapefileEMostraAsFormasNoMapa()
+        {
+            var pasta = Directory.CreateTempSubdirectory("DoseTeorica").FullName;
+            var pedidos = new List<string>();
+            try
+            {
+                var shp = Path.Combine(pasta, "mapa.shp");
+                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] { Talhao(0, 0, 2, 150), Talhao(10, 20, 4, 90) }, shp);
+                var arquivos = new Queue<string>(new[] { shp, Path.ChangeExtension(shp, ".dbf") });
+                FilePicker.PlatformPick = opcoes =>
+                {
+                    pedidos.Add(opcoes.PickerTitle);
+                    return Task.FromResult(arquivos.Count > 0 ? new FileResult(arquivos.Dequeue()) : null);
+                };
+
+                var app = new App("maria");
+                app.SendStart();
+                var tela = Servico<Factory<PresenterBase<DoseTeoricaViewModel, SessaoUsuario, Void>>>(app).Create();
+                var fim = Servico<NavigationController>(app).PushAsync(tela, app.Sessao);
+                var pagina = Assert.IsType<DoseTeorica>(Atual(app));
+                var mapa = pagina.Descendants().OfType<ShapeUI>().Single();
+
+                Clicar(pagina, "Importar arquivo");
+                Assert.Equal(new[] { "Selecione um Arquivo .shp", "Selecione um Arquivo .dbf" }, pedidos);
+                Assert.Equal(new[] { 150.0, 90.0 }, mapa.Shapes.Select(f => System.Convert.ToDouble(f.Attributes["Dose"])));
+                Assert.Equal((7.0, 12.0), (mapa.Center.X, mapa.Center.Y));
+                Clicar(pagina, "+");
+                Assert.Equal(2, mapa.Zoom);
+
+                Clicar(pagina, "Importar arquivo");
+                Assert.Empty(mapa.Shapes);
+
+                Tocar(pagina, "Cancelar");
+                await fim;
+                Assert.NotSame(pagina, Atual(app));
+            }
+            finally
+            {
+                FilePicker.PlatformPick = null;
+                Directory.Delete(pasta, true);
+            }
+        }
+
+        static Feature Talhao(double x, double y, double lado, double dose) =>
+            new Feature(new GeometryFactory().ToGeometry(new Envelope(x, x + lado, y, y + lado)), new AttributesTable { { "Dose", dose } });
+
+        static void Clicar(Element tela, string texto) => tela.Descendants().OfType<Button>().Single(b => b.Text == texto).SendClicked();
 
         // --- como os testes abrem as telas ---
 

@@ -35,6 +35,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<ConfigurarProdutoViewModel>();
             yield return CreateSingleton<LarguraDasSecoesViewModel>();
             yield return CreateSingleton<ConfigurarSecoesViewModel>();
+            yield return CreateSingleton<DoseTeoricaViewModel>();
             yield return CreateSingleton<PilotoPopUpViewModel>();
             yield return CreateSingleton<SistemaPopUpViewModel>();
             yield return CreateSingleton<GpsPopUpViewModel>();

@@ -1,12 +1,9 @@
 using System;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Use.Configuracao.DoseTeorica.ReceberAreaAplicada;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Mathematics.Infrastructure;
-using Solribex.Mathematics.Infrastructure.IO.Shapefile;
 using Solribex.Mathematics.Model;
 using Solribex.Presentation.View.Components.XamarinForms;
-using Solribex.Presentation.View.Sensors;
 using Solribex.Presentation.View.UseCase;
 using Xamarin.Essentials;
 using Xamarin.Forms;

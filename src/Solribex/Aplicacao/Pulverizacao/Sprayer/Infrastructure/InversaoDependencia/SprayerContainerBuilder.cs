@@ -81,7 +81,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoVelocidade>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>().WithAbstractions();
-                // yield return CreateSingleton<DoseTeorica>();
+                yield return CreateSingleton<DoseTeorica>().WithAbstractions();
                 yield return CreateSingleton<EncherTanque>().WithAbstractions();
                 // yield return CreateSingleton<FaixaDeErroDoComando>();
                 yield return CreateSingleton<InerciaDoCorteDasSecoes>().WithAbstractions();
