@@ -1,14 +1,21 @@
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using NetTopologySuite.Features;
+using NetTopologySuite.Geometries;
+using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.Components.XamarinForms;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.Double;
 using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
 using Solribex.Presentation.View.UseCase;
+using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xunit;
 using Void = Solribex.Libraries.Common.Infrastructure.Void;
@@ -82,14 +89,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var tela = Abrir<ConfigurarVelocidadeSimulacaoStart, ConfigurarVelocidadeSimulacaoStartViewModel>(out var app, out var fim);
             var informacao = tela.Descendants().OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0);
-            Assert.True(informacao.SendTap());
+            var aberto = Executando(informacao);
 
             var aviso = Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.OfType<AvisoVelocidade>().Single();
             Assert.Equal(4, aviso.Descendants().OfType<Label>().Count(l => !string.IsNullOrWhiteSpace(l.Text)));
             Assert.False(tela.ModeloApresentacao.UILivre);
             await aviso.SendBackgroundClick();
-            await Ate(() => !Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack.Contains(aviso));
-            await Ate(() => tela.ModeloApresentacao.UILivre);
+            await aberto;
+            Assert.DoesNotContain(aviso, Rg.Plugins.Popup.Services.PopupNavigation.Instance.PopupStack);
+            Assert.True(tela.ModeloApresentacao.UILivre);
 
             Tocar(tela, "Cancelar");
             await fim;
@@ -204,12 +212,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             numeros[2].Text = "1.2";
 
             var botoes = tela.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ToArray();
-            Assert.True(botoes[0].SendTap());
+            var aberta = Executando(botoes[0]);
             Tocar(Assert.IsType<ConfigurarTanque>(Atual(app)), "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
-            Assert.True(botoes[1].SendTap());
+            await aberta;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            aberta = Executando(botoes[1]);
             Tocar(Assert.IsType<ConfigurarSecoes>(Atual(app)), "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await aberta;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
 
             Tocar(tela, botao);
             await fim;
@@ -251,12 +261,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             tela.Descendants().OfType<CheckBox>().Single().IsChecked = true;
             Assert.True(botoes[3].IsEnabled);
 
-            Assert.True(botoes[botao].SendTap());
+            var executando = Executando(botoes[botao]);
             var aberta = Atual(app);
             Assert.IsType(telaAberta, aberta);
             Assert.Equal(Color.FromHex("#F6A500"), botoes[botao].BackgroundColor);
             Tocar(aberta, "Cancelar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await executando;
+            Assert.True(Atual(app) == tela && tela.ModeloApresentacao.UILivre);
             Assert.Equal(Color.FromHex("#FFFFFF"), botoes[botao].BackgroundColor);
 
             Tocar(tela, "Confirmar");
@@ -273,6 +284,55 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await fim;
             Assert.False(Servico<ConfiguracaoPulverizador>(app).DeslocamentoSecaoCentral);
         }
+
+        [Fact]
+        public async Task DoseTeoricaImportaOShapefileEMostraAsFormasNoMapa()
+        {
+            var pasta = Directory.CreateTempSubdirectory("DoseTeorica").FullName;
+            var pedidos = new List<string>();
+            try
+            {
+                var shp = Path.Combine(pasta, "mapa.shp");
+                NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] { Talhao(0, 0, 2, 150), Talhao(10, 20, 4, 90) }, shp);
+                var arquivos = new Queue<string>(new[] { shp, Path.ChangeExtension(shp, ".dbf") });
+                FilePicker.PlatformPick = opcoes =>
+                {
+                    pedidos.Add(opcoes.PickerTitle);
+                    return Task.FromResult(arquivos.Count > 0 ? new FileResult(arquivos.Dequeue()) : null);
+                };
+
+                var app = new App("maria");
+                app.SendStart();
+                var tela = Servico<Factory<PresenterBase<DoseTeoricaViewModel, SessaoUsuario, Void>>>(app).Create();
+                var fim = Servico<NavigationController>(app).PushAsync(tela, app.Sessao);
+                var pagina = Assert.IsType<DoseTeorica>(Atual(app));
+                var mapa = pagina.Descendants().OfType<ShapeUI>().Single();
+
+                Clicar(pagina, "Importar arquivo");
+                Assert.Equal(new[] { "Selecione um Arquivo .shp", "Selecione um Arquivo .dbf" }, pedidos);
+                Assert.Equal(new[] { 150.0, 90.0 }, mapa.Shapes.Select(f => System.Convert.ToDouble(f.Attributes["Dose"])));
+                Assert.Equal((7.0, 12.0), (mapa.Center.X, mapa.Center.Y));
+                Clicar(pagina, "+");
+                Assert.Equal(2, mapa.Zoom);
+
+                Clicar(pagina, "Importar arquivo");
+                Assert.Empty(mapa.Shapes);
+
+                Tocar(pagina, "Cancelar");
+                await fim;
+                Assert.NotSame(pagina, Atual(app));
+            }
+            finally
+            {
+                FilePicker.PlatformPick = null;
+                Directory.Delete(pasta, true);
+            }
+        }
+
+        static Feature Talhao(double x, double y, double lado, double dose) =>
+            new Feature(new GeometryFactory().ToGeometry(new Envelope(x, x + lado, y, y + lado)), new AttributesTable { { "Dose", dose } });
+
+        static void Clicar(Element tela, string texto) => tela.Descendants().OfType<Button>().Single(b => b.Text == texto).SendClicked();
 
         // --- como os testes abrem as telas ---
 
@@ -292,11 +352,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             return tela;
         }
 
-        /// <summary>Espera (até 5 s) a condição, que um comando assíncrono torna verdadeira.</summary>
-        internal static async Task Ate(System.Func<bool> condicao)
+        /// <summary>
+        /// Toca <paramref name="botao"/> (roda o comando do seu toque, como SendTap) e devolve a execução do comando, que
+        /// termina quando a tela que ele abriu saiu e a tela de baixo voltou a ficar livre.
+        /// </summary>
+        internal static Task Executando(Xamarin.Forms.View botao)
         {
-            for (int i = 0; i < 500 && !condicao(); i++) await Task.Delay(10);
-            Assert.True(condicao());
+            Assert.True(botao.IsEnabled);
+            var toque = botao.GestureRecognizers.OfType<TapGestureRecognizer>().Single();
+            return ((SynchronizedCommand)toque.Command).ExecuteAsync(toque.CommandParameter);
         }
 
         internal static TServico Servico<TServico>(App app) => (TServico)app.Servicos.GetService(typeof(TServico));
