@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Infraestrutura.Dependency;
@@ -46,6 +47,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<OperacaoTanquePopUpViewModel>();
             yield return CreateSingleton<RoverPopUpViewModel>();
             yield return CreateSingleton<RTKPopUpViewModel>();
+            yield return CreateSingleton<InformacaoDoSistemaViewModel>();
+            yield return CreateSingleton<InformacaoDoGpsViewModel>();
         }
     }
 }

@@ -3,7 +3,7 @@ using Xamarin.Forms;
 
 namespace Solribex.Presentation.View.Layout.XamarinForms.Controls
 {
-    public class ImageSolribex : Image
+    public partial class ImageSolribex : Image
     {
     }
 }

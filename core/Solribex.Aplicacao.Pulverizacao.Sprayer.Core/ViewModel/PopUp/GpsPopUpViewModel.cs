@@ -1,7 +1,8 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,10 +10,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class GpsPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public GpsPopUpViewModel()
+        public GpsPopUpViewModel(Factory<PresenterBase<InformacaoDoGpsViewModel, Void, Void>> fabricaInformacaoDoGps)
         {
-            // TODO(issue 7): abrir InformacaoDoGps.
-            BtnInformacaoDoGps = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
+            BtnInformacaoDoGps = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaInformacaoDoGps));
         }
 
         public EstadosDoBotao EstadoInformacao { get; private set; } = EstadosDoBotao.Normal;

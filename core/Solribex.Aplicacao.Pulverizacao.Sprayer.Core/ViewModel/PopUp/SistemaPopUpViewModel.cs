@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -11,13 +12,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class SistemaPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart)
+        public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart,
+                                     Factory<PresenterBase<InformacaoDoSistemaViewModel, Void, Void>> fabricaInformacaoDoSistema)
         {
             // TODO(issue 6): abrir ConfiguracaoDeInstalacao.
             BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => Task.CompletedTask);
             BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => AbrirAsync(fabricaConfigurarVelocidadeSimulacaoStart));
-            // TODO(issue 7): abrir InformacaoDoSistema.
-            BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
+            BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaInformacaoDoSistema));
         }
 
         public EstadosDoBotao EstadoConfiguracao { get; private set; } = EstadosDoBotao.Normal;

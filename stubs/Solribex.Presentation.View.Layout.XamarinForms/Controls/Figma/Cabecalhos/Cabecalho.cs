@@ -10,14 +10,17 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
         Normal,
         CancelarConfirmar,
         Interno,
-        Mk1
+        Mk1,
+        Voltar,
+        VoltarComTitulo,
+        InicioDePipeline
     }
 
     /// <summary>
     /// A header: a "Cancelar" part (StyleId "Cancelar") that runs ComandoCancelar when tapped, a Label with TextoCentral,
     /// and a "Confirmar" part (StyleId "Confirmar") that runs ComandoConfirmar. No renderer: TipoCabecalho is only held.
     /// </summary>
-    public class Cabecalho : ContentView
+    public partial class Cabecalho : ContentView
     {
         public static readonly BindableProperty ComandoCancelarProperty =
             BindableProperty.Create(nameof(ComandoCancelar), typeof(ICommand), typeof(Cabecalho));

@@ -4,16 +4,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao
     using System.Threading;
     using System.Threading.Tasks;
     using Rg.Plugins.Popup.Pages;
-    using Solribex.Mathematics.Model.Language;
     using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
     using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
     using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
-    using Solribex.Presentation.View.Extention;
     using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalhos;
     using Solribex.Presentation.View.UseCase;
     using Solribex.Presentation.View;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
+    using Void = Solribex.Libraries.Common.Infrastructure.Void;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InformacaoDoGps : ContentPage, PresenterBase<InformacaoDoGpsViewModel, Void, Void>, PresenterHandle

@@ -1,0 +1,75 @@
+// Stand-in for the sprayer controller (Solribex.Maquina): what it reports about itself. Its identity (serial number,
+// software version) and its electronics (the components wired to it, with their addresses) it holds from when it
+// is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
+using System;
+using System.Collections.Generic;
+
+namespace Solribex.Maquina.Controladores
+{
+    /// <summary>Um componente eletrônico ligado ao controlador e os endereços da sua ligação com o plugue da máquina.</summary>
+    public class ComponenteEletronico
+    {
+        public ComponenteEletronico(string tipo, string componente, int enderecoModulo, int enderecoSaida, string mapaCabo)
+        {
+            Tipo = tipo;
+            Componente = componente;
+            EnderecoModulo = enderecoModulo;
+            EnderecoSaida = enderecoSaida;
+            MapaCabo = mapaCabo;
+        }
+
+        public string Tipo { get; }
+        public string Componente { get; }
+        public int EnderecoModulo { get; set; }
+        public int EnderecoSaida { get; set; }
+        public string MapaCabo { get; }
+    }
+
+    public partial class ControladorPulverizador
+    {
+        public const string TipoComando = "Comando";
+        public const string TipoSensor = "Sensor";
+        public const string TipoSecao = "Seção";
+        public const string TipoAtuador = "Atuador";
+        private const int SaidasDeSecao = 5;
+        private const int SatelitesVisiveis = 15;
+        private readonly DateTime ligadoEm = DateTime.UtcNow;
+
+        /// <summary>Número de série do controlador.</summary>
+        public string NumeroDeSerie { get; } = "7232738557952";
+
+        /// <summary>Versão do software do controlador.</summary>
+        public string VersaoDoSoftware { get; } = "15.2.1";
+
+        /// <summary>A eletrônica ligada ao controlador: comando, sensor de pressão, corte das seções e atuadores das seções.</summary>
+        public IReadOnlyList<ComponenteEletronico> Eletronica { get; } = CriarEletronica();
+
+        /// <summary>Altitude da antena do GPS (m).</summary>
+        public double Altitude { get; set; } = 935;
+
+        /// <summary>Data e hora (UTC) do relógio do GPS.</summary>
+        public DateTime DataHora => ligadoEm + TempoDeFuncionamento;
+
+        /// <summary>Satélites que o receptor já captou: um a cada dois segundos ligado, até os que estão à vista.</summary>
+        public int Satelites => (int)Math.Min(SatelitesVisiveis, Math.Floor(TempoDeFuncionamento.TotalSeconds / 2));
+
+        /// <summary>Se o GPS tem posição (fix): com quatro satélites ou mais.</summary>
+        public bool GpsComFix => Satelites >= 4;
+
+        /// <summary>Diluição horizontal da precisão: cai com mais satélites; 99,99 sem fix.</summary>
+        public double Hdop => GpsComFix ? Math.Round(10.0 / Satelites, 2) : 99.99;
+
+        private static IReadOnlyList<ComponenteEletronico> CriarEletronica()
+        {
+            var eletronica = new List<ComponenteEletronico>
+            {
+                new ComponenteEletronico(TipoComando, "Válvula reguladora", 1, 1, "C1-1"),
+                new ComponenteEletronico(TipoComando, "Fluxômetro", 1, 2, "C1-2"),
+                new ComponenteEletronico(TipoSensor, "Sensor de pressão", 1, 3, "C1-3")
+            };
+            for (int n = 1; n <= SaidasDeSecao; n++) eletronica.Add(new ComponenteEletronico(TipoSecao, $"Corte da seção {n}", 2, n, $"C2-{n}"));
+            for (int n = 1; n <= SaidasDeSecao; n++) eletronica.Add(new ComponenteEletronico(TipoAtuador, $"Atuador da seção {n}", 3, n, $"C3-{n}"));
+            return eletronica;
+        }
+    }
+}
