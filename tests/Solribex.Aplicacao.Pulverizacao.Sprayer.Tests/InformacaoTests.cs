@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
 using Solribex.Maquina.Controladores;
@@ -43,6 +44,32 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Contains("15", textos);
             Assert.Contains("0,67", textos);
             Assert.Contains("25°25'40.0'S", textos);
+            await Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task NoAcionamentoManualOControladorSegueModoDoseEValvula()
+        {
+            var (app, root, tela) = await AbrirPeloItem<AcionamentoManualDoComando>(typeof(ComandoPopUp), "Acionamento manual");
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            Assert.Contains("50 %", Textos(tela));
+            Assert.Contains("0,00 L/min", Textos(tela));
+
+            Assert.True(Item(tela, "Ligado").SendTap());
+            Assert.Equal(ModoDoComando.Ligado, controlador.Modo);
+            Assert.Contains("60,00 L/min", Textos(tela));
+            Assert.Equal(Color.FromHex("#F6A500"), ((Frame)Item(tela, "Ligado")).BackgroundColor);
+
+            Assert.True(Item(tela, "Dose 2").SendTap());
+            Assert.True(Item(tela, "Mais").SendTap());
+            Assert.Equal(80, controlador.AberturaValvula);
+            Assert.Contains("96,00 L/min", Textos(tela));
+            Assert.True(Item(tela, "Dose 1").SendTap());
+            Assert.True(Item(tela, "Menos").SendTap());
+            Assert.Equal((45, 80), (controlador.AberturaValvula, controlador.AberturaDose2));
+
+            Assert.True(Item(tela, "Desligado").SendTap());
+            Assert.Equal(0, controlador.Vazao);
             await Voltar(app, root, tela);
         }
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
@@ -49,6 +50,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<RTKPopUpViewModel>();
             yield return CreateSingleton<InformacaoDoSistemaViewModel>();
             yield return CreateSingleton<InformacaoDoGpsViewModel>();
+            yield return CreateSingleton<AcionamentoManualDoComandoViewModel>();
         }
     }
 }

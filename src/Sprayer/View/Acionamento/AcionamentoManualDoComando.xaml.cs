@@ -6,7 +6,6 @@ using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
 using Xamarin.Forms;
-using Xamarin.CommunityToolkit.UI.Views;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento
 {

@@ -9,7 +9,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteH;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
-// using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes;
@@ -88,7 +88,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<InerciaDoCorteDeSecaoAtuador>().WithAbstractions();
                 yield return CreateSingleton<LarguraDasSecoes>().WithAbstractions();
                 // yield return CreateSingleton<PulsosFluxometroDoComando>();
-                // yield return CreateSingleton<AcionamentoManualDoComando>();
+                yield return CreateSingleton<AcionamentoManualDoComando>();
                 // yield return CreateSingleton<EnderecoDaEletronica>();
                 yield return CreateSingleton<InformacaoDoGps>();
                 yield return CreateSingleton<InformacaoDoSistema>();
