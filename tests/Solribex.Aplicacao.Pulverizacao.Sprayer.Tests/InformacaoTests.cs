@@ -3,7 +3,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
@@ -73,6 +79,65 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await Voltar(app, root, tela);
         }
 
+        [Fact]
+        public async Task AsInformacoesDoTesteMostramOGravadoEAbremAsTelasQueOEditam()
+        {
+            var (app, root, tela) = await AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
+            Assert.Equal(new[] { "5,00", "250,00", "0,00", "325", "0" }, Valores(tela));
+
+            Assert.True(Item(tela, "Velocidade de simulação").SendTap());
+            var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(ConfiguracaoTests.Atual(app));
+            ConfiguracaoTests.Entradas(velocidade).Single().Text = "8";
+            ConfiguracaoTests.Tocar(velocidade, "Confirmar");
+            await Ate(() => ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            Assert.Equal(new[] { "8,00", "250,00", "15,00", "325", "0" }, Valores(tela));
+
+            Assert.True(Item(tela, "Confirmar informações").SendTap());
+            var teste = Assert.IsType<TesteDeCalibracaoDoComando>(ConfiguracaoTests.Atual(app));
+            await Voltar(app, tela, teste);
+            await Voltar(app, root, tela);
+        }
+
+        [Theory]
+        [InlineData("Não", 50, EstadosDoTesteDeCalibracao.ParadoTempoDoTeste)]
+        [InlineData("Ligar", 50, EstadosDoTesteDeCalibracao.CalculandoPulsos)]
+        [InlineData("Ligar", 0, EstadosDoTesteDeCalibracao.Falha)]
+        public async Task OTesteDeCalibracaoLigaDepoisDoAvisoEstabilizaColetaEDesliga(string resposta, double abertura, EstadosDoTesteDeCalibracao fim)
+        {
+            var (app, root) = Iniciar();
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
+            controlador.AberturaValvula = abertura;
+            var tela = ConfiguracaoTests.Abrir<TesteDeCalibracaoDoComando, TesteDeCalibracaoDoComandoViewModel>(app, out var saiu);
+            var modelo = tela.ModeloApresentacao;
+            Assert.Contains("250.00", Textos(tela));
+
+            Assert.True(Item(tela, "Ligar pulverização").SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+            Assert.True(Item(Assert.IsType<AvisoTesteDeCalibracaoComandoPopUp>(PopupNavigation.Instance.PopupStack[0]), resposta).SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && modelo.UILivre);
+            if (resposta == "Ligar")
+            {
+                Assert.Equal((EstadosDoTesteDeCalibracao.EstabilizandoFluxometro, ModoDoComando.Ligado, 5.0), (modelo.Estado, controlador.Modo, controlador.Velocidade));
+                for (int i = 0; i < 10 && modelo.Estado == EstadosDoTesteDeCalibracao.EstabilizandoFluxometro; i++) controlador.Avancar(TimeSpan.FromSeconds(1));
+            }
+            if (modelo.Estado == EstadosDoTesteDeCalibracao.ColetandoPulsos)
+            {
+                Assert.Contains("Coleta do produto liberada", Textos(tela));
+                Assert.Contains("480.00", Textos(tela));
+                controlador.Avancar(TimeSpan.FromSeconds(10));
+                Assert.True(Item(tela, "Desligar pulverização").SendTap());
+                await Ate(() => modelo.UILivre);
+                Assert.Equal((6500L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
+            }
+            Assert.Equal(fim, modelo.Estado);
+            Assert.Equal(fim == EstadosDoTesteDeCalibracao.CalculandoPulsos, Item(tela, "Calcular pulsos").IsEnabled);
+            Assert.Equal((ModoDoComando.Desligado, 0.0), (controlador.Modo, controlador.Velocidade));
+            ConfiguracaoTests.Tocar(tela, "Voltar");
+            await saiu;
+        }
+
         // --- como os testes abrem as telas ---
 
         /// <summary>Abre o popup sobre o Root e toca o item: a tela que ele nomeia abre e o popup fecha.</summary>
@@ -90,11 +155,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         /// <summary>O Voltar do cabeçalho fecha a tela e volta ao Root.</summary>
-        internal static async Task Voltar(App app, Root root, Page tela)
+        internal static async Task Voltar(App app, Page anterior, Page tela)
         {
             ConfiguracaoTests.Tocar(tela, "Voltar");
-            await Ate(() => ConfiguracaoTests.Atual(app) == root);
+            await Ate(() => ConfiguracaoTests.Atual(app) == anterior);
         }
+
+        static string[] Valores(Page tela) => tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text).ToArray();
 
         internal static string[] Textos(Element tela) => tela.Descendants().OfType<Label>().Select(l => l.Text).ToArray();
     }

@@ -6,6 +6,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores;
 
@@ -51,6 +52,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<InformacaoDoSistemaViewModel>();
             yield return CreateSingleton<InformacaoDoGpsViewModel>();
             yield return CreateSingleton<AcionamentoManualDoComandoViewModel>();
+            yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacaoViewModel>();
+            yield return CreateSingleton<TesteDeCalibracaoDoComandoViewModel>();
+            yield return CreateSingleton<AvisoTesteDeCalibracaoComandoPopUpViewModel>();
         }
     }
 }

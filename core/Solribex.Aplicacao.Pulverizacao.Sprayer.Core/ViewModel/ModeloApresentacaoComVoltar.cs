@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -33,6 +34,29 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
 
         /// <summary>Um comando da tela: roda <paramref name="acao"/> com UILivre falso; ignorado se outro roda.</summary>
         protected SynchronizedCommand Comando(Func<Task> acao) => new SynchronizedCommand(() => Executar(acao), SynchronizationBehavior.Ignore, true);
+
+        /// <summary>
+        /// Um comando que abre a tela (ou o popup) que <paramref name="fabrica"/> faz, sobre esta; o botão (<paramref name="estado"/>)
+        /// fica Pressionado enquanto ela está aberta e, quando ela sai, esta tela se atualiza (<see cref="AoRetornar"/>).
+        /// </summary>
+        protected SynchronizedCommand ComandoAbrir<TModelo>(Factory<PresenterBase<TModelo, Void, Void>> fabrica, Action<EstadosDoBotao> estado = null) => Comando(async () =>
+        {
+            estado?.Invoke(EstadosDoBotao.Pressionado);
+            try
+            {
+                await Context.NavigationController.PushAsync(fabrica.Create()).ConfigureAwait(true);
+            }
+            finally
+            {
+                estado?.Invoke(EstadosDoBotao.Normal);
+                AoRetornar();
+            }
+        });
+
+        /// <summary>Quando a tela aberta por <see cref="ComandoAbrir"/> sai (nada, senão).</summary>
+        protected virtual void AoRetornar()
+        {
+        }
 
         /// <summary>Roda <paramref name="acao"/> com UILivre falso; nada, se outro comando roda.</summary>
         protected async Task Executar(Func<Task> acao)

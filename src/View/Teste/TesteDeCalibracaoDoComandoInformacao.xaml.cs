@@ -17,6 +17,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste
             SessaoUsuario,
             Void>
     {
+        private ContentPage TelaTesteDeCalibracaoDoComandoInformacao;
+
         private void InitializeComponent()
         {
             TelaTesteDeCalibracaoDoComandoInformacao = this;
@@ -95,11 +97,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste
             Grid.SetColumnSpan(quadroTitulo, 4);
             informacoes.Children.Add(quadroTitulo);
 
-            AdicionarInformacao(informacoes, 1, ListaTextos.TesteDeCalibracaoDoComandoInformacaoVelocidadeDeSimulacao, "5,00");
-            AdicionarInformacao(informacoes, 2, ListaTextos.TesteDeCalibracaoDoComandoInformacaoDoseTeorica, "250,00");
-            AdicionarInformacao(informacoes, 3, ListaTextos.TesteDeCalibracaoDoComandoInformacaoLarguraTotalDaBarra, "15,00");
-            AdicionarInformacao(informacoes, 4, ListaTextos.TesteDeCalibracaoDoComandoInformacaoPulsosAtuaisDoFluxometro, "325");
-            AdicionarInformacao(informacoes, 5, ListaTextos.TesteDeCalibracaoDoComandoInformacaoQuantidadeDeBicos, "30");
+            AdicionarInformacao(informacoes, 1, ListaTextos.TesteDeCalibracaoDoComandoInformacaoVelocidadeDeSimulacao, "VelocidadeDeSimulacao");
+            AdicionarInformacao(informacoes, 2, ListaTextos.TesteDeCalibracaoDoComandoInformacaoDoseTeorica, "DoseTeorica");
+            AdicionarInformacao(informacoes, 3, ListaTextos.TesteDeCalibracaoDoComandoInformacaoLarguraTotalDaBarra, "LarguraTotalDaBarra");
+            AdicionarInformacao(informacoes, 4, ListaTextos.TesteDeCalibracaoDoComandoInformacaoPulsosAtuaisDoFluxometro, "PulsosAtuaisDoFluxometro");
+            AdicionarInformacao(informacoes, 5, ListaTextos.TesteDeCalibracaoDoComandoInformacaoQuantidadeDeBicos, "QuantidadeDeBicos");
 
             quadroInformacoes.Content = informacoes;
             painel.Children.Add(quadroInformacoes);
@@ -155,7 +157,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste
             Content = grade;
         }
 
-        private static void AdicionarInformacao(Grid grade, int linha, string descricao, string valor)
+        private void AdicionarInformacao(Grid grade, int linha, string descricao, string valor)
         {
             var rotulo = new ProportionalLabel
             {
@@ -177,11 +179,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste
                 FontSize = 28,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 HorizontalTextAlignment = TextAlignment.Center,
-                Text = valor,
                 TextColor = Color.FromHex("#323232"),
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 VerticalTextAlignment = TextAlignment.Center
             };
+            rotuloValor.SetBinding(Label.TextProperty, new Binding("ModeloApresentacao." + valor, source: this));
             Grid.SetRow(rotuloValor, linha);
             Grid.SetColumn(rotuloValor, 2);
             grade.Children.Add(rotuloValor);

@@ -3,6 +3,7 @@ using PropertyChanged;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -17,10 +18,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     {
         public ComandoPopUpViewModel(Factory<PresenterBase<SensorDePressaoPopUpViewModel, Void, Void>> fabricaSensorDePressaoPopUp,
                                      Factory<PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>> fabricaComandoAvancadoPopUp,
-                                     Factory<PresenterBase<AcionamentoManualDoComandoViewModel, Void, Void>> fabricaAcionamentoManual)
+                                     Factory<PresenterBase<AcionamentoManualDoComandoViewModel, Void, Void>> fabricaAcionamentoManual,
+                                     Factory<PresenterBase<TesteDeCalibracaoDoComandoInformacaoViewModel, SessaoUsuario, Void>> fabricaTesteDeCalibracao)
         {
-            // TODO(issue 7): abrir TesteDeCalibracaoDoComando.
-            BtnTesteDeCalibracao = CriarComando(estado => EstadoTesteDeCalibracao = estado, () => Task.CompletedTask);
+            // o teste abre pelas suas informações (TesteDeCalibracaoDoComandoInformacao), que o confirmam
+            BtnTesteDeCalibracao = CriarComando(estado => EstadoTesteDeCalibracao = estado,
+                () => AbrirAsync(navegacao => navegacao.PushAsync(fabricaTesteDeCalibracao.Create(), SessaoUsuario)));
             // TODO(issue 6): abrir PulsosFluxometroDoComando.
             BtnPulsosDoFluxometro = CriarComando(estado => EstadoPulsosDoFluxometro = estado, () => Task.CompletedTask);
             BtnPopUpSensorDePressao = CriarComando(estado => EstadoSensorDePressao = estado, () => AbrirAsync(fabricaSensorDePressaoPopUp));

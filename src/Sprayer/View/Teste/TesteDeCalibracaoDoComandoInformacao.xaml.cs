@@ -5,7 +5,6 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -11,7 +11,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
-// using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
 
@@ -79,6 +79,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<View.Configuracao.ConfiguracaoGpsSprayer>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStart>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoVelocidade>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoTesteDeCalibracaoComandoPopUp>();
                 yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>().WithAbstractions();
                 // yield return CreateSingleton<DoseTeorica>();
@@ -92,8 +93,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 // yield return CreateSingleton<EnderecoDaEletronica>();
                 yield return CreateSingleton<InformacaoDoGps>();
                 yield return CreateSingleton<InformacaoDoSistema>();
-                // yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacao>();
-                // yield return CreateSingleton<TesteDeCalibracaoDoComando>();
+                yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacao>();
+                yield return CreateSingleton<TesteDeCalibracaoDoComando>();
                 // yield return CreateSingleton<NodoPulverizacao>();
                 // yield return CreateSingleton<NodoTanquePulverizacao>();
                 // yield return CreateSingleton<TelaControladores>().WithAbstractions();
