@@ -13,6 +13,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
 using Solribex.Maquina.Controladores;
 using Xamarin.Forms;
 using Xunit;
@@ -136,6 +137,43 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal((ModoDoComando.Desligado, 0.0), (controlador.Modo, controlador.Velocidade));
             ConfiguracaoTests.Tocar(tela, "Voltar");
             await saiu;
+        }
+
+        [Theory]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), null, null)]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), null, null)]
+        [InlineData("FrameSecoes", typeof(EnderecoDaEletronicaCorteDasSecoesPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDasSecoes))]
+        [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDeSecaoAtuador))]
+        public async Task OEnderecoDaEletronicaMostraOsComponentesEAbreOPopupDeCadaParte(string parte, Type popup, string item, Type telaDoItem)
+        {
+            var (app, root, tela) = await AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            var tabela = tela.Descendants().OfType<DataGrid>().Single();
+            Assert.Equal(5 * (1 + controlador.Eletronica.Count), tabela.Children.Count);
+            Assert.Equal(new[] { "Sensor", "Sensor de pressão", "1", "3", "C1-3" }, tabela.Children.Skip(5 * 3).Take(5).Select(c => ((Label)c).Text));
+            var pontos = ((Element)tela.FindByName("FrameComando")).Descendants().OfType<BoxView>().ToArray();
+            Assert.Equal(2, pontos.Length);
+            Assert.All(pontos, p => Assert.Equal(Color.FromHex("#323232"), p.BackgroundColor));
+            controlador.Modo = ModoDoComando.Ligado;
+            controlador.Avancar(TimeSpan.FromSeconds(1));
+            Assert.All(pontos, p => Assert.Equal(Color.FromHex("#789720"), p.BackgroundColor));
+
+            Assert.True(((Xamarin.Forms.View)tela.FindByName(parte)).SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+            var aberto = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            Assert.IsType(popup, aberto);
+            if (item == null)
+            {
+                await aberto.SendBackgroundClick();
+            }
+            else
+            {
+                Assert.True(Item(aberto, item).SendTap());
+                await Ate(() => telaDoItem.IsInstanceOfType(ConfiguracaoTests.Atual(app)));
+                ConfiguracaoTests.Tocar(ConfiguracaoTests.Atual(app), "Cancelar");
+            }
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await Voltar(app, root, tela);
         }
 
         // --- como os testes abrem as telas ---

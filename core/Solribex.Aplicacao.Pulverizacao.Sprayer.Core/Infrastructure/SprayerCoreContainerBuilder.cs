@@ -55,6 +55,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacaoViewModel>();
             yield return CreateSingleton<TesteDeCalibracaoDoComandoViewModel>();
             yield return CreateSingleton<AvisoTesteDeCalibracaoComandoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaComandoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel>();
         }
     }
 }

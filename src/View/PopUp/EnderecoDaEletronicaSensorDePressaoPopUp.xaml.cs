@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
-using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,7 +1,7 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -11,11 +11,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class ControleDeSecaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public ControleDeSecaoPopUpViewModel(Factory<PresenterBase<InerciaDoCorteDasSecoesViewModel, Void, Void>> fabricaInerciaDoCorteDasSecoes)
+        public ControleDeSecaoPopUpViewModel(Factory<PresenterBase<InerciaDoCorteDasSecoesViewModel, Void, Void>> fabricaInerciaDoCorteDasSecoes,
+                                             Factory<PresenterBase<EnderecoDaEletronicaViewModel, Void, Void>> fabricaEnderecoDaEletronica)
         {
             BtnInerciaDoCorteDeSecao = CriarComando(estado => EstadoInerciaNoCorteDeSecao = estado, () => AbrirAsync(fabricaInerciaDoCorteDasSecoes));
-            // TODO(issue 7): abrir EnderecoDaEletronica.
-            BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => Task.CompletedTask);
+            BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => AbrirAsync(fabricaEnderecoDaEletronica));
         }
 
         public EstadosDoBotao EstadoInerciaNoCorteDeSecao { get; private set; } = EstadosDoBotao.Normal;

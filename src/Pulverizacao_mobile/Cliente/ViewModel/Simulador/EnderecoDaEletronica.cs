@@ -1,46 +1,81 @@
 using System;
 using System.Collections.Generic;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Adaptador.Infrastructure;
-using Solribex.Mathematics.Infrastructure;
-using Solribex.Mathematics.Model;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Maquina.Controladores;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao
 {
-    public class EnderecoDaEletronicaViewModel : BaseViewModel
+    /// <summary>
+    /// Endereço da eletrônica: a tabela dos componentes ligados ao controlador (tipo, componente, endereços do módulo e
+    /// da saída, mapa do cabo) e o esquema do comando, dos sensores de pressão, do corte das seções e dos atuadores, cada
+    /// um verde enquanto trabalha; tocar cada parte do esquema abre o seu popup.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class EnderecoDaEletronicaViewModel : ModeloApresentacaoComVoltar<Void>
     {
-        public EnderecoDaEletronicaAplicacao Aplicacao { get; set; }
+        private readonly ControladorPulverizador controlador;
 
-        public IList<Tuple<CanalViewModel, EstadoSensor>> Canais { get; set; } = new List<Tuple<CanalViewModel, EstadoSensor>>();
+        public IList<ComponenteEletronico> ListaDeEnderecoEletronica { get; }
 
-        public CanalViewModel CanalSelecionado { get; set; }
+        public IList<ComponenteDoMapa> Comandos { get; }
 
-        public int EnderecoDaEletronicaID { get; set; } = 2;
+        public IList<ComponenteDoMapa> Sensores { get; }
+
+        public IList<ComponenteDoMapa> Secoes { get; }
+
+        public IList<ComponenteDoMapa> Atuadores { get; }
 
         /// <summary>
         /// Estado do botao de aspersão da tela em questão
         /// </summary>
-        public System.Drawing.Color EstadoBotaoSensor { get; set; }
+        public EstadosDoBotao EstadoBotaoAtuador { get; private set; } = EstadosDoBotao.Normal;
 
-        public EnderecoDaEletronicaViewModel()
+        public SynchronizedCommand PopUpEnderecoDaEletronicaComando { get; }
+        public SynchronizedCommand PopUpEnderecoDaEletronicaSensorDePressao { get; }
+        public SynchronizedCommand PopUpEnderecoDaEletronicaCorteDasSecoes { get; }
+        public SynchronizedCommand PopUpEnderecoDaEletronicaAtuadorDaSecao { get; }
+
+        public EnderecoDaEletronicaViewModel(ControladorPulverizador controlador,
+            Factory<PresenterBase<EnderecoDaEletronicaComandoPopUpViewModel, Void, Void>> fabricaComando,
+            Factory<PresenterBase<EnderecoDaEletronicaSensorDePressaoPopUpViewModel, Void, Void>> fabricaSensorDePressao,
+            Factory<PresenterBase<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel, Void, Void>> fabricaCorteDasSecoes,
+            Factory<PresenterBase<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel, Void, Void>> fabricaAtuadorDaSecao)
         {
+            this.controlador = controlador;
+            ListaDeEnderecoEletronica = controlador.Eletronica.ToList();
+            Comandos = Mapa(ControladorPulverizador.TipoComando);
+            Sensores = Mapa(ControladorPulverizador.TipoSensor);
+            Secoes = Mapa(ControladorPulverizador.TipoSecao);
+            Atuadores = Mapa(ControladorPulverizador.TipoAtuador);
+            PopUpEnderecoDaEletronicaComando = ComandoAbrir(fabricaComando);
+            PopUpEnderecoDaEletronicaSensorDePressao = ComandoAbrir(fabricaSensorDePressao);
+            PopUpEnderecoDaEletronicaCorteDasSecoes = ComandoAbrir(fabricaCorteDasSecoes, estado => EstadoBotaoAtuador = estado);
+            PopUpEnderecoDaEletronicaAtuadorDaSecao = ComandoAbrir(fabricaAtuadorDaSecao);
+            controlador.AoAvancar += (s, e) => AoRetornar();
+            AoRetornar();
         }
 
-        public EnderecoDaEletronicaViewModel(EnderecoDaEletronicaAplicacao aplicacao)
+        protected override Task OnRunAsync(Void input, CancellationToken cancellationToken)
         {
-            Aplicacao = aplicacao;
-            Canais = new List<Tuple<CanalViewModel, EstadoSensor>>()
-            {
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 1, Numero = 1 , Estado = new EstadoSensor(0)}, new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 2, Numero = 2 , Estado = new EstadoSensor(0)},  new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 3, Numero = 3 , Estado = new EstadoSensor(0)},  new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 4, Numero = 4 , Estado = new EstadoSensor(0)},  new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 5, Numero = 5 , Estado = new EstadoSensor(0)},  new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 6, Numero = 6 , Estado = new EstadoSensor(0),  }, new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 7, Numero = 7 , Estado = new EstadoSensor(0)}, new EstadoSensor()),
-                new Tuple<CanalViewModel, EstadoSensor>(new CanalViewModel { Id = 8, Numero = 8 , Estado = new EstadoSensor(0)}, new EstadoSensor()),
-            };
+            AoRetornar();
+            return Task.CompletedTask;
         }
 
-        protected override void OnException(Exception exception) => throw exception;
+        /// <summary>Os estados do esquema: o comando e os atuadores trabalham com vazão; o sensor, com pressão.</summary>
+        protected override void AoRetornar()
+        {
+            foreach (var parte in Comandos.Concat(Secoes).Concat(Atuadores)) parte.Trabalhando = controlador.Vazao > 0;
+            foreach (var sensor in Sensores) sensor.Trabalhando = controlador.Pressao > 0;
+        }
+
+        private IList<ComponenteDoMapa> Mapa(string tipo) => controlador.Eletronica.Where(c => c.Tipo == tipo)
+            .Select(c => new ComponenteDoMapa(c, "S" + c.EnderecoSaida)).ToList();
     }
 }

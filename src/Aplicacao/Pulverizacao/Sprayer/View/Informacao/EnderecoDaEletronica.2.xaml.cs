@@ -12,14 +12,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EnderecoDaEletronica : ContentPage, PresenterBase<EnderecoDaEletronicaViewModel, Void, Void>
     {
-        public EnderecoDaEletronica()
-        {
-            // Informe ao sistema operacional (em segundo plano) os dados que serão utilizado pelo componente gráfico (Ativo ou Passivo) ...
-            BindingContext = new EnderecoDaEletronicaViewModel();
-            
-            InitializeComponent();
-        }
-
         // Modelo do nodo: a cor de fundo acompanha o estado do botão de comando da tela.
         private DataTemplate ModeloNodo()
         {

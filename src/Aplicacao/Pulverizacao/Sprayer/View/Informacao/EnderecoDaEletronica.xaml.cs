@@ -1,13 +1,7 @@
 using System;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Configuracao.Ambiente;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Configuracao.Paleta;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Configuracao.Text.Dicionario.Pt;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Configuracao.Text.Dicionario.Selection;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Lateral;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Pagina;
 using Solribex.Presentation.View.UseCase;
 
 using Xamarin.Forms;
@@ -20,11 +14,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao
         PresenterBase<EnderecoDaEletronicaViewModel, Void, Void>,
         PresenterHandle
     {
-        public EnderecoDaEletronica()
-        {
-            InitializeComponent();
-        }
-
         string PresenterHandle.Title => base.Title;
     }
 }

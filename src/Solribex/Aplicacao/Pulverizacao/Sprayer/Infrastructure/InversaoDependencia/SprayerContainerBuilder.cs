@@ -49,6 +49,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<OperacaoTanquePopUp>();
                 yield return CreateSingleton<RoverPopUp>();
                 yield return CreateSingleton<RTKPopUp>();
+                yield return CreateSingleton<EnderecoDaEletronicaComandoPopUp>();
+                yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUp>();
+                yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUp>();
+                yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUp>();
                 // yield return CreateSingleton<ConteudoCentralConfiguracao> ();
                 // yield return CreateSingleton<ConteudoCentralOperacao> ();
                 // yield return CreateSingleton<ConteudoCentralNavegacao> ();
@@ -90,7 +94,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<LarguraDasSecoes>().WithAbstractions();
                 // yield return CreateSingleton<PulsosFluxometroDoComando>();
                 yield return CreateSingleton<AcionamentoManualDoComando>();
-                // yield return CreateSingleton<EnderecoDaEletronica>();
+                yield return CreateSingleton<EnderecoDaEletronica>();
                 yield return CreateSingleton<InformacaoDoGps>();
                 yield return CreateSingleton<InformacaoDoSistema>();
                 yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacao>();
