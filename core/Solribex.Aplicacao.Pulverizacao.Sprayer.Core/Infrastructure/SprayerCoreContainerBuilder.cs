@@ -1,9 +1,12 @@
 using System.Collections.Generic;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
@@ -64,6 +67,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<OperacaoTanquePopUpViewModel>();
             yield return CreateSingleton<RoverPopUpViewModel>();
             yield return CreateSingleton<RTKPopUpViewModel>();
+            yield return CreateSingleton<InformacaoDoSistemaViewModel>();
+            yield return CreateSingleton<InformacaoDoGpsViewModel>();
+            yield return CreateSingleton<AcionamentoManualDoComandoViewModel>();
+            yield return CreateSingleton<TesteDeCalibracaoDoComandoInformacaoViewModel>();
+            yield return CreateSingleton<TesteDeCalibracaoDoComandoViewModel>();
+            yield return CreateSingleton<AvisoTesteDeCalibracaoComandoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaComandoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel>();
+            yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel>();
         }
     }
 }

@@ -11,7 +11,9 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
         CancelarConfirmar,
         Interno,
         Mk1,
-        Voltar
+        Voltar,
+        VoltarComTitulo,
+        InicioDePipeline
     }
 
     /// <summary>
@@ -43,8 +45,6 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.Cabecalh
             grade.Children.Add(Parte("Cancelar", ComandoCancelarProperty), 0, 0);
             grade.Children.Add(titulo, 1, 0);
             grade.Children.Add(Parte("Confirmar", ComandoConfirmarProperty), 2, 0);
-            grade.Children.Add(parteVoltar = Parte("Voltar", ComandoVoltarProperty), 0, 0);
-            parteVoltar.IsVisible = false;
             Content = grade;
         }
 

@@ -1,0 +1,206 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
+using Solribex.Maquina.Controladores;
+using Xamarin.Forms;
+using Xunit;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.PopUpsTests;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    /// <summary>As telas da issue 7 (informação, endereço da eletrônica, teste de calibração, acionamento manual), abertas
+    /// pelos itens dos popups como o programa as abre, com o que o controlador (stand-in) informa.</summary>
+    public class InformacaoTests
+    {
+        [Fact]
+        public async Task InformacaoDoSistemaMostraSerieEVersaoDoControladorEVoltaAoRoot()
+        {
+            var (app, root, tela) = await AbrirPeloItem<InformacaoDoSistema>(typeof(SistemaPopUp), "Informação");
+            var textos = Textos(tela);
+            Assert.Contains("7232738557952", textos);
+            Assert.Contains("15.2.1", textos);
+            await Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task InformacaoDoGpsAcompanhaOGpsDoControlador()
+        {
+            var (app, root, tela) = await AbrirPeloItem<InformacaoDoGps>(typeof(GpsPopUp), "Informação");
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            Assert.Contains("25°25'42.2'S", Textos(tela));
+            Assert.Contains("0", Textos(tela));
+            Assert.Contains("99,99", Textos(tela));
+
+            controlador.Velocidade = 8.32;
+            controlador.Avancar(TimeSpan.FromSeconds(30));
+            var textos = Textos(tela);
+            Assert.Contains("8,32 km/h", textos);
+            Assert.Contains("15", textos);
+            Assert.Contains("0,67", textos);
+            Assert.Contains("25°25'40.0'S", textos);
+            await Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task NoAcionamentoManualOControladorSegueModoDoseEValvula()
+        {
+            var (app, root, tela) = await AbrirPeloItem<AcionamentoManualDoComando>(typeof(ComandoPopUp), "Acionamento manual");
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            Assert.Contains("50 %", Textos(tela));
+            Assert.Contains("0,00 L/min", Textos(tela));
+
+            Assert.True(Item(tela, "Ligado").SendTap());
+            Assert.Equal(ModoDoComando.Ligado, controlador.Modo);
+            Assert.Contains("60,00 L/min", Textos(tela));
+            Assert.Equal(Color.FromHex("#F6A500"), ((Frame)Item(tela, "Ligado")).BackgroundColor);
+
+            Assert.True(Item(tela, "Dose 2").SendTap());
+            Assert.True(Item(tela, "Mais").SendTap());
+            Assert.Equal(80, controlador.AberturaValvula);
+            Assert.Contains("96,00 L/min", Textos(tela));
+            Assert.True(Item(tela, "Dose 1").SendTap());
+            Assert.True(Item(tela, "Menos").SendTap());
+            Assert.Equal((45, 80), (controlador.AberturaValvula, controlador.AberturaDose2));
+
+            Assert.True(Item(tela, "Desligado").SendTap());
+            Assert.Equal(0, controlador.Vazao);
+            await Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task AsInformacoesDoTesteMostramOGravadoEAbremAsTelasQueOEditam()
+        {
+            var (app, root, tela) = await AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
+            Assert.Equal(new[] { "5,00", "250,00", "0,00", "325", "0" }, Valores(tela));
+
+            Assert.True(Item(tela, "Velocidade de simulação").SendTap());
+            var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(ConfiguracaoTests.Atual(app));
+            ConfiguracaoTests.Entradas(velocidade).Single().Text = "8";
+            ConfiguracaoTests.Tocar(velocidade, "Confirmar");
+            await Ate(() => ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            Assert.Equal(new[] { "8,00", "250,00", "15,00", "325", "0" }, Valores(tela));
+
+            Assert.True(Item(tela, "Confirmar informações").SendTap());
+            var teste = Assert.IsType<TesteDeCalibracaoDoComando>(ConfiguracaoTests.Atual(app));
+            await Voltar(app, tela, teste);
+            await Voltar(app, root, tela);
+        }
+
+        [Theory]
+        [InlineData("Não", 50, EstadosDoTesteDeCalibracao.ParadoTempoDoTeste)]
+        [InlineData("Ligar", 50, EstadosDoTesteDeCalibracao.CalculandoPulsos)]
+        [InlineData("Ligar", 0, EstadosDoTesteDeCalibracao.Falha)]
+        public async Task OTesteDeCalibracaoLigaDepoisDoAvisoEstabilizaColetaEDesliga(string resposta, double abertura, EstadosDoTesteDeCalibracao fim)
+        {
+            var (app, root) = Iniciar();
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
+            controlador.AberturaValvula = abertura;
+            var tela = ConfiguracaoTests.Abrir<TesteDeCalibracaoDoComando, TesteDeCalibracaoDoComandoViewModel>(app, out var saiu);
+            var modelo = tela.ModeloApresentacao;
+            Assert.Contains("250.00", Textos(tela));
+
+            Assert.True(Item(tela, "Ligar pulverização").SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+            Assert.True(Item(Assert.IsType<AvisoTesteDeCalibracaoComandoPopUp>(PopupNavigation.Instance.PopupStack[0]), resposta).SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && modelo.UILivre);
+            if (resposta == "Ligar")
+            {
+                Assert.Equal((EstadosDoTesteDeCalibracao.EstabilizandoFluxometro, ModoDoComando.Ligado, 5.0), (modelo.Estado, controlador.Modo, controlador.Velocidade));
+                for (int i = 0; i < 10 && modelo.Estado == EstadosDoTesteDeCalibracao.EstabilizandoFluxometro; i++) controlador.Avancar(TimeSpan.FromSeconds(1));
+            }
+            if (modelo.Estado == EstadosDoTesteDeCalibracao.ColetandoPulsos)
+            {
+                Assert.Contains("Coleta do produto liberada", Textos(tela));
+                Assert.Contains("480.00", Textos(tela));
+                controlador.Avancar(TimeSpan.FromSeconds(10));
+                Assert.True(Item(tela, "Desligar pulverização").SendTap());
+                await Ate(() => modelo.UILivre);
+                Assert.Equal((6500L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
+            }
+            Assert.Equal(fim, modelo.Estado);
+            Assert.Equal(fim == EstadosDoTesteDeCalibracao.CalculandoPulsos, Item(tela, "Calcular pulsos").IsEnabled);
+            Assert.Equal((ModoDoComando.Desligado, 0.0), (controlador.Modo, controlador.Velocidade));
+            ConfiguracaoTests.Tocar(tela, "Voltar");
+            await saiu;
+        }
+
+        [Theory]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), null, null)]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), null, null)]
+        [InlineData("FrameSecoes", typeof(EnderecoDaEletronicaCorteDasSecoesPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDasSecoes))]
+        [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDeSecaoAtuador))]
+        public async Task OEnderecoDaEletronicaMostraOsComponentesEAbreOPopupDeCadaParte(string parte, Type popup, string item, Type telaDoItem)
+        {
+            var (app, root, tela) = await AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
+            var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
+            var tabela = tela.Descendants().OfType<DataGrid>().Single();
+            Assert.Equal(5 * (1 + controlador.Eletronica.Count), tabela.Children.Count);
+            Assert.Equal(new[] { "Sensor", "Sensor de pressão", "1", "3", "C1-3" }, tabela.Children.Skip(5 * 3).Take(5).Select(c => ((Label)c).Text));
+            var pontos = ((Element)tela.FindByName("FrameComando")).Descendants().OfType<BoxView>().ToArray();
+            Assert.Equal(2, pontos.Length);
+            Assert.All(pontos, p => Assert.Equal(Color.FromHex("#323232"), p.BackgroundColor));
+            controlador.Modo = ModoDoComando.Ligado;
+            controlador.Avancar(TimeSpan.FromSeconds(1));
+            Assert.All(pontos, p => Assert.Equal(Color.FromHex("#789720"), p.BackgroundColor));
+
+            Assert.True(((Xamarin.Forms.View)tela.FindByName(parte)).SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+            var aberto = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            Assert.IsType(popup, aberto);
+            if (item == null)
+            {
+                await aberto.SendBackgroundClick();
+            }
+            else
+            {
+                Assert.True(Item(aberto, item).SendTap());
+                await Ate(() => telaDoItem.IsInstanceOfType(ConfiguracaoTests.Atual(app)));
+                ConfiguracaoTests.Tocar(ConfiguracaoTests.Atual(app), "Cancelar");
+            }
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await Voltar(app, root, tela);
+        }
+
+        // --- como os testes abrem as telas ---
+
+        /// <summary>Abre o popup sobre o Root e toca o item: a tela que ele nomeia abre e o popup fecha.</summary>
+        internal static async Task<(App, Root, T)> AbrirPeloItem<T>(Type popup, string item) where T : Page
+        {
+            var (app, root) = Iniciar();
+            var aberto = (PopupPage)app.Servicos.GetService(popup);
+            var execucao = aberto is ComandoPopUp comando
+                ? Navegacao(app).PushAsync(comando, root.ModeloApresentacao.SessaoUsuario)
+                : (Task)Navegacao(app).PushAsync((dynamic)aberto);
+            Assert.True(Item(aberto, item).SendTap());
+            await execucao;
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            return (app, root, Assert.IsType<T>(ConfiguracaoTests.Atual(app)));
+        }
+
+        /// <summary>O Voltar do cabeçalho fecha a tela e volta ao Root.</summary>
+        internal static async Task Voltar(App app, Page anterior, Page tela)
+        {
+            ConfiguracaoTests.Tocar(tela, "Voltar");
+            await Ate(() => ConfiguracaoTests.Atual(app) == anterior);
+        }
+
+        static string[] Valores(Page tela) => tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text).ToArray();
+
+        internal static string[] Textos(Element tela) => tela.Descendants().OfType<Label>().Select(l => l.Text).ToArray();
+    }
+}
