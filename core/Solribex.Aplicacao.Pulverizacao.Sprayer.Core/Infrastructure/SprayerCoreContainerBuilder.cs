@@ -46,6 +46,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<OperacaoTanquePopUpViewModel>();
             yield return CreateSingleton<RoverPopUpViewModel>();
             yield return CreateSingleton<RTKPopUpViewModel>();
+            yield return CreateSingleton<ConfiguracaoDoComando>();
+            yield return CreateSingleton<PulsosFluxometroDoComandoViewModel>();
+            yield return CreateSingleton<FaixaDeErroDoComandoViewModel>();
+            yield return CreateSingleton<ConfiguracaoAvancadaDeControleViewModel>();
+            yield return CreateSingleton<ConfiguracaoAvancadaDeValvulaViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoDoComandoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoAtuadorViewModel>();
         }
     }
 }

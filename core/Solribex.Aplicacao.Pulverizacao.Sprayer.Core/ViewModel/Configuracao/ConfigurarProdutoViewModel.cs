@@ -6,7 +6,7 @@ using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
-    /// <summary>O produto: nome, quantidade de seções e de bicos, vazão mínima; "Configurar" do tanque abre ConfigurarTanque e o da seção, ConfigurarSecoes.</summary>
+    /// <summary>O produto: nome, quantidade de seções e de bicos, vazão mínima; "Configurar" do tanque abre ConfigurarTanque, o da seção, ConfigurarSecoes e o da faixa de erro, FaixaDeErroDoComando.</summary>
     [AddINotifyPropertyChangedInterface]
     public class ConfigurarProdutoViewModel : ConfiguracaoViewModelBase
     {
@@ -14,11 +14,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public ConfigurarProdutoViewModel(ConfiguracaoPulverizador configuracao,
             Factory<PresenterBase<ConfigurarTanqueViewModel, Void, Void>> fabricaConfigurarTanque,
-            Factory<PresenterBase<ConfigurarSecoesViewModel, Void, Void>> fabricaConfigurarSecoes)
+            Factory<PresenterBase<ConfigurarSecoesViewModel, Void, Void>> fabricaConfigurarSecoes,
+            Factory<PresenterBase<FaixaDeErroDoComandoViewModel, Void, Void>> fabricaFaixaDeErro)
         {
             this.configuracao = configuracao;
             BtnConfigurarTanque = new SynchronizedCommand(() => Abrir(fabricaConfigurarTanque.Create()), SynchronizationBehavior.Ignore, true);
             BtnConfigurarSecoes = new SynchronizedCommand(() => Abrir(fabricaConfigurarSecoes.Create()), SynchronizationBehavior.Ignore, true);
+            BtnFaixaDeErro = new SynchronizedCommand(() => Abrir(fabricaFaixaDeErro.Create()), SynchronizationBehavior.Ignore, true);
             Carregar();
         }
 
@@ -33,6 +35,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         public SynchronizedCommand BtnConfigurarTanque { get; }
 
         public SynchronizedCommand BtnConfigurarSecoes { get; }
+
+        /// <summary>"Configurar" da faixa de erro: abre FaixaDeErroDoComando.</summary>
+        public SynchronizedCommand BtnFaixaDeErro { get; }
 
         /// <summary>Abre a tela <paramref name="tela"/> sobre esta e espera que ela saia.</summary>
         protected Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela) =>

@@ -1,7 +1,8 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,14 +10,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class ComandoAvancadoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public ComandoAvancadoPopUpViewModel()
+        public ComandoAvancadoPopUpViewModel(Factory<PresenterBase<ConfiguracaoAvancadaDeControleViewModel, Void, Void>> fabricaControle,
+            Factory<PresenterBase<ConfiguracaoAvancadaDeValvulaViewModel, Void, Void>> fabricaValvula,
+            Factory<PresenterBase<ConfiguracaoDeEnderecoDoComandoViewModel, Void, Void>> fabricaEndereco)
         {
-            // TODO(issue 6): abrir ConfiguracaoAvancadaDeControle.
-            BtnControle = CriarComando(estado => EstadoControle = estado, () => Task.CompletedTask);
-            // TODO(issue 6): abrir ConfiguracaoAvancadaDeValvula.
-            BtnValvula = CriarComando(estado => EstadoValvula = estado, () => Task.CompletedTask);
-            // TODO(issue 6): abrir ConfiguracaoDeEnderecoDoComando.
-            BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => Task.CompletedTask);
+            BtnControle = CriarComando(estado => EstadoControle = estado, () => AbrirAsync(fabricaControle));
+            BtnValvula = CriarComando(estado => EstadoValvula = estado, () => AbrirAsync(fabricaValvula));
+            BtnEndereco = CriarComando(estado => EstadoEndereco = estado, () => AbrirAsync(fabricaEndereco));
         }
 
         public EstadosDoBotao EstadoControle { get; private set; } = EstadosDoBotao.Normal;

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -15,12 +16,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     public class ComandoPopUpViewModel : ModeloApresentacaoPopUp<SessaoUsuario>
     {
         public ComandoPopUpViewModel(Factory<PresenterBase<SensorDePressaoPopUpViewModel, Void, Void>> fabricaSensorDePressaoPopUp,
-                                     Factory<PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>> fabricaComandoAvancadoPopUp)
+                                     Factory<PresenterBase<ComandoAvancadoPopUpViewModel, Void, Void>> fabricaComandoAvancadoPopUp,
+                                     Factory<PresenterBase<PulsosFluxometroDoComandoViewModel, Void, Void>> fabricaPulsosFluxometroDoComando)
         {
             // TODO(issue 7): abrir TesteDeCalibracaoDoComando.
             BtnTesteDeCalibracao = CriarComando(estado => EstadoTesteDeCalibracao = estado, () => Task.CompletedTask);
-            // TODO(issue 6): abrir PulsosFluxometroDoComando.
-            BtnPulsosDoFluxometro = CriarComando(estado => EstadoPulsosDoFluxometro = estado, () => Task.CompletedTask);
+            BtnPulsosDoFluxometro = CriarComando(estado => EstadoPulsosDoFluxometro = estado, () => AbrirAsync(fabricaPulsosFluxometroDoComando));
             BtnPopUpSensorDePressao = CriarComando(estado => EstadoSensorDePressao = estado, () => AbrirAsync(fabricaSensorDePressaoPopUp));
             // TODO(issue 7): abrir AcionamentoManualDoComando.
             BtnAcionamentoManual = CriarComando(estado => EstadoAcionamentoManual = estado, () => Task.CompletedTask);

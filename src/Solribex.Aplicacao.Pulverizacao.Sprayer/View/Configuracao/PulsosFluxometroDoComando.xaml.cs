@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
+using Void = Solribex.Libraries.Common.Infrastructure.Void;
 using Xamarin.Forms.Xaml;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]

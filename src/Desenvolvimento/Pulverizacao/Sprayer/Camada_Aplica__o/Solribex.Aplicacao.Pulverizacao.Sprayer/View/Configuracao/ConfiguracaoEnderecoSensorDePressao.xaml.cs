@@ -1,9 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
-using Solribex.Presentation.View.Exceptions;
 using Solribex.Presentation.View.UseCase;
-using Solribex.Presentation.View.Utility;
 using SolribexExecutionContext = Solribex.Presentation.View.PresentationExecutionContext;
 
 using Xamarin.Forms;

@@ -1,0 +1,61 @@
+using PropertyChanged;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
+{
+    /// <summary>Onde um dispositivo está ligado na eletrônica: o módulo e a saída do módulo.</summary>
+    [AddINotifyPropertyChangedInterface]
+    public class Endereco
+    {
+        public int Modulo { get; set; } = 1;
+
+        public int Saida { get; set; } = 1;
+    }
+
+    /// <summary>
+    /// As configurações do comando de válvulas (e dos dispositivos ligados a ele) que as telas do comando editam: um só no
+    /// aplicativo (singleton). Os valores iniciais são os que as telas mostravam.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConfiguracaoDoComando
+    {
+        /// <summary>Pulsos que o fluxômetro dá por litro: a constante com que o aplicativo converte pulsos em litros.</summary>
+        public double PulsosPorLitroDoFluxometro { get; set; }
+
+        /// <summary>Faixa de erro da dose (%) abaixo da qual o erro não é mostrado na tela.</summary>
+        public double FaixaDeErroParaNaoMostrarNaTela { get; set; } = 2;
+
+        /// <summary>Faixa de erro da dose (%) abaixo da qual o erro não é registrado na telemetria.</summary>
+        public double FaixaDeErroParaNaoRegistrarNaTelemetria { get; set; } = 5;
+
+        public double ConstanteProporcional { get; set; }
+
+        public double ConstanteIntegrativoInvertido { get; set; }
+
+        public double ConstanteDerivativo { get; set; }
+
+        public double MaximoIncremento { get; set; }
+
+        /// <summary>Erro abaixo do qual o controle não atua.</summary>
+        public double ParaNaoAtuarNoControle { get; set; }
+
+        public double RpmMinimo { get; set; }
+
+        /// <summary>Abertura da válvula na partida (%).</summary>
+        public double AberturaDaValvulaNaPartida { get; set; } = 10;
+
+        /// <summary>Abertura máxima da válvula (%).</summary>
+        public double AberturaMaximaDaValvula { get; set; } = 100;
+
+        /// <summary>Abertura mínima da válvula (%).</summary>
+        public double AberturaMinimaDaValvula { get; set; }
+
+        /// <summary>Faixa de leitura do sensor de pressão (bar).</summary>
+        public double FaixaLeituraDoSensorDePressao { get; set; } = 20;
+
+        public Endereco EnderecoDoComando { get; } = new Endereco();
+
+        public Endereco EnderecoDoSensorDePressao { get; } = new Endereco();
+
+        public Endereco EnderecoDoAtuador { get; } = new Endereco();
+    }
+}

@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Pages;
+using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+using Xamarin.Forms;
+using Xunit;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.ConfiguracaoTests;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    /// <summary>As telas do comando de válvulas, do sensor de pressão, da botoeira e da instalação, abertas pelos itens dos menus.</summary>
+    public class Configuracao2Tests
+    {
+        public static TheoryData<Type, string, Type, string[], string[], Func<ConfiguracaoDoComando, double[]>> TelasNumericas => new()
+        {
+            { typeof(ComandoPopUp), "Pulsos do fluxômetro", typeof(PulsosFluxometroDoComando), new[] { "0" }, new[] { "650" },
+                c => new[] { c.PulsosPorLitroDoFluxometro } },
+            { typeof(ComandoAvancadoPopUp), "Controle", typeof(ConfiguracaoAvancadaDeControle), new[] { "0", "0", "0", "0", "0", "0" }, new[] { "1.5", "2", "0.3", "4", "5", "600" },
+                c => new[] { c.ConstanteProporcional, c.ConstanteIntegrativoInvertido, c.ConstanteDerivativo, c.MaximoIncremento, c.ParaNaoAtuarNoControle, c.RpmMinimo } },
+            { typeof(ComandoAvancadoPopUp), "Válvula", typeof(ConfiguracaoAvancadaDeValvula), new[] { "10", "100", "0" }, new[] { "15", "90", "5" },
+                c => new[] { c.AberturaDaValvulaNaPartida, c.AberturaMaximaDaValvula, c.AberturaMinimaDaValvula } },
+        };
+
+        [Theory]
+        [MemberData(nameof(TelasNumericas))]
+        public async Task AsTelasNumericasDoComandoAbremDoMenuEConfirmarGravaECancelarNao(Type menu, string item, Type tipoTela,
+            string[] iniciais, string[] digitados, Func<ConfiguracaoDoComando, double[]> gravados)
+        {
+            foreach (var botao in new[] { "Cancelar", "Confirmar" })
+            {
+                var (app, root, tela) = await AbrirPeloMenu(menu, item);
+                Assert.IsType(tipoTela, tela);
+                var entradas = Entradas(tela);
+                Assert.Equal(iniciais, entradas.Select(e => e.Text));
+                for (int i = 0; i < entradas.Length; i++) entradas[i].Text = digitados[i];
+                await Sair(app, root, tela, botao);
+                var esperado = (botao == "Confirmar" ? digitados : iniciais).Select(t => double.Parse(t, System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(esperado, gravados(Servico<ConfiguracaoDoComando>(app)));
+            }
+        }
+
+        [Fact]
+        public async Task FaixaDeErroDoComandoAbreDoProdutoEGravaAsDuasFaixas()
+        {
+            var produto = Abrir<ConfigurarProduto, Core.ViewModel.Configuracao.ConfigurarProdutoViewModel>(out var app, out var fim);
+            Assert.True(produto.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(2).SendTap());
+            var tela = Assert.IsType<FaixaDeErroDoComando>(Atual(app));
+            var entradas = Entradas(tela);
+            Assert.Equal(new[] { "2", "5" }, entradas.Select(e => e.Text));
+            entradas[0].Text = "3";
+            entradas[1].Text = "7";
+            Tocar(tela, "Confirmar");
+            await Ate(() => Atual(app) == produto && produto.ModeloApresentacao.UILivre);
+            var c = Servico<ConfiguracaoDoComando>(app);
+            Assert.Equal((3.0, 7.0), (c.FaixaDeErroParaNaoMostrarNaTela, c.FaixaDeErroParaNaoRegistrarNaTelemetria));
+            Tocar(produto, "Cancelar");
+            await fim;
+        }
+
+        public static TheoryData<Type, string, Type, Func<ConfiguracaoDoComando, Endereco>> TelasDeEndereco => new()
+        {
+            { typeof(ComandoAvancadoPopUp), "Endereço", typeof(ConfiguracaoDeEnderecoDoComando), c => c.EnderecoDoComando },
+            { null, null, typeof(ConfiguracaoDeEnderecoAtuador), c => c.EnderecoDoAtuador },
+        };
+
+        [Theory]
+        [MemberData(nameof(TelasDeEndereco))]
+        public async Task AsTelasDeEnderecoGravamOModuloEASaidaDoDispositivo(Type menu, string item, Type tipoTela, Func<ConfiguracaoDoComando, Endereco> endereco)
+        {
+            foreach (var botao in new[] { "Cancelar", "Confirmar" })
+            {
+                var (app, root, tela) = menu == null ? await AbrirDoConteiner(tipoTela) : await AbrirPeloMenu(menu, item);
+                Assert.IsType(tipoTela, tela);
+                var listas = tela.Descendants().OfType<ListaSelecaoBorda>().ToArray();
+                Assert.Equal(new object[] { 1, 1 }, listas.Select(l => l.ItemSelecionado));
+                Escolher(listas[0], "12");
+                Escolher(listas[1], "3");
+                await Sair(app, root, tela, botao);
+                var gravado = endereco(Servico<ConfiguracaoDoComando>(app));
+                Assert.Equal(botao == "Confirmar" ? (12, 3) : (1, 1), (gravado.Modulo, gravado.Saida));
+            }
+        }
+
+        // --- como os testes chegam às telas ---
+
+        /// <summary>Abre o menu sobre o Root (ComandoAvancadoPopUp e SensorDePressaoPopUp pelo item do ComandoPopUp) e toca o item.</summary>
+        internal static async Task<(App, Root, Page)> AbrirPeloMenu(Type menu, string item)
+        {
+            var (app, root) = PopUpsTests.Iniciar();
+            var navegacao = PopUpsTests.Navegacao(app);
+            PopupPage popup;
+            if (menu == typeof(ComandoPopUp) || menu == typeof(ComandoAvancadoPopUp) || menu == typeof(SensorDePressaoPopUp))
+            {
+                var comando = (ComandoPopUp)app.Servicos.GetService(typeof(ComandoPopUp));
+                var aberto = navegacao.PushAsync(comando, root.ModeloApresentacao.SessaoUsuario);
+                if (menu != typeof(ComandoPopUp))
+                {
+                    Assert.True(PopUpsTests.Item(comando, menu == typeof(ComandoAvancadoPopUp) ? "Configuração avançada" : "Sensor de pressão").SendTap());
+                    await aberto;
+                    await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1 && PopupNavigation.Instance.PopupStack[0].GetType() == menu);
+                }
+                popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            }
+            else
+            {
+                popup = (PopupPage)app.Servicos.GetService(menu);
+                _ = (Task)navegacao.PushAsync((dynamic)popup);
+            }
+            Assert.True(PopUpsTests.Item(popup, item).SendTap());
+            await Ate(() => Atual(app) != root || PopupNavigation.Instance.PopupStack.Any(p => p != popup));
+            return (app, root, PopupNavigation.Instance.PopupStack.LastOrDefault(p => p != popup) ?? Atual(app));
+        }
+
+        /// <summary>Abre a tela como o programa a abre (Factory.Create e PushAsync), para as que só um popup da issue 7 abre.</summary>
+        internal static Task<(App, Root, Page)> AbrirDoConteiner(Type tipoTela)
+        {
+            var (app, root) = PopUpsTests.Iniciar();
+            var tela = (Page)app.Servicos.GetService(tipoTela);
+            _ = (Task)PopUpsTests.Navegacao(app).PushAsync((dynamic)tela);
+            return Task.FromResult((app, root, tela));
+        }
+
+        internal static async Task Sair(App app, Root root, Page tela, string botao)
+        {
+            Tocar(tela, botao);
+            await Ate(() => Atual(app) == root);
+        }
+
+        static void Escolher(ListaSelecaoBorda lista, string item) =>
+            Assert.True(lista.Descendants().OfType<Label>().Single(l => l.Text == item).SendTap());
+    }
+}
