@@ -7,6 +7,8 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos;
+using Solribex.Maquina.Controladores;
 using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
 using Xamarin.Forms;
 using Xunit;
@@ -85,6 +87,58 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 var gravado = endereco(Servico<ConfiguracaoDoComando>(app));
                 Assert.Equal(botao == "Confirmar" ? (12, 3) : (1, 1), (gravado.Modulo, gravado.Saida));
             }
+        }
+
+        [Theory]
+        [InlineData("Não", 1.5)]
+        [InlineData("Confirmar", 0)]
+        public async Task ZerarDoSensorDePressaoPerguntaAntesEZeraPelaLeituraAtual(string botao, double pressao)
+        {
+            var (app, root, aviso) = await AbrirPeloMenu(typeof(SensorDePressaoPopUp), "Zerar");
+            var controlador = Servico<ControladorPulverizador>(app);
+            controlador.Modo = ModoDoComando.Ligado;
+            Assert.IsType<AvisoZerarSensorPressaoPopUp>(aviso);
+            Assert.Equal(1.5, controlador.Pressao, 6);
+            Assert.True(PopUpsTests.Item(aviso, botao).SendTap());
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            Assert.Equal(pressao, controlador.Pressao, 6);
+            Assert.Same(root, Atual(app));
+        }
+
+        [Theory]
+        [InlineData("Cancelar", null)]
+        [InlineData("Confirmar", "Não")]
+        [InlineData("Confirmar", "Zerar")]
+        public async Task ConfiguracaoSensorPressaoGravaAFaixaEOEnderecoEPerguntaSeZera(string botao, string respostaDoAviso)
+        {
+            var (app, root, pagina) = await AbrirPeloMenu(typeof(SensorDePressaoPopUp), "Configurar");
+            var controlador = Servico<ControladorPulverizador>(app);
+            controlador.Modo = ModoDoComando.Ligado;
+            var tela = Assert.IsType<ConfiguracaoSensorPressao>(pagina);
+            var entrada = Entradas(tela).Single();
+            Assert.Equal("20", entrada.Text);
+            entrada.Text = "25";
+
+            Assert.True(PopUpsTests.Item(tela, "Configurar").SendTap());
+            var endereco = Assert.IsType<ConfiguracaoEnderecoSensorDePressao>(Atual(app));
+            var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
+            Escolher(listas[0], "4");
+            Escolher(listas[1], "2");
+            Tocar(endereco, "Confirmar");
+            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            var c = Servico<ConfiguracaoDoComando>(app);
+            Assert.Equal((4, 2), (c.EnderecoDoSensorDePressao.Modulo, c.EnderecoDoSensorDePressao.Saida));
+
+            Tocar(tela, botao);
+            if (respostaDoAviso != null)
+            {
+                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var aviso = Assert.IsType<AvisoSensorDePressaoPopUp>(PopupNavigation.Instance.PopupStack.Single());
+                Assert.True(PopUpsTests.Item(aviso, respostaDoAviso).SendTap());
+            }
+            await Ate(() => Atual(app) == root && PopupNavigation.Instance.PopupStack.Count == 0);
+            Assert.Equal(botao == "Confirmar" ? 25 : 20, c.FaixaLeituraDoSensorDePressao);
+            Assert.Equal(respostaDoAviso == "Zerar" ? 0 : 1.5, controlador.Pressao, 6);
         }
 
         // --- como os testes chegam às telas ---

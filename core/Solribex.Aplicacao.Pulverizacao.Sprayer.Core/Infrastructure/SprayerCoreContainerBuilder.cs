@@ -54,6 +54,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<ConfiguracaoDeEnderecoDoComandoViewModel>();
             yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressaoViewModel>();
             yield return CreateSingleton<ConfiguracaoDeEnderecoAtuadorViewModel>();
+            yield return CreateSingleton<ConfiguracaoSensorPressaoViewModel>();
+            yield return CreateSingleton<AvisoSensorDePressaoPopUpViewModel>();
+            yield return CreateSingleton<AvisoZerarSensorPressaoPopUpViewModel>();
         }
     }
 }

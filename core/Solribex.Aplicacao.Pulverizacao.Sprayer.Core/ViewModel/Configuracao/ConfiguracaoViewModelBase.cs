@@ -47,6 +47,20 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>Grava as propriedades da tela; falso quando não pode gravar (a tela fica).</summary>
         protected abstract Task<bool> Gravar();
 
+        /// <summary>Abre a tela (ou o popup) <paramref name="tela"/> sobre esta, com o botão que a abriu Pressionado até ela sair.</summary>
+        protected Task AbrirComEstado<TModelo>(PresenterBase<TModelo, Void, Void> tela, System.Action<Estados.EstadosDoBotao> estado) => Executar(async () =>
+        {
+            estado(Estados.EstadosDoBotao.Pressionado);
+            try
+            {
+                await Context.NavigationController.PushAsync(tela).ConfigureAwait(true);
+            }
+            finally
+            {
+                estado(Estados.EstadosDoBotao.Normal);
+            }
+        });
+
         /// <summary>Roda <paramref name="acao"/> com UILivre falso.</summary>
         protected async Task Executar(System.Func<Task> acao)
         {

@@ -24,10 +24,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             Factory<PresenterBase<DistanciaEntreGpsEaSecaoCentralViewModel, Void, Void>> fabricaDistanciaEntreGpsEaSecaoCentral)
         {
             this.configuracao = configuracao;
-            BtnLarguraDasSecoes = Comando(() => Abrir(fabricaLarguraDasSecoes.Create(), e => EstadoBtnLarguraDasSecoes = e));
-            BtnDistanciaEntreOGpsEAAplicacao = Comando(() => Abrir(fabricaDistanciaEntreGpsEaAplicacao.Create(), e => EstadoBtnDistanciaEntreOGpsEAAplicacao = e));
-            BtnInerciaDoCorteDeSecao = Comando(() => Abrir(fabricaInerciaDoCorteDasSecoes.Create(), e => EstadoBtnInerciaDoCoroteDeSecao = e));
-            BtnDeslocamentoDaSecaoCentral = Comando(() => Abrir(fabricaDistanciaEntreGpsEaSecaoCentral.Create(), e => EstadoBtnDeslocamentoDaSecaoCentral = e));
+            BtnLarguraDasSecoes = Comando(() => AbrirComEstado(fabricaLarguraDasSecoes.Create(), e => EstadoBtnLarguraDasSecoes = e));
+            BtnDistanciaEntreOGpsEAAplicacao = Comando(() => AbrirComEstado(fabricaDistanciaEntreGpsEaAplicacao.Create(), e => EstadoBtnDistanciaEntreOGpsEAAplicacao = e));
+            BtnInerciaDoCorteDeSecao = Comando(() => AbrirComEstado(fabricaInerciaDoCorteDasSecoes.Create(), e => EstadoBtnInerciaDoCoroteDeSecao = e));
+            BtnDeslocamentoDaSecaoCentral = Comando(() => AbrirComEstado(fabricaDistanciaEntreGpsEaSecaoCentral.Create(), e => EstadoBtnDeslocamentoDaSecaoCentral = e));
             Carregar();
         }
 
@@ -53,18 +53,5 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         }
 
         private static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
-
-        private Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela, System.Action<EstadosDoBotao> estado) => Executar(async () =>
-        {
-            estado(EstadosDoBotao.Pressionado);
-            try
-            {
-                await Context.NavigationController.PushAsync(tela).ConfigureAwait(true);
-            }
-            finally
-            {
-                estado(EstadosDoBotao.Normal);
-            }
-        });
     }
 }

@@ -31,18 +31,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public SynchronizedCommand BtnInformacaoAvisoVelocidade { get; }
 
-        private Task TaskBtnInformacaoAvisoVelocidade() => Executar(async () =>
-        {
-            EstadoBtnInformacao = EstadosDoBotao.Pressionado;
-            try
-            {
-                await Context.NavigationController.PushAsync(fabricaAvisoVelocidade.Create()).ConfigureAwait(true);
-            }
-            finally
-            {
-                EstadoBtnInformacao = EstadosDoBotao.Normal;
-            }
-        });
+        private Task TaskBtnInformacaoAvisoVelocidade() => AbrirComEstado(fabricaAvisoVelocidade.Create(), e => EstadoBtnInformacao = e);
 
         protected override void Carregar() => VelocidadeSimulacao = configuracao.VelocidadeSimulacao;
 

@@ -1,7 +1,9 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -9,12 +11,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class SensorDePressaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public SensorDePressaoPopUpViewModel()
+        public SensorDePressaoPopUpViewModel(Factory<PresenterBase<AvisoZerarSensorPressaoPopUpViewModel, Void, Void>> fabricaAvisoZerar,
+            Factory<PresenterBase<ConfiguracaoSensorPressaoViewModel, Void, Void>> fabricaConfigurar)
         {
-            // TODO(issue 6): abrir AvisoZerarSensorPressaoPopUp.
-            BtnAvisoZerarSensorDePressao = CriarComando(estado => EstadoZerar = estado, () => Task.CompletedTask);
-            // TODO(issue 6): abrir ConfiguracaoSensorPressao.
-            BtnConfigurarSensorDePressao = CriarComando(estado => EstadoConfigurar = estado, () => Task.CompletedTask);
+            BtnAvisoZerarSensorDePressao = CriarComando(estado => EstadoZerar = estado, () => AbrirAsync(fabricaAvisoZerar));
+            BtnConfigurarSensorDePressao = CriarComando(estado => EstadoConfigurar = estado, () => AbrirAsync(fabricaConfigurar));
         }
 
         public EstadosDoBotao EstadoZerar { get; private set; } = EstadosDoBotao.Normal;

@@ -70,7 +70,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<ConfiguracaoDeEnderecoDoComando>().WithAbstractions();
                 // yield return CreateSingleton<ConfiguracaoDeInstalacao>();
                 yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressao>().WithAbstractions();
-                // yield return CreateSingleton<ConfiguracaoSensorPressao>();
+                yield return CreateSingleton<ConfiguracaoSensorPressao>().WithAbstractions();
                 // yield return CreateSingleton<ConfigurarBotoeiraDeTrabalho>();
                 yield return CreateSingleton<ConfigurarGuiaDeNavegacao>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarProduto>().WithAbstractions();
@@ -79,6 +79,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<View.Configuracao.ConfiguracaoGpsSprayer>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarVelocidadeSimulacaoStart>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoVelocidade>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoSensorDePressaoPopUp>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoZerarSensorPressaoPopUp>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>().WithAbstractions();
                 // yield return CreateSingleton<DoseTeorica>();
