@@ -141,6 +141,51 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(respostaDoAviso == "Zerar" ? 0 : 1.5, controlador.Pressao, 6);
         }
 
+        [Fact]
+        public async Task CalcularPulsosCalculaPelosPulsosDoPeriodoEOVolumeEGravaDepoisDoAviso()
+        {
+            var (app, root, pagina) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
+            var controlador = Servico<ControladorPulverizador>(app);
+            controlador.Modo = ModoDoComando.Ligado; // 60 L/min, 650 pulsos/L no fluxômetro
+            Servico<ConfiguracaoPulverizador>(app).QuantidadeDeBicos = 10;
+            var comando = Servico<ConfiguracaoDoComando>(app);
+            comando.PulsosPorLitroDoFluxometro = 600;
+            controlador.Avancar(TimeSpan.FromSeconds(1)); // a tela acompanha o aparelho
+            var tela = Assert.IsType<CalcularPulsosFluxometroComando>(pagina);
+
+            Escolher(tela.Descendants().OfType<ListaSelecaoBorda>().Single(), "30");
+            Entradas(tela).Single().Text = "3";
+            Assert.Equal(new[] { "65,00", "600", "650" }, tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text));
+
+            foreach (var resposta in new[] { "Voltar", "Confirmar" })
+            {
+                Tocar(tela, "Confirmar");
+                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var aviso = Assert.IsType<AvisoNovoValorDePulsosDoFluxometroPopUp>(PopupNavigation.Instance.PopupStack.Single());
+                Assert.Contains(aviso.Descendants().OfType<Label>(), l => l.FormattedText?.Spans.Last().Text == "650");
+                Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
+                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && tela.ModeloApresentacao.UILivre);
+                Assert.Equal(resposta == "Voltar" ? 600 : 650, comando.PulsosPorLitroDoFluxometro);
+                Assert.Equal(resposta == "Voltar" ? tela : root, Atual(app));
+            }
+        }
+
+        [Fact]
+        public async Task CalcularPulsosSemVolumeAvisaEVoltarFicaNaTela()
+        {
+            var (app, root, tela) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
+            foreach (var resposta in new[] { "Voltar", "Confirmar" })
+            {
+                Tocar(tela, "Confirmar");
+                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var aviso = Assert.IsType<AvisoVolumeColetadoNaoInformadoPopUp>(PopupNavigation.Instance.PopupStack.Single());
+                Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
+                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && (Atual(app) == root || ((CalcularPulsosFluxometroComando)tela).ModeloApresentacao.UILivre));
+                Assert.Equal(resposta == "Voltar" ? tela : root, Atual(app));
+            }
+            Assert.Equal(0, Servico<ConfiguracaoDoComando>(app).PulsosPorLitroDoFluxometro);
+        }
+
         // --- como os testes chegam às telas ---
 
         /// <summary>Abre o menu sobre o Root (ComandoAvancadoPopUp e SensorDePressaoPopUp pelo item do ComandoPopUp) e toca o item.</summary>

@@ -57,6 +57,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<ConfiguracaoSensorPressaoViewModel>();
             yield return CreateSingleton<AvisoSensorDePressaoPopUpViewModel>();
             yield return CreateSingleton<AvisoZerarSensorPressaoPopUpViewModel>();
+            yield return CreateSingleton<CalcularPulsosFluxometroComandoViewModel>();
+            yield return CreateSingleton<AvisoVolumeColetadoNaoInformadoPopUpViewModel>();
+            yield return CreateSingleton<AvisoNovoValorDePulsosDoFluxometroPopUpViewModel>();
         }
     }
 }

@@ -6,7 +6,6 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Libraries.Common.Infrastructure;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
-using Void = Solribex.Libraries.Common.Infrastructure.Void;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos
 {

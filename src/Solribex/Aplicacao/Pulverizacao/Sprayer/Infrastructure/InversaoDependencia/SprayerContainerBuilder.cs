@@ -63,7 +63,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 // yield return CreateSingleton<ConteudoCentralConfiguracaoTransistor> ();
                 // yield return CreateSingleton<ConteudoCentralOperacaoTransistor> ();
                 // yield return CreateSingleton<ConteudoCentralNavegacaoTransistor> ();
-                // yield return CreateSingleton<CalcularPulsosFluxometroComando>();
+                yield return CreateSingleton<CalcularPulsosFluxometroComando>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoAvancadaDeControle>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoAvancadaDeValvula>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoDeEnderecoAtuador>().WithAbstractions();
@@ -81,6 +81,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoVelocidade>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoSensorDePressaoPopUp>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoZerarSensorPressaoPopUp>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoVolumeColetadoNaoInformadoPopUp>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoNovoValorDePulsosDoFluxometroPopUp>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>().WithAbstractions();
                 // yield return CreateSingleton<DoseTeorica>();
