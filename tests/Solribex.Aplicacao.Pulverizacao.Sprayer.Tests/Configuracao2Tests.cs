@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
@@ -184,6 +185,69 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 Assert.Equal(resposta == "Voltar" ? tela : root, Atual(app));
             }
             Assert.Equal(0, Servico<ConfiguracaoDoComando>(app).PulsosPorLitroDoFluxometro);
+        }
+
+        [Theory]
+        [InlineData(typeof(SistemaPopUp), "Configuração", "Confirmar")]
+        [InlineData(typeof(RoverPopUp), "Item 1", "Cancelar")]
+        [InlineData(typeof(PilotoPopUp), "Item 6", "Confirmar")]
+        public async Task ConfiguracaoDeInstalacaoAbreDosMenusGravaOInstaladoEAbreAsSuasTelas(Type menu, string item, string botao)
+        {
+            var (app, root, pagina) = await AbrirPeloMenu(menu, item);
+            var tela = Assert.IsType<ConfiguracaoDeInstalacao>(pagina);
+            var caixas = tela.Descendants().OfType<CheckBox>().ToArray();
+            Assert.Equal(5, caixas.Length);
+            Assert.All(caixas, c => Assert.False(c.IsChecked));
+            caixas[0].IsChecked = caixas[4].IsChecked = true;
+
+            var telas = new[] { typeof(ConfigurarProduto), typeof(ConfigurarBotoeiraDeTrabalho), typeof(ConfigurarGuiaDeNavegacao), typeof(ConfigurarVelocidadeSimulacaoStart) };
+            var botoes = tela.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ToArray();
+            for (int i = 0; i < telas.Length; i++)
+            {
+                Assert.True(botoes[i].SendTap());
+                Assert.IsType(telas[i], Atual(app));
+                Tocar(Atual(app), "Cancelar");
+                await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            }
+
+            await Sair(app, root, tela, botao);
+            var instalado = Servico<Instalacao>(app);
+            bool gravou = botao == "Confirmar";
+            Assert.Equal(new[] { gravou, false, false, false, gravou },
+                new[] { instalado.PilotoAutomatico, instalado.SensoresDaAtividade, instalado.ControleTaxaFixa, instalado.ControleTaxaVariadaMapas, instalado.Licencas });
+        }
+
+        [Theory]
+        [InlineData("Confirmar")]
+        [InlineData("Cancelar")]
+        public async Task ConfigurarBotoeiraGravaTipoEnderecoEInversaoEOAvisoAbreJuntoAoIcone(string botao)
+        {
+            var (app, root, instalacao) = await AbrirPeloMenu(typeof(SistemaPopUp), "Configuração");
+            Assert.True(instalacao.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(1).SendTap());
+            var tela = Assert.IsType<ConfigurarBotoeiraDeTrabalho>(Atual(app));
+            var listas = tela.Descendants().OfType<ListaSelecaoBorda>().ToArray();
+            Assert.Equal(new object[] { TipoDeBotoeira.Interruptor, 1 }, listas.Select(l => l.ItemSelecionado));
+            Escolher(listas[0], "Pedal");
+            Escolher(listas[1], "5");
+            tela.Descendants().OfType<CheckBox>().Single().IsChecked = true;
+
+            app.MainPage.Layout(new Rectangle(0, 0, 1280, 800));
+            var icone = (Xamarin.Forms.View)tela.FindByName("FrameAvisoInverterLeituraDoSensorPopUp");
+            Assert.True(icone.SendTap());
+            var aviso = Assert.IsType<AvisoInverterLeituraDoSensorPopUp>(PopupNavigation.Instance.PopupStack.Single());
+            Assert.NotEqual(0, aviso.Content.TranslationY);
+            await aviso.SendBackgroundClick();
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && tela.ModeloApresentacao.UILivre);
+
+            var controlador = Servico<ControladorPulverizador>(app);
+            Assert.True(tela.Descendants().OfType<Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower.BotaoPower>().Single().SendTap());
+            await Ate(() => tela.ModeloApresentacao.AplicacaoLigada);
+            Assert.Equal(ModoDoComando.Ligado, controlador.Modo);
+
+            Tocar(tela, botao);
+            await Ate(() => Atual(app) == instalacao);
+            var b = Servico<BotoeiraDeTrabalho>(app);
+            Assert.Equal(botao == "Confirmar" ? (TipoDeBotoeira.Pedal, 5, true) : (TipoDeBotoeira.Interruptor, 1, false), (b.Tipo, b.Endereco, b.InverterLeituraDoSensor));
         }
 
         // --- como os testes chegam às telas ---

@@ -60,6 +60,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<CalcularPulsosFluxometroComandoViewModel>();
             yield return CreateSingleton<AvisoVolumeColetadoNaoInformadoPopUpViewModel>();
             yield return CreateSingleton<AvisoNovoValorDePulsosDoFluxometroPopUpViewModel>();
+            yield return CreateSingleton<Instalacao>();
+            yield return CreateSingleton<BotoeiraDeTrabalho>();
+            yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
+            yield return CreateSingleton<ConfigurarBotoeiraDeTrabalhoViewModel>();
+            yield return CreateSingleton<AvisoInverterLeituraDoSensorPopUpViewModel>();
         }
     }
 }

@@ -1,23 +1,23 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
-    /// <summary>Os menus de nodo de seis itens (Rover, RTK, Piloto): um estado para todos os itens.</summary>
+    /// <summary>Os menus de nodo de seis itens (Rover, RTK, Piloto): um estado para todos os itens; cada item abre ConfiguracaoDeInstalacao (como o menu de contexto do nodo).</summary>
     [AddINotifyPropertyChangedInterface]
     public abstract class MenuDeSeisItensViewModel : ModeloApresentacaoPopUp<Void>
     {
-        protected MenuDeSeisItensViewModel()
+        protected MenuDeSeisItensViewModel(Factory<PresenterBase<ConfiguracaoDeInstalacaoViewModel, Void, Void>> fabricaConfiguracaoDeInstalacao)
         {
-            // TODO(issue 6): os seis itens abrem ConfiguracaoDeInstalacao (como o menu de contexto do nodo).
-            BtnItem1 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
-            BtnItem2 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
-            BtnItem3 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
-            BtnItem4 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
-            BtnItem5 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
-            BtnItem6 = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);
+            BtnItem1 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
+            BtnItem2 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
+            BtnItem3 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
+            BtnItem4 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
+            BtnItem5 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
+            BtnItem6 = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
         }
 
         /// <summary>O estado dos seis itens (um só para todos).</summary>

@@ -11,10 +11,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class SistemaPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart)
+        public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart,
+            Factory<PresenterBase<ConfiguracaoDeInstalacaoViewModel, Void, Void>> fabricaConfiguracaoDeInstalacao)
         {
-            // TODO(issue 6): abrir ConfiguracaoDeInstalacao.
-            BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => Task.CompletedTask);
+            BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
             BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => AbrirAsync(fabricaConfigurarVelocidadeSimulacaoStart));
             // TODO(issue 7): abrir InformacaoDoSistema.
             BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => Task.CompletedTask);

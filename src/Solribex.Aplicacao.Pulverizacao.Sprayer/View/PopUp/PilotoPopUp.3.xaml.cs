@@ -20,6 +20,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
         public void AtualizarPosicao(VisualElement elementoReferencia)
         {
             this.elementoReferencia = elementoReferencia;
+            if (Width > 0) PosicionamentoPopUp.Posicionar(this, elementoReferencia); // já aberto (o comando do toque o abriu antes)
         }
 
         protected override void OnSizeAllocated(double width, double height)

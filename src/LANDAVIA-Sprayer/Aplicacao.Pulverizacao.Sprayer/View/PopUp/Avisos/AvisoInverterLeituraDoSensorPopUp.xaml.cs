@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos
 {
-    [XamlFilePath("View\\PopUp\\Avisos\\AvisoInverterLeituraDoSensorPopUp.xaml")]
     public partial class AvisoInverterLeituraDoSensorPopUp : PopUpPosicionavel, PresenterBase<AvisoInverterLeituraDoSensorPopUpViewModel, Void, Void>
     {
         private Xamarin.Forms.Frame componenteReferencia;
@@ -15,7 +14,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos
         public AvisoInverterLeituraDoSensorPopUp(AvisoInverterLeituraDoSensorPopUpViewModel avisoInverterLeituraDoSensorViewModel)
         {
             BindingContext = ModeloApresentacao = avisoInverterLeituraDoSensorViewModel;
-            componenteReferencia = new Xamarin.Forms.Frame();
 
             InitializeComponent();
         }

@@ -68,10 +68,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<ConfiguracaoAvancadaDeValvula>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoDeEnderecoAtuador>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoDeEnderecoDoComando>().WithAbstractions();
-                // yield return CreateSingleton<ConfiguracaoDeInstalacao>();
+                yield return CreateSingleton<ConfiguracaoDeInstalacao>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressao>().WithAbstractions();
                 yield return CreateSingleton<ConfiguracaoSensorPressao>().WithAbstractions();
-                // yield return CreateSingleton<ConfigurarBotoeiraDeTrabalho>();
+                yield return CreateSingleton<ConfigurarBotoeiraDeTrabalho>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarGuiaDeNavegacao>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarProduto>().WithAbstractions();
                 yield return CreateSingleton<ConfigurarSecoes>().WithAbstractions();
@@ -83,6 +83,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoZerarSensorPressaoPopUp>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoVolumeColetadoNaoInformadoPopUp>().WithAbstractions();
                 yield return CreateSingleton<View.PopUp.Avisos.AvisoNovoValorDePulsosDoFluxometroPopUp>().WithAbstractions();
+                yield return CreateSingleton<View.PopUp.Avisos.AvisoInverterLeituraDoSensorPopUp>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaAplicacao>().WithAbstractions();
                 yield return CreateSingleton<DistanciaEntreGpsEaSecaoCentral>().WithAbstractions();
                 // yield return CreateSingleton<DoseTeorica>();

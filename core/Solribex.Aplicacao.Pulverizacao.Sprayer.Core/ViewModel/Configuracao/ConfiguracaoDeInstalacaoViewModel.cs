@@ -1,0 +1,68 @@
+using System.Threading.Tasks;
+using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
+{
+    /// <summary>
+    /// A configuração de instalação da pulverização: cada "Configurar" abre a sua tela (produto, botoeira de trabalho, guia
+    /// de navegação, velocidade simulada no início); as caixas dizem o que está instalado e Confirmar as grava.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class ConfiguracaoDeInstalacaoViewModel : ConfiguracaoViewModelBase
+    {
+        private readonly Instalacao instalacao;
+
+        public ConfiguracaoDeInstalacaoViewModel(Instalacao instalacao,
+            Factory<PresenterBase<ConfigurarProdutoViewModel, Void, Void>> fabricaProduto,
+            Factory<PresenterBase<ConfigurarBotoeiraDeTrabalhoViewModel, Void, Void>> fabricaBotoeira,
+            Factory<PresenterBase<ConfigurarGuiaDeNavegacaoViewModel, Void, Void>> fabricaGuia,
+            Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaVelocidade)
+        {
+            this.instalacao = instalacao;
+            BtnConfigurarProduto = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaProduto.Create())));
+            BtnConfigurarBotoeiraDeTrabalho = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaBotoeira.Create())));
+            BtnConfigurarGuiaDeNavegacao = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaGuia.Create())));
+            BtnSimularVelocidadeNoStart = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaVelocidade.Create())));
+            Carregar();
+        }
+
+        public bool PilotoAutomatico { get; set; }
+
+        public bool SensoresDaAtividade { get; set; }
+
+        public bool ControleTaxaFixa { get; set; }
+
+        public bool ControleTaxaVariadaMapas { get; set; }
+
+        public bool Licencas { get; set; }
+
+        public SynchronizedCommand BtnConfigurarProduto { get; }
+        public SynchronizedCommand BtnConfigurarBotoeiraDeTrabalho { get; }
+        public SynchronizedCommand BtnConfigurarGuiaDeNavegacao { get; }
+        public SynchronizedCommand BtnSimularVelocidadeNoStart { get; }
+
+        protected override void Carregar()
+        {
+            PilotoAutomatico = instalacao.PilotoAutomatico;
+            SensoresDaAtividade = instalacao.SensoresDaAtividade;
+            ControleTaxaFixa = instalacao.ControleTaxaFixa;
+            ControleTaxaVariadaMapas = instalacao.ControleTaxaVariadaMapas;
+            Licencas = instalacao.Licencas;
+        }
+
+        protected override Task<bool> Gravar()
+        {
+            instalacao.PilotoAutomatico = PilotoAutomatico;
+            instalacao.SensoresDaAtividade = SensoresDaAtividade;
+            instalacao.ControleTaxaFixa = ControleTaxaFixa;
+            instalacao.ControleTaxaVariadaMapas = ControleTaxaVariadaMapas;
+            instalacao.Licencas = Licencas;
+            return Task.FromResult(true);
+        }
+
+        private static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
+    }
+}
