@@ -22,10 +22,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaVelocidade)
         {
             this.instalacao = instalacao;
-            BtnConfigurarProduto = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaProduto.Create())));
-            BtnConfigurarBotoeiraDeTrabalho = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaBotoeira.Create())));
-            BtnConfigurarGuiaDeNavegacao = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaGuia.Create())));
-            BtnSimularVelocidadeNoStart = Comando(() => Executar(() => Context.NavigationController.PushAsync(fabricaVelocidade.Create())));
+            BtnConfigurarProduto = Comando(() => Abrir(fabricaProduto.Create()));
+            BtnConfigurarBotoeiraDeTrabalho = Comando(() => Abrir(fabricaBotoeira.Create()));
+            BtnConfigurarGuiaDeNavegacao = Comando(() => Abrir(fabricaGuia.Create()));
+            BtnSimularVelocidadeNoStart = Comando(() => Abrir(fabricaVelocidade.Create()));
             Carregar();
         }
 
@@ -62,7 +62,5 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             instalacao.Licencas = Licencas;
             return Task.FromResult(true);
         }
-
-        private static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
     }
 }

@@ -47,6 +47,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>Grava as propriedades da tela; falso quando não pode gravar (a tela fica).</summary>
         protected abstract Task<bool> Gravar();
 
+        /// <summary>Abre a tela <paramref name="tela"/> sobre esta e espera que ela saia.</summary>
+        protected Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela) =>
+            Executar(() => Context.NavigationController.PushAsync(tela));
+
+        /// <summary>Um comando de botão da tela.</summary>
+        protected static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
+
         /// <summary>Abre a tela (ou o popup) <paramref name="tela"/> sobre esta, com o botão que a abriu Pressionado até ela sair.</summary>
         protected Task AbrirComEstado<TModelo>(PresenterBase<TModelo, Void, Void> tela, System.Action<Estados.EstadosDoBotao> estado) => Executar(async () =>
         {

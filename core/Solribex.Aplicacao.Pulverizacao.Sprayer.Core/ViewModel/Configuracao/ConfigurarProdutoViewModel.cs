@@ -39,10 +39,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>"Configurar" da faixa de erro: abre FaixaDeErroDoComando.</summary>
         public SynchronizedCommand BtnFaixaDeErro { get; }
 
-        /// <summary>Abre a tela <paramref name="tela"/> sobre esta e espera que ela saia.</summary>
-        protected Task Abrir<TModelo>(PresenterBase<TModelo, Void, Void> tela) =>
-            Executar(() => Context.NavigationController.PushAsync(tela));
-
         protected override void Carregar()
         {
             NomeDoProduto = configuracao.NomeDoProduto;

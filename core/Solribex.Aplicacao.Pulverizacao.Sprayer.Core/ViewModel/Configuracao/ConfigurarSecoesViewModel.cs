@@ -51,7 +51,5 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             configuracao.DeslocamentoSecaoCentral = CheckBoxDeslocamentoSecaoCentral;
             return Task.FromResult(true);
         }
-
-        private static SynchronizedCommand Comando(System.Func<Task> acao) => new SynchronizedCommand(acao, SynchronizationBehavior.Ignore, true);
     }
 }
