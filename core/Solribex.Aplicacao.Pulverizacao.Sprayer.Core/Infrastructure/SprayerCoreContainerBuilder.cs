@@ -78,6 +78,25 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel>();
+            yield return CreateSingleton<ConfiguracaoDoComando>();
+            yield return CreateSingleton<PulsosFluxometroDoComandoViewModel>();
+            yield return CreateSingleton<FaixaDeErroDoComandoViewModel>();
+            yield return CreateSingleton<ConfiguracaoAvancadaDeControleViewModel>();
+            yield return CreateSingleton<ConfiguracaoAvancadaDeValvulaViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoDoComandoViewModel>();
+            yield return CreateSingleton<ConfiguracaoEnderecoSensorDePressaoViewModel>();
+            yield return CreateSingleton<ConfiguracaoDeEnderecoAtuadorViewModel>();
+            yield return CreateSingleton<ConfiguracaoSensorPressaoViewModel>();
+            yield return CreateSingleton<AvisoSensorDePressaoPopUpViewModel>();
+            yield return CreateSingleton<AvisoZerarSensorPressaoPopUpViewModel>();
+            yield return CreateSingleton<CalcularPulsosFluxometroComandoViewModel>();
+            yield return CreateSingleton<AvisoVolumeColetadoNaoInformadoPopUpViewModel>();
+            yield return CreateSingleton<AvisoNovoValorDePulsosDoFluxometroPopUpViewModel>();
+            yield return CreateSingleton<Instalacao>();
+            yield return CreateSingleton<BotoeiraDeTrabalho>();
+            yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
+            yield return CreateSingleton<ConfigurarBotoeiraDeTrabalhoViewModel>();
+            yield return CreateSingleton<AvisoInverterLeituraDoSensorPopUpViewModel>();
         }
     }
 }

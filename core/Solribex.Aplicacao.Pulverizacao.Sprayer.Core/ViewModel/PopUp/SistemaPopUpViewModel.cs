@@ -13,10 +13,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     public class SistemaPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
         public SistemaPopUpViewModel(Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaConfigurarVelocidadeSimulacaoStart,
-                                     Factory<PresenterBase<InformacaoDoSistemaViewModel, Void, Void>> fabricaInformacaoDoSistema)
+                                     Factory<PresenterBase<InformacaoDoSistemaViewModel, Void, Void>> fabricaInformacaoDoSistema,
+                                     Factory<PresenterBase<ConfiguracaoDeInstalacaoViewModel, Void, Void>> fabricaConfiguracaoDeInstalacao)
         {
-            // TODO(issue 6): abrir ConfiguracaoDeInstalacao.
-            BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => Task.CompletedTask);
+            BtnConfiguracaoDeInstalacao = CriarComando(estado => EstadoConfiguracao = estado, () => AbrirAsync(fabricaConfiguracaoDeInstalacao));
             BtnVelocidadeDeSimulacao = CriarComando(estado => EstadoVelocidadeSimulacao = estado, () => AbrirAsync(fabricaConfigurarVelocidadeSimulacaoStart));
             BtnInformacao = CriarComando(estado => EstadoInformacao = estado, () => AbrirAsync(fabricaInformacaoDoSistema));
         }
