@@ -7,6 +7,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
+using Solribex.Drawing.Application.Screens.SinglePrecision;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
@@ -78,6 +79,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel>();
+            yield return CreateSingleton<SinglePrecisionScreenFactory>();
         }
     }
 }

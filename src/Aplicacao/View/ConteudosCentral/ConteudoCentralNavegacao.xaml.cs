@@ -1,7 +1,6 @@
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
-using Solribex.Framework.Infraestrutura;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Drawing.Application.Screens.SinglePrecision;
@@ -14,7 +13,6 @@ using System.Globalization;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Presentation.View.Components.Application;
-using Solribex.Presentation.View.Components.Georeferencing;
 using System.Collections.ObjectModel;
 using Solribex.Validation;
 using System;
@@ -49,6 +47,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 null);
 
         private readonly string imagePrefix = "Solribex.Presentation.View.Layout.XamarinForms.Imagens.{0}";
+
+        /// <summary>Quanto (graus) cada Girar gira o mapa.</summary>
+        private const double PassoGiro = 15;
 
         public ICommand BtnOperacaoAtuadores => comandoBtnOperacaoAtuadores;
 
@@ -104,6 +105,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
             comandoBtnOperacaoAtuadores = new SynchronizedCommand(TaskBtnOperacaoAtuadores);
 
             CriarConponentes(singlePrecisionScreenFactory);
+            ConteudoCentralNavegacaoViewModel.AcompanharIndices(AreaTrabalhadaIndice.Dado, RendimentoIndice.Dado, VelocimetroComponent);
             CriarBotoes();
 
             Atuadores = new ObservableCollection<Atuador>();
@@ -117,7 +119,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
             Atuadores?.Clear();
             for (int i = 1; i <= 12; i++)
             {
-                Atuadores.Add(new Atuador(i, EstadosDoBotao.Normal));
+                Atuadores.Add(ConteudoCentralNavegacaoViewModel.AtuadorDaSecao(i));
             }
 
             return Task.CompletedTask;
@@ -267,11 +269,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
 
         private Task TaskGirarMenos()
         {
+            MapaShapeMaquinaUiComponent.Rotation -= PassoGiro;
             return Task.CompletedTask;
         }
 
         private Task TaskGirarMais()
         {
+            MapaShapeMaquinaUiComponent.Rotation += PassoGiro;
             return Task.CompletedTask;
         }
 
@@ -281,9 +285,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
 
             if (atuador != null)
             {
-                atuador.Estado = atuador.Estado == EstadosDoBotao.Normal
-                    ? EstadosDoBotao.Pressionado
-                    : EstadosDoBotao.Normal;
+                ConteudoCentralNavegacaoViewModel.AlternarAtuador(atuador);
             }
 
             return Task.CompletedTask;
@@ -291,21 +293,26 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
 
         private Task TaskGuideModoNavegacao()
         {
+            MapaShapeMaquinaUiComponent.NavigationMode = true;
             return Task.CompletedTask;
         }
 
         private Task TaskGuideZoom(object arg)
         {
+            if (double.Parse((string)arg, CultureInfo.InvariantCulture) > 0) MapaShapeMaquinaUiComponent.ZoomIn();
+            else MapaShapeMaquinaUiComponent.ZoomOut();
             return Task.CompletedTask;
         }
 
         private Task TaskGuide2DView(object arg)
         {
+            MapaShapeMaquinaUiComponent.PerspectiveMode = MapaShapeMaquinaUiComponent.NavigationMode = (string)arg == "1";
             return Task.CompletedTask;
         }
 
         private Task TaskGuide3DView(object arg)
         {
+            MapaShapeMaquinaUiComponent.PerspectiveMode = MapaShapeMaquinaUiComponent.NavigationMode = (string)arg == "1";
             return Task.CompletedTask;
         }
 
@@ -329,7 +336,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 new ModeloApresentacaoDadoIndiceMetaOperacao(
                     string.Format(CultureInfo.CurrentCulture, imagePrefix, "icone_valorindice.png"),
                     0.0,
-                    "ha",
+                    "ha/h",
                     0,
                     0,
                     0,

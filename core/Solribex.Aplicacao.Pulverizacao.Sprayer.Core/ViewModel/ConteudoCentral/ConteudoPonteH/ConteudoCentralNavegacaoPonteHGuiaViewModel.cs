@@ -1,11 +1,17 @@
 using PropertyChanged;
-using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH
 {
-    /// <summary>O conteúdo central de navegação da Ponte H com guia.</summary>
+    /// <summary>O conteúdo central de navegação da Ponte H com guia: o mesmo mapa com guia (vista, realinhamento, bússola,
+    /// bandeiras) da navegação do Transistor, que não depende de como a válvula é acionada.</summary>
     [AddINotifyPropertyChangedInterface]
-    public class ConteudoCentralNavegacaoPonteHGuiaViewModel : IModeloApresentacaoConteudoPrincipal
+    public class ConteudoCentralNavegacaoPonteHGuiaViewModel : ConteudoCentralNavegacaoTransistorViewModel
     {
+        public ConteudoCentralNavegacaoPonteHGuiaViewModel(ModeloAplicacaoControladorVeiculoGuia modeloAplicacaoControladorVeiculoGuia)
+            : base(modeloAplicacaoControladorVeiculoGuia)
+        {
+        }
     }
 }

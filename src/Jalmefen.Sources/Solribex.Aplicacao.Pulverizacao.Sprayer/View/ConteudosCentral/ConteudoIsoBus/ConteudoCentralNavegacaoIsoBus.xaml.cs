@@ -10,7 +10,6 @@ using Solribex.Infraestrutura.Dependency;
 using Solribex.Validation;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;
-using Solribex.Presentation.View.Components.XamarinForms.Georeferencing;
 using Solribex.Presentation.View.Components.Application;
 using Solribex.Drawing.Application.Screens.SinglePrecision;
 using Xamarin.Forms;
@@ -28,6 +27,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
     public partial class ConteudoCentralNavegacaoIsoBus : ContentView, IDisposable
     {
         private string imagePrefix = "Solribex.Presentation.View.Layout.XamarinForms.Imagens.{0}";
+
+        /// <summary>
+        /// Quanto (graus) cada Girar gira o mapa
+        /// </summary>
+        private const double PassoGiro = 15;
+
         private readonly SynchronizedCommand comandoBtnOperacaoAtuadores;
 
         /// <summary>
@@ -90,6 +95,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.comandoBtnOperacaoAtuadores = new SynchronizedCommand(TaskBtnOperacaoAtuadores, SynchronizationBehavior.Enqueue); ;
 
             CriarConponentes(singlePrecisionScreenFactory);
+            ConteudoCentralNavegacaoIsoBusViewModel.AcompanharIndices(AreaTrabalhadaIndice.Dado, RendimentoIndice.Dado, VelocimetroComponent);
 
             CriarBotoes();
 
@@ -196,7 +202,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
             for (int i = 1, ate12 = 12; i <= ate12; i += 1)
             {
-                this.Atuadores.Add(new Atuador(i, EstadosDoBotao.Normal));
+                this.Atuadores.Add(ConteudoCentralNavegacaoIsoBusViewModel.AtuadorDaSecao(i));
             }
 
             return Task.CompletedTask;
@@ -353,6 +359,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         /// </summary>
         private Task TaskGirarMenos()
         {
+            this.MapaShapeMaquinaUiComponent.Rotation -= PassoGiro;
             return Task.CompletedTask;
         }
 
@@ -361,6 +368,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         /// </summary>
         private Task TaskGirarMais()
         {
+            this.MapaShapeMaquinaUiComponent.Rotation += PassoGiro;
             return Task.CompletedTask;
         }
 
@@ -372,7 +380,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             var item = obj as Atuador;
             if (item != null)
             {
-                item.Estado = item.Estado == EstadosDoBotao.Normal ? EstadosDoBotao.Pressionado : EstadosDoBotao.Normal;
+                ConteudoCentralNavegacaoIsoBusViewModel.AlternarAtuador(item);
             }
 
             return Task.CompletedTask;
@@ -381,19 +389,37 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         /// <summary>
         /// TaskGuideModoNavegacao
         /// </summary>
-        private Task TaskGuideModoNavegacao() => Task.CompletedTask;
+        private Task TaskGuideModoNavegacao()
+        {
+            this.MapaShapeMaquinaUiComponent.NavigationMode = true;
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// TaskGuideZoom
         /// </summary>
-        private Task TaskGuideZoom(object arg) => Task.CompletedTask;
+        private Task TaskGuideZoom(object arg)
+        {
+            if (double.Parse((string)arg, CultureInfo.InvariantCulture) > 0) this.MapaShapeMaquinaUiComponent.ZoomIn();
+            else this.MapaShapeMaquinaUiComponent.ZoomOut();
+            return Task.CompletedTask;
+        }
 
-        private Task TaskGuide2DView(object arg) => Task.CompletedTask;
+        private Task TaskGuide2DView(object arg) => this.DefinirPerspectiva((string)arg == "1");
 
         /// <summary>
         /// TaskGuide3DView
         /// </summary>
-        private Task TaskGuide3DView(object arg) => Task.CompletedTask;
+        private Task TaskGuide3DView(object arg) => this.DefinirPerspectiva((string)arg == "1");
+
+        /// <summary>
+        /// DefinirPerspectiva, a vista 3D (em perspectiva, seguindo o veículo) ou 2D
+        /// </summary>
+        private Task DefinirPerspectiva(bool tresD)
+        {
+            this.MapaShapeMaquinaUiComponent.PerspectiveMode = this.MapaShapeMaquinaUiComponent.NavigationMode = tresD;
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// CriarConponentes
@@ -418,7 +444,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                 "Rendimento",
                 new ModeloApresentacaoDadoIndiceMetaOperacao(
                     valorIndice: 0d,
-                    unidadeMedidaIndice: "ha",
+                    unidadeMedidaIndice: "ha/h",
                     valorMeta: 0,
                     valorMetaOk: 0,
                     valorMetaAlerta: 0,

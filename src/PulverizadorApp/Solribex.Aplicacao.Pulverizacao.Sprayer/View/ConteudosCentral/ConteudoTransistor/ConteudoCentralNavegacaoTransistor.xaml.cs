@@ -1,12 +1,9 @@
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
-using Solribex.Presentation.View.Components.XamarinForms.Maquina.Background;
-using Solribex.Presentation.View.Components.XamarinForms.Maquina.EventArguments;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConteudoCentralNavegacaoTransistor : ContentView
     {
         #region Atributes XmlContentON

@@ -1,0 +1,122 @@
+using System;
+using System.Linq;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteH;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor;
+using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
+using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
+using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
+using Xamarin.Forms;
+using Xunit;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.ConfiguracaoTests;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.InformacaoTests;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    /// <summary>Os mapas de navegação, feitos pelo contêiner do App com os seus modelos de apresentação (como os conversores
+    /// das páginas os fazem): o menu de vista age no mapa, os índices e o tanque seguem o controlador, os atuadores abrem e
+    /// fecham as seções dele; nos mapas com guia, a bússola, o realinhamento e as bandeiras chegam à guia.</summary>
+    public class NavegacaoTests
+    {
+        [Theory]
+        [InlineData(typeof(ConteudoCentralNavegacao))]
+        [InlineData(typeof(ConteudoCentralNavegacaoIsoBus))]
+        [InlineData(typeof(ConteudoCentralNavegacao2))]
+        public void MapaComTanqueIndicesEAtuadoresDoControlador(Type tipo)
+        {
+            var (app, conteudo, mapa) = Abrir(tipo);
+            var controlador = Servico<ControladorPulverizador>(app);
+            Servico<Tanque>(app).Quantidade = 500;
+            Assert.Contains("500 L", Textos(conteudo));
+            Assert.Contains("25 %", Textos(conteudo));
+
+            Assert.True(Atuador(conteudo, "1").SendTap());
+            controlador.AlternarSecao(2);
+            Assert.Equal(new[] { false, false, true }, new[] { 1, 2, 3 }.Select(controlador.SecaoAberta));
+            Assert.Equal(new[] { "#FF323232", "#FF323232", "#FF789720" }, new[] { "1", "2", "3" }.Select(n => Atuador(conteudo, n).BackgroundColor.ToHex()));
+
+            controlador.Modo = ModoDoComando.Ligado;
+            controlador.Velocidade = 18;
+            controlador.Avancar(TimeSpan.FromHours(2));
+            Assert.Equal(new[] { 36.ToString("N2"), 18.ToString("N2") }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
+
+            Tocar(conteudo, "Vista");
+            Assert.True(Visivel(Botao(conteudo, "3D")));
+            Tocar(conteudo, "3D");
+            Tocar(conteudo, "Zoom +");
+            Tocar(conteudo, "Girar -");
+            Assert.Equal((true, true, 2.0, -15.0), (mapa.PerspectiveMode, mapa.NavigationMode, mapa.Zoom, mapa.Rotation));
+            Tocar(conteudo, "2D");
+            Tocar(conteudo, "Centralizar");
+            Assert.Equal((false, true), (mapa.PerspectiveMode, mapa.NavigationMode));
+            Tocar(conteudo, "Fechar");
+            Assert.False(Visivel(Botao(conteudo, "3D")));
+        }
+
+        [Theory]
+        [InlineData(typeof(ConteudoCentralNavegacaoTransistor))]
+        [InlineData(typeof(ConteudoCentralNavegacaoPonteH))]
+        public void MapaComGuiaAgeNaGuiaENoMapa(Type tipo)
+        {
+            var (app, conteudo, mapa) = Abrir(tipo);
+            var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
+
+            Tocar(conteudo, "Vista");
+            Assert.False(Visivel(Botao(conteudo, "Vista")));
+            Tocar(conteudo, "Zoom +");
+            Tocar(conteudo, "3D");
+            Assert.Equal((2.0, true, true), (mapa.Zoom, mapa.PerspectiveMode, mapa.NavigationMode));
+            Assert.True(Visivel(Botao(conteudo, "Vista")));
+            Tocar(conteudo, "Vista");
+            Tocar(conteudo, "Aérea");
+            Assert.Equal((true, false), (mapa.Aerea, mapa.NavigationMode));
+
+            guia.ComandoSelecionarTipoDeLinha.Execute(TipoLinhaGuia.TiroReto);
+            guia.ComandoAbrirBussola.Execute(null);
+            var bussola = Botao(conteudo, "Confirmar");
+            Assert.True(Visivel(bussola));
+            Tocar(conteudo, "Confirmar");
+            Assert.Equal((true, false), (guia.LinhaCriada, Visivel(bussola)));
+            Tocar(conteudo, "Realinhar à direita");
+            Assert.Equal(guia.PassoRealinhamento, guia.Deslocamento);
+
+            guia.ComandoAbrirBussola.Execute(null);
+            Assert.True(((Xamarin.Forms.View)bussola.Parent).SendTap());
+            Assert.Equal((false, true, 0.1), (guia.BussolaAberta, guia.LinhaCriada, guia.Deslocamento));
+
+            guia.ComandoOcultarExibirBandeiras.Execute(null);
+            Assert.False(mapa.ImagensVisiveis);
+            guia.ComandoOcultarExibirBandeiras.Execute(null);
+            Assert.True(mapa.ImagensVisiveis);
+        }
+
+        /// <summary>O conteúdo como o App o faz (o contêiner, com o modelo de apresentação dele) e o seu mapa.</summary>
+        static (App, ContentView, MapaShapeMaquinaUI) Abrir(Type tipo)
+        {
+            var (app, _) = RootTests.Iniciar();
+            var conteudo = (ContentView)app.Servicos.GetService(tipo);
+            return (app, conteudo, conteudo.Descendants().OfType<MapaShapeMaquinaUI>().Single());
+        }
+
+        static Frame Atuador(Element conteudo, string numero) =>
+            conteudo.Descendants().OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0 && f.Descendants().OfType<Label>().Single().Text == numero);
+
+        static Xamarin.Forms.View Botao(Element conteudo, string texto) =>
+            conteudo.Descendants().OfType<Xamarin.Forms.View>().Single(v => v is Button b ? b.Text == texto
+                : v is BotaoInterativoBase && v.Descendants().OfType<Label>().Any(l => l.Text == texto));
+
+        static void Tocar(Element conteudo, string texto)
+        {
+            var botao = Botao(conteudo, texto);
+            Assert.True(Visivel(botao), texto);
+            if (botao is Button b) b.SendClicked();
+            else Assert.True(botao.SendTap());
+        }
+
+        static bool Visivel(Element elemento) =>
+            elemento is not VisualElement v || (v.IsVisible && (v.Parent == null || Visivel(v.Parent)));
+    }
+}
