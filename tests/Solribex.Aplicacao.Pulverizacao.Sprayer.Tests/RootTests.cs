@@ -37,7 +37,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.EndsWith("branc" + (outro == "btnNavegacao" ? "o.png" : "a.png"), ((ResourceImageSource)Imagem(root, outro).Source).ResourceId);
             var conteudo = Centro(root).Content;
             Assert.Equal(tela == EnumTelaRoot.Navegacao, conteudo is Frame);
-            Assert.Equal(tela == EnumTelaRoot.Configuracao, conteudo.GetType() == typeof(Xamarin.Forms.Entry));
+            Assert.Equal(tela == EnumTelaRoot.Configuracao, (conteudo as ContentView)?.Content is View.ConteudosCentral.ConteudoCentralConfiguracao);
         }
 
         [Fact]

@@ -97,6 +97,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<ConfiguracaoDeInstalacaoViewModel>();
             yield return CreateSingleton<ConfigurarBotoeiraDeTrabalhoViewModel>();
             yield return CreateSingleton<AvisoInverterLeituraDoSensorPopUpViewModel>();
+            yield return CreateSingleton<Solribex.Framework.Aplicacao.Messaging.Bus>();
+            yield return CreateSingleton<Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer.ConfiguracaoSprayer>();
+            yield return CreateSingleton<ConteudoCentralConfiguracaoPonteHVeiculoNenhum>();
         }
     }
 }

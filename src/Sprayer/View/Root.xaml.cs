@@ -8,18 +8,31 @@ using Solribex.Presentation.View.UseCase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>, IDisposable, PresenterHandle
     {
-        public Root(RootViewModel viewModel)
+        public Root(RootViewModel viewModel, ConteudoCentralConfiguracao conteudoCentralConfiguracao)
         {
             BindingContext = ModeloApresentacao = viewModel;
+            // o conteúdo de configuração do centro (template Configuracao): o toque num módulo põe o popup do módulo junto a ele
+            ConteudoCentralConfiguracao = conteudoCentralConfiguracao;
+            conteudoCentralConfiguracao.TapConfiguracaoSistema += TapConfiguracaoSistema;
+            conteudoCentralConfiguracao.TapConfiguracaoGps += TapConfiguracaoGps;
+            conteudoCentralConfiguracao.TapConfiguracaoRover += TapConfiguracaoRover;
+            conteudoCentralConfiguracao.TapConfiguracaoRTK += TapConfiguracaoRTK;
+            conteudoCentralConfiguracao.TapConfiguracaoPiloto += TapConfiguracaoPiloto;
+            conteudoCentralConfiguracao.TapConfiguracaoTanque += TapConfiguracaoTanque;
+            conteudoCentralConfiguracao.TapConfiguracaoComando += TapConfiguracaoComando;
+            conteudoCentralConfiguracao.TapConfiguracaoSecoes += TapConfiguracaoSecoes;
             InitializeComponent();
         }
 
         public RootViewModel ModeloApresentacao { get; }
+
+        public ConteudoCentralConfiguracao ConteudoCentralConfiguracao { get; }
 
         /// <summary>Formato do id das imagens embutidas: string.Format(Root.ImagePrefix, "x.png").</summary>
         public const string ImagePrefix = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.{0}";

@@ -1,11 +1,15 @@
-using PropertyChanged;
-using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus
 {
-    /// <summary>O conteúdo central de configuração do IsoBus.</summary>
-    [AddINotifyPropertyChangedInterface]
-    public class ConteudoCentralConfiguracaoIsoBusViewModel : IModeloApresentacaoConteudoPrincipal
+    /// <summary>O conteúdo central de configuração do IsoBus: os botões de módulo com as leituras do controlador e os menus que abrem as telas.</summary>
+    public class ConteudoCentralConfiguracaoIsoBusViewModel : ConteudoCentralConfiguracaoViewModelBase
     {
+        public ConteudoCentralConfiguracaoIsoBusViewModel(ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos, ControladorPulverizador controlador,
+            ModeloAplicacaoControladorVeiculoGuia guia)
+            : base(comandos, controlador, guia)
+        {
+        }
     }
 }

@@ -1,11 +1,15 @@
-using PropertyChanged;
-using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH
 {
-    /// <summary>O conteúdo central de configuração da Ponte H.</summary>
-    [AddINotifyPropertyChangedInterface]
-    public class ConteudoCentralConfiguracaoPonteHViewModel : IModeloApresentacaoConteudoPrincipal
+    /// <summary>O conteúdo central de configuração da Ponte H: os botões de módulo com as leituras do controlador e os menus que abrem as telas.</summary>
+    public class ConteudoCentralConfiguracaoPonteHViewModel : ConteudoCentralConfiguracaoViewModelBase
     {
+        public ConteudoCentralConfiguracaoPonteHViewModel(ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos, ControladorPulverizador controlador,
+            ModeloAplicacaoControladorVeiculoGuia guia)
+            : base(comandos, controlador, guia)
+        {
+        }
     }
 }

@@ -1,11 +1,15 @@
-using PropertyChanged;
-using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor
 {
-    /// <summary>O conteúdo central de configuração do Transistor.</summary>
-    [AddINotifyPropertyChangedInterface]
-    public class ConteudoCentralConfiguracaoTransistorViewModel : IModeloApresentacaoConteudoPrincipal
+    /// <summary>O conteúdo central de configuração do Transistor: os botões de módulo com as leituras do controlador e os menus que abrem as telas.</summary>
+    public class ConteudoCentralConfiguracaoTransistorViewModel : ConteudoCentralConfiguracaoViewModelBase
     {
+        public ConteudoCentralConfiguracaoTransistorViewModel(ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos, ControladorPulverizador controlador,
+            ModeloAplicacaoControladorVeiculoGuia guia)
+            : base(comandos, controlador, guia)
+        {
+        }
     }
 }

@@ -9,14 +9,11 @@ using Solribex.Maquina.Mensagens.ModuloControlador.DispositivosControlando.Dados
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.Seletor;
 using Solribex.Presentation.View.UseCase;
-using Xamarin.Forms;
-using Xamarin.Forms.Internals;
-using Xamarin.Forms.Xaml;
 
-namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteHVeiculoNenhum
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
 {
     [AddINotifyPropertyChangedInterface]
-    public partial class ConteudoCentralConfiguracaoPonteHVeiculoNenhum : ContentView, IModeloApresentacaoConteudoPrincipal
+    public partial class ConteudoCentralConfiguracaoPonteHVeiculoNenhum : IModeloApresentacaoConteudoPrincipal
     {
 
         public bool Esperar { get; set; } = true;
@@ -43,9 +40,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             , Factory<PresenterBase<ModeloApresentacaoDeslocamentoAntena, IdentidadeDispositivoControlando, Void>> fabricaDeslocamentoAntenaVeiculo
             , Factory<PresenterBase<ModeloApresentacaoConfiguracaoSecao, IdentidadeDispositivoControlando, Void>> fabricaConfiguracaoSecaoVeiculo
             , Factory<PresenterBase<ModeloApresentacaoConfiguracaoBarraDeLuz, IdentidadeDispositivoControlando, Void>> fabricaConfiguracaoBarraDeLuzVeiculo
+            , Factory<PresenterBase<Core.ViewModel.PopUp.Avisos.AvisoZerarSensorPressaoPopUpViewModel, Void, Void>> fabricaAvisoZerarSensorDePressao
+            , Factory<PresenterBase<Core.ViewModel.Teste.TesteDeCalibracaoDoComandoInformacaoViewModel, Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, Void>> fabricaTesteDeCalibracao
+            , RootViewModel root
+            , ConfiguracaoSprayer configuracaoSprayer
         )
         {
-            this.navigationController = navigationController;
+            this.NavigationController = this.navigationController = navigationController;
+            this.ConfiguracaoSprayer = configuracaoSprayer;
             this.fabricaConfiguracaoDeInstalacaoViewModel = fabricaConfiguracaoDeInstalacaoViewModel;
             this.fabricaConfigurarVelocidadeSimulacaoStartViewModel = fabricaConfigurarVelocidadeSimulacaoStartViewModel;
             this.fabricaInformacaoDoSistemaViewModel = fabricaInformacaoDoSistemaViewModel;
@@ -68,6 +70,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.ComandoBtnInerciaDoCorteDeSecao = new SynchronizedCommand(() => this.TaskBtnInerciaDoCorteDeSecao(), SynchronizationBehavior.Ignore, true);
             this.ComandoBtnEnderecoDaEletronica = new SynchronizedCommand(() => this.TaskBtnEnderecoDaEletronica(), SynchronizationBehavior.Ignore, true);
             this.ComandoBtnConfigurarSensorDePressao = new SynchronizedCommand(() => this.TaskBtnConfigurarSensorDePressao(), SynchronizationBehavior.Ignore, true);
+            this.ComandoBtnAvisoZerarSensorDePressao = new SynchronizedCommand(() => navigationController.PushAsync(fabricaAvisoZerarSensorDePressao.Create()), SynchronizationBehavior.Ignore, true);
+            this.ComandoBtnTesteDeCalibracao = new SynchronizedCommand(() => navigationController.PushAsync(fabricaTesteDeCalibracao.Create(), root.SessaoUsuario), SynchronizationBehavior.Ignore, true);
             this.ComandoBtnControle = new SynchronizedCommand(() => this.TaskBtnControle(), SynchronizationBehavior.Ignore, true);
             this.ComandoBtnValvula = new SynchronizedCommand(() => this.TaskBtnValvula(), SynchronizationBehavior.Ignore, true);
             this.ComandoBtnEndereco = new SynchronizedCommand(() => this.TaskBtnEndereco(), SynchronizationBehavior.Ignore, true);

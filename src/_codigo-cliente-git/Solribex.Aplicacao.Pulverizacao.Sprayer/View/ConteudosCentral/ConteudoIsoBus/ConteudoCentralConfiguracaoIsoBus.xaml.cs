@@ -20,6 +20,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             Requires.NotNull(conteudoCentralConfiguracaoViewModel, nameof(conteudoCentralConfiguracaoViewModel));
             ConteudoCentralConfiguracaoIsoBusViewModel = conteudoCentralConfiguracaoViewModel;
             CriarModulosDeTela();
+            conteudoCentralConfiguracaoViewModel.PropertyChanged += (s, e) => CriarModulosDeTela();
             InitializeComponent();
         }
 
@@ -74,8 +75,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             itensMenuGps.Add(new ModeloApresentacaoItemMenu(ConteudoCentralConfiguracaoIsoBusViewModel.ComandoBtnInformacaoDoGps, ListaTextos.GpsPopUpInformacao));
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuGps, ListaTextos.GpsPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuGps = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
-            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_satelite.png"), "12"));
-            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("km", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade.png"), "0"));
+            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_satelite.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Satelites));
+            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("km", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Velocidade));
             ModeloApresentacaoGpsMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuGps);
             ModeloApresentacaoGpsMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoGps;
             ModeloApresentacaoGpsMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_gps.png"); ;
@@ -93,8 +94,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             itensMenuRover.Add(new ModeloApresentacaoItemMenu(ConteudoCentralConfiguracaoIsoBusViewModel.ComandoBtnConfiguracaoDeInstalacao, ListaTextos.RoverItem6));
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuRover, ListaTextos.RoverPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuRover = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
-            dadosBotaoMenuRover.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("º", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_trator_rotacao.png"), "2, 2"));
-            dadosBotaoMenuRover.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("dB", string.Empty,"3,5"));
+            dadosBotaoMenuRover.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("º", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_trator_rotacao.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Rumo));
+            dadosBotaoMenuRover.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("dB", string.Empty,ConteudoCentralConfiguracaoIsoBusViewModel.SinalDoReceptor));
             ModeloApresentacaoRoverMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuRover);
             ModeloApresentacaoRoverMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoRover;
             ModeloApresentacaoRoverMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_gps.png");
@@ -113,7 +114,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuRTK, ListaTextos.RTKPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuRTK = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
             dadosBotaoMenuRTK.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "sinal_3.png"), string.Empty));
-            dadosBotaoMenuRTK.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("dB", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_radio.png"), "7, 9"));
+            dadosBotaoMenuRTK.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("dB", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_radio.png"), ConteudoCentralConfiguracaoIsoBusViewModel.SinalDoRadioRtk));
             ModeloApresentacaoRTKMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuRTK);
             ModeloApresentacaoRTKMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoRtk;
             ModeloApresentacaoRTKMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_rtk.png");
@@ -131,8 +132,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             itensMenuComando.Add(new ModeloApresentacaoItemMenu(ConteudoCentralConfiguracaoIsoBusViewModel.ComandoBtnConfiguracaoDeInstalacao, ListaTextos.PilotoItem6));
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuComando, ListaTextos.PilotoPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuSistema = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
-            dadosBotaoMenuSistema.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("º", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix,  "icone_angulo.png"), "5,68"));
-            dadosBotaoMenuSistema.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("cm", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_precisao.png"), "5,68"));
+            dadosBotaoMenuSistema.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("º", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix,  "icone_angulo.png"), ConteudoCentralConfiguracaoIsoBusViewModel.AnguloDoPiloto));
+            dadosBotaoMenuSistema.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("cm", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_precisao.png"), ConteudoCentralConfiguracaoIsoBusViewModel.PrecisaoDoPiloto));
             ModeloApresentacaoPilotoMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuSistema);
             ModeloApresentacaoPilotoMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoPiloto;
             ModeloApresentacaoPilotoMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_piloto.png");
@@ -149,8 +150,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             itensMenuComando.Add(new ModeloApresentacaoItemMenu(CriarMenuContextoConfigAvancada(), ListaTextos.ComandoPopUpConfiguracaoAvancada));
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuComando, ListaTextos.ComandoPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuComando = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
-            dadosBotaoMenuComando.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("bar", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_medidor_de_pressao.png"), "5,48"));
-            dadosBotaoMenuComando.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("l/min", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_vazao.png"), "12,58"));
+            dadosBotaoMenuComando.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("bar", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_medidor_de_pressao.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Pressao));
+            dadosBotaoMenuComando.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("l/min", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_vazao.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Vazao));
             ModeloApresentacaoComandoMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuComando);
             ModeloApresentacaoComandoMenu.Titulo = ListaTextos.RootConfiguracaoComando;
             ModeloApresentacaoComandoMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_comando_de_valvula.png");

@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;
@@ -31,6 +32,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         private MenuContexto       menuSecoes;
 
         public ConteudoCentralConfiguracaoTransistor(ConteudoCentralConfiguracaoTransistorViewModel conteudoCentralConfiguracaoViewModel)
+            : this((ConteudoCentralConfiguracaoViewModelBase)conteudoCentralConfiguracaoViewModel)
+        {
+        }
+
+        /// <summary>Os mesmos módulos e menus para outro controlador com o mesmo conjunto de comandos (a Ponte H).</summary>
+        protected ConteudoCentralConfiguracaoTransistor(ConteudoCentralConfiguracaoViewModelBase conteudoCentralConfiguracaoViewModel)
         {
             Requires.NotNull(conteudoCentralConfiguracaoViewModel, "conteudoCentralConfiguracaoViewModel");
 
@@ -42,6 +49,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.ComandoPopUpSecoes = new SynchronizedCommand(this.TaskPopUpSecoes, SynchronizationBehavior.Block, true);
 
             this.CriarModulosDeTela();
+            conteudoCentralConfiguracaoViewModel.PropertyChanged += (s, e) => this.CriarModulosDeTela();
 
             this.InitializeComponent();
         }
@@ -60,7 +68,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
         public Boolean BoolConverterColorAplicativo { get; set; }
 
-        public ConteudoCentralConfiguracaoTransistorViewModel ConteudoCentralConfiguracaoTransistorViewModel { get; set; }
+        public ConteudoCentralConfiguracaoViewModelBase ConteudoCentralConfiguracaoTransistorViewModel { get; set; }
 
         #region Botões
 
@@ -249,7 +257,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                                   String.Format(CultureInfo.CurrentCulture,
                                                 Root.ImagePrefix,
                                                 "icone_satelite.png"),
-                                  "12"),
+                                  this.ConteudoCentralConfiguracaoTransistorViewModel.Satelites),
 
                              new ModeloApresentacaoDadoBotaoInterativoMenu
                                  ("km",
@@ -257,7 +265,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                                       (CultureInfo.CurrentCulture,
                                        Root.ImagePrefix,
                                        "icone_velocidade.png"),
-                                  "0")
+                                  this.ConteudoCentralConfiguracaoTransistorViewModel.Velocidade)
                          });
 
             this.ModeloApresentacaoGpsMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoGps;
@@ -330,7 +338,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                                                               (CultureInfo.CurrentCulture,
                                                                Root.ImagePrefix,
                                                                "icone_medidor_de_pressao.png"),
-                                                          "5,48"),
+                                                          this.ConteudoCentralConfiguracaoTransistorViewModel.Pressao),
 
                                                      new ModeloApresentacaoDadoBotaoInterativoMenu
                                                          ("l/min",
@@ -338,9 +346,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                                                               (CultureInfo.CurrentCulture,
                                                                Root.ImagePrefix,
                                                                "icone_vazao.png"),
-                                                          "12,58")
+                                                          this.ConteudoCentralConfiguracaoTransistorViewModel.Vazao)
                                                  });
 
+            this.ModeloApresentacaoComandoMenu.Titulo = ListaTextos.RootConfiguracaoComando;
             this.ModeloApresentacaoComandoMenu.Imagem = String.Format(CultureInfo.CurrentCulture,
                                                                        Root.ImagePrefix,
                                                                        "Pulverização.png");
