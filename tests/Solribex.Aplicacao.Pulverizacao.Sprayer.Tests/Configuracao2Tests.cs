@@ -23,7 +23,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
     {
         public static TheoryData<Type, string, Type, string[], string[], Func<ConfiguracaoDoComando, double[]>> TelasNumericas => new()
         {
-            { typeof(ComandoPopUp), "Pulsos do fluxômetro", typeof(PulsosFluxometroDoComando), new[] { "0" }, new[] { "650" },
+            { typeof(ComandoPopUp), "Pulsos do fluxômetro", typeof(PulsosFluxometroDoComando), new[] { "325" }, new[] { "650" },
                 c => new[] { c.PulsosPorLitroDoFluxometro } },
             { typeof(ComandoAvancadoPopUp), "Controle", typeof(ConfiguracaoAvancadaDeControle), new[] { "0", "0", "0", "0", "0", "0" }, new[] { "1.5", "2", "0.3", "4", "5", "600" },
                 c => new[] { c.ConstanteProporcional, c.ConstanteIntegrativoInvertido, c.ConstanteDerivativo, c.MaximoIncremento, c.ParaNaoAtuarNoControle, c.RpmMinimo } },
@@ -53,41 +53,34 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public async Task FaixaDeErroDoComandoAbreDoProdutoEGravaAsDuasFaixas()
         {
             var produto = Abrir<ConfigurarProduto, Core.ViewModel.Configuracao.ConfigurarProdutoViewModel>(out var app, out var fim);
-            Assert.True(produto.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(2).SendTap());
+            var aberta = Executando(produto.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(2));
             var tela = Assert.IsType<FaixaDeErroDoComando>(Atual(app));
             var entradas = Entradas(tela);
             Assert.Equal(new[] { "2", "5" }, entradas.Select(e => e.Text));
             entradas[0].Text = "3";
             entradas[1].Text = "7";
             Tocar(tela, "Confirmar");
-            await Ate(() => Atual(app) == produto && produto.ModeloApresentacao.UILivre);
+            await aberta;
             var c = Servico<ConfiguracaoDoComando>(app);
             Assert.Equal((3.0, 7.0), (c.FaixaDeErroParaNaoMostrarNaTela, c.FaixaDeErroParaNaoRegistrarNaTelemetria));
             Tocar(produto, "Cancelar");
             await fim;
         }
 
-        public static TheoryData<Type, string, Type, Func<ConfiguracaoDoComando, Endereco>> TelasDeEndereco => new()
-        {
-            { typeof(ComandoAvancadoPopUp), "Endereço", typeof(ConfiguracaoDeEnderecoDoComando), c => c.EnderecoDoComando },
-            { null, null, typeof(ConfiguracaoDeEnderecoAtuador), c => c.EnderecoDoAtuador },
-        };
-
-        [Theory]
-        [MemberData(nameof(TelasDeEndereco))]
-        public async Task AsTelasDeEnderecoGravamOModuloEASaidaDoDispositivo(Type menu, string item, Type tipoTela, Func<ConfiguracaoDoComando, Endereco> endereco)
+        [Fact]
+        public async Task ATelaDeEnderecoGravaOModuloEASaidaDoComando()
         {
             foreach (var botao in new[] { "Cancelar", "Confirmar" })
             {
-                var (app, root, tela) = menu == null ? await AbrirDoConteiner(tipoTela) : await AbrirPeloMenu(menu, item);
-                Assert.IsType(tipoTela, tela);
+                var (app, root, tela) = await AbrirPeloMenu(typeof(ComandoAvancadoPopUp), "Endereço");
+                Assert.IsType<ConfiguracaoDeEnderecoDoComando>(tela);
                 var listas = tela.Descendants().OfType<ListaSelecaoBorda>().ToArray();
                 Assert.Equal(new object[] { 1, 1 }, listas.Select(l => l.ItemSelecionado));
                 Escolher(listas[0], "12");
                 Escolher(listas[1], "3");
                 await Sair(app, root, tela, botao);
-                var gravado = endereco(Servico<ConfiguracaoDoComando>(app));
-                Assert.Equal(botao == "Confirmar" ? (12, 3) : (1, 1), (gravado.Modulo, gravado.Saida));
+                var gravado = Servico<ConfiguracaoDoComando>(app).EnderecoDoComando;
+                Assert.Equal(botao == "Confirmar" ? (12, 3) : (1, 1), (gravado.EnderecoModulo, gravado.EnderecoSaida));
             }
         }
 
@@ -121,15 +114,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal("20", entrada.Text);
             entrada.Text = "25";
 
-            Assert.True(PopUpsTests.Item(tela, "Configurar").SendTap());
+            var configurar = Executando(PopUpsTests.Item(tela, "Configurar"));
             var endereco = Assert.IsType<ConfiguracaoEnderecoSensorDePressao>(Atual(app));
             var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
             Escolher(listas[0], "4");
             Escolher(listas[1], "2");
             Tocar(endereco, "Confirmar");
-            await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await configurar;
             var c = Servico<ConfiguracaoDoComando>(app);
-            Assert.Equal((4, 2), (c.EnderecoDoSensorDePressao.Modulo, c.EnderecoDoSensorDePressao.Saida));
+            Assert.Equal((4, 2), (c.EnderecoDoSensorDePressao.EnderecoModulo, c.EnderecoDoSensorDePressao.EnderecoSaida));
 
             Tocar(tela, botao);
             if (respostaDoAviso != null)
@@ -161,14 +154,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 
             foreach (var resposta in new[] { "Voltar", "Confirmar" })
             {
-                Tocar(tela, "Confirmar");
-                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var confirmar = ExecutandoParte(tela, "Confirmar");
                 var aviso = Assert.IsType<AvisoNovoValorDePulsosDoFluxometroPopUp>(PopupNavigation.Instance.PopupStack.Single());
                 Assert.Contains(aviso.Descendants().OfType<Label>(), l => l.FormattedText?.Spans.Last().Text == "650");
                 Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
-                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && tela.ModeloApresentacao.UILivre);
+                await confirmar;
                 Assert.Equal(resposta == "Voltar" ? 600 : 650, comando.PulsosPorLitroDoFluxometro);
-                Assert.Equal(resposta == "Voltar" ? tela : root, Atual(app));
+                await Ate(() => Atual(app) == (resposta == "Voltar" ? (Page)tela : root));
             }
         }
 
@@ -178,14 +170,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var (app, root, tela) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
             foreach (var resposta in new[] { "Voltar", "Confirmar" })
             {
-                Tocar(tela, "Confirmar");
-                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
+                var confirmar = ExecutandoParte(tela, "Confirmar");
                 var aviso = Assert.IsType<AvisoVolumeColetadoNaoInformadoPopUp>(PopupNavigation.Instance.PopupStack.Single());
                 Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
-                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && (Atual(app) == root || ((CalcularPulsosFluxometroComando)tela).ModeloApresentacao.UILivre));
-                Assert.Equal(resposta == "Voltar" ? tela : root, Atual(app));
+                await confirmar;
+                await Ate(() => Atual(app) == (resposta == "Voltar" ? (Page)tela : root));
             }
-            Assert.Equal(0, Servico<ConfiguracaoDoComando>(app).PulsosPorLitroDoFluxometro);
+            Assert.Equal(325, Servico<ConfiguracaoDoComando>(app).PulsosPorLitroDoFluxometro);
         }
 
         [Theory]
@@ -205,10 +196,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var botoes = tela.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ToArray();
             for (int i = 0; i < telas.Length; i++)
             {
-                Assert.True(botoes[i].SendTap());
+                var aberta = Executando(botoes[i]);
                 Assert.IsType(telas[i], Atual(app));
                 Tocar(Atual(app), "Cancelar");
-                await Ate(() => Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+                await aberta;
             }
 
             await Sair(app, root, tela, botao);
@@ -281,7 +272,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             return (app, root, PopupNavigation.Instance.PopupStack.LastOrDefault(p => p != popup) ?? Atual(app));
         }
 
-        /// <summary>Abre a tela como o programa a abre (Factory.Create e PushAsync), para as que só um popup da issue 7 abre.</summary>
+        /// <summary>Abre a tela como o programa a abre (Factory.Create e PushAsync): CalcularPulsos sem a coleta do teste de calibração.</summary>
         internal static Task<(App, Root, Page)> AbrirDoConteiner(Type tipoTela)
         {
             var (app, root) = PopUpsTests.Iniciar();
@@ -296,7 +287,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await Ate(() => Atual(app) == root);
         }
 
-        static void Escolher(ListaSelecaoBorda lista, string item) =>
+        internal static void Escolher(ListaSelecaoBorda lista, string item) =>
             Assert.True(lista.Descendants().OfType<Label>().Single(l => l.Text == item).SendTap());
+
+        /// <summary>Toca a parte <paramref name="parte"/> da tela (do cabeçalho) e devolve a execução do seu comando.</summary>
+        internal static Task ExecutandoParte(Element tela, string parte) =>
+            ConfiguracaoTests.Executando(tela.Descendants().OfType<Xamarin.Forms.View>().Single(v => v.StyleId == parte));
     }
 }

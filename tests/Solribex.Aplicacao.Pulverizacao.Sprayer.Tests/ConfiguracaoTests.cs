@@ -318,7 +318,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 Clicar(pagina, "Importar arquivo");
                 Assert.Empty(mapa.Shapes);
 
-                Tocar(pagina, "Cancelar");
+                Tocar(pagina, "Voltar");
                 await fim;
                 Assert.NotSame(pagina, Atual(app));
             }

@@ -14,6 +14,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
+using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
 using Solribex.Maquina.Controladores;
 using Xamarin.Forms;
 using Xunit;
@@ -101,6 +102,22 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Theory]
+        [InlineData("Pulsos do fluxômetro", typeof(PulsosFluxometroDoComando), "Confirmar", "650")]
+        [InlineData("Dose teórica", typeof(DoseTeorica), "Voltar", "325")]
+        public async Task OsBotoesDasInformacoesDoTesteAbremOsPulsosDoFluxometroEADoseTeorica(string botao, Type tipoTela, string saida, string pulsos)
+        {
+            var (app, root, tela) = await AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
+            var aberta = ConfiguracaoTests.Executando(Item(tela, botao));
+            var pagina = ConfiguracaoTests.Atual(app);
+            Assert.IsType(tipoTela, pagina);
+            foreach (var entrada in ConfiguracaoTests.Entradas(pagina)) entrada.Text = "650";
+            ConfiguracaoTests.Tocar(pagina, saida);
+            await aberta;
+            Assert.Equal(pulsos, Valores(tela)[3]);
+            await Voltar(app, root, tela);
+        }
+
+        [Theory]
         [InlineData("Não", 50, EstadosDoTesteDeCalibracao.ParadoTempoDoTeste)]
         [InlineData("Ligar", 50, EstadosDoTesteDeCalibracao.CalculandoPulsos)]
         [InlineData("Ligar", 0, EstadosDoTesteDeCalibracao.Falha)]
@@ -114,10 +131,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var modelo = tela.ModeloApresentacao;
             Assert.Contains("250.00", Textos(tela));
 
-            Assert.True(Item(tela, "Ligar pulverização").SendTap());
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
-            Assert.True(Item(Assert.IsType<AvisoTesteDeCalibracaoComandoPopUp>(PopupNavigation.Instance.PopupStack[0]), resposta).SendTap());
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && modelo.UILivre);
+            var ligar = ConfiguracaoTests.Executando(Item(tela, "Ligar pulverização"));
+            Assert.True(Item(Assert.IsType<AvisoTesteDeCalibracaoComandoPopUp>(PopupNavigation.Instance.PopupStack.Single()), resposta).SendTap());
+            await ligar;
             if (resposta == "Ligar")
             {
                 Assert.Equal((EstadosDoTesteDeCalibracao.EstabilizandoFluxometro, ModoDoComando.Ligado, 5.0), (modelo.Estado, controlador.Modo, controlador.Velocidade));
@@ -128,22 +144,36 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 Assert.Contains("Coleta do produto liberada", Textos(tela));
                 Assert.Contains("480.00", Textos(tela));
                 controlador.Avancar(TimeSpan.FromSeconds(10));
-                Assert.True(Item(tela, "Desligar pulverização").SendTap());
-                await Ate(() => modelo.UILivre);
+                await ConfiguracaoTests.Executando(Item(tela, "Desligar pulverização"));
                 Assert.Equal((6500L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
             }
             Assert.Equal(fim, modelo.Estado);
             Assert.Equal(fim == EstadosDoTesteDeCalibracao.CalculandoPulsos, Item(tela, "Calcular pulsos").IsEnabled);
+            if (fim == EstadosDoTesteDeCalibracao.CalculandoPulsos)
+            {
+                // o cálculo usa a coleta (6500 pulsos em 10 s; o comando já desligou): em 60 s, 39000 pulsos; 60 L coletados
+                var calcular = ConfiguracaoTests.Executando(Item(tela, "Calcular pulsos"));
+                var pagina = Assert.IsType<CalcularPulsosFluxometroComando>(ConfiguracaoTests.Atual(app));
+                ConfiguracaoTests.Entradas(pagina).Single().Text = "60";
+                Assert.Equal(new[] { "120,00", "325", "650" }, Valores(pagina));
+                ConfiguracaoTests.Tocar(pagina, "Cancelar");
+                await calcular;
+            }
             Assert.Equal((ModoDoComando.Desligado, 0.0), (controlador.Modo, controlador.Velocidade));
             ConfiguracaoTests.Tocar(tela, "Voltar");
             await saiu;
         }
 
         [Theory]
-        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), null, null)]
-        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), null, null)]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), "Controle", typeof(ConfiguracaoAvancadaDeControle))]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), "Pulsos do fluxômetro", typeof(PulsosFluxometroDoComando))]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), "Endereço", typeof(ConfiguracaoDeEnderecoDoComando))]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), "Zerar", typeof(AvisoZerarSensorPressaoPopUp))]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), "Configurar", typeof(ConfiguracaoSensorPressao))]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), "Endereço", typeof(ConfiguracaoEnderecoSensorDePressao))]
         [InlineData("FrameSecoes", typeof(EnderecoDaEletronicaCorteDasSecoesPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDasSecoes))]
         [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Inércia no corte de seção", typeof(InerciaDoCorteDeSecaoAtuador))]
+        [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Endereço", typeof(ConfiguracaoDeEnderecoAtuador))]
         public async Task OEnderecoDaEletronicaMostraOsComponentesEAbreOPopupDeCadaParte(string parte, Type popup, string item, Type telaDoItem)
         {
             var (app, root, tela) = await AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
@@ -158,22 +188,45 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             controlador.Avancar(TimeSpan.FromSeconds(1));
             Assert.All(pontos, p => Assert.Equal(Color.FromHex("#789720"), p.BackgroundColor));
 
-            Assert.True(((Xamarin.Forms.View)tela.FindByName(parte)).SendTap());
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
-            var aberto = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
-            Assert.IsType(popup, aberto);
-            if (item == null)
-            {
-                await aberto.SendBackgroundClick();
-            }
-            else
-            {
-                Assert.True(Item(aberto, item).SendTap());
-                await Ate(() => telaDoItem.IsInstanceOfType(ConfiguracaoTests.Atual(app)));
-                ConfiguracaoTests.Tocar(ConfiguracaoTests.Atual(app), "Cancelar");
-            }
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            var (menu, aberta) = AbrirDoMapa(tela, parte, popup, item);
+            await menu;
+            var pagina = PopupNavigation.Instance.PopupStack.LastOrDefault() ?? ConfiguracaoTests.Atual(app);
+            Assert.IsType(telaDoItem, pagina);
+            pagina.SendBackButtonPressed();
+            await aberta;
+            Assert.True(PopupNavigation.Instance.PopupStack.Count == 0 && ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
             await Voltar(app, root, tela);
+        }
+
+        [Theory]
+        [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), "Válvula reguladora")]
+        [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), "Sensor de pressão")]
+        [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Atuador da seção 1")]
+        public async Task OEnderecoQueATelaDeEnderecoGravaEOQueOMapaMostra(string parte, Type popup, string componente)
+        {
+            var (app, root, tela) = await AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
+            var (menu, aberta) = AbrirDoMapa(tela, parte, popup, "Endereço");
+            await menu;
+            var endereco = ConfiguracaoTests.Atual(app);
+            var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
+            Configuracao2Tests.Escolher(listas[0], "12");
+            Configuracao2Tests.Escolher(listas[1], "3");
+            ConfiguracaoTests.Tocar(endereco, "Confirmar");
+            await aberta;
+
+            var celulas = tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();
+            int linha = celulas.IndexOf(componente);
+            Assert.Equal(new[] { "12", "3" }, celulas.Skip(linha + 1).Take(2));
+            await Voltar(app, root, tela);
+        }
+
+        /// <summary>Toca a parte do esquema e, no popup que ela abre, o item: as execuções dos dois comandos (a do item termina quando a tela que ele abriu sai).</summary>
+        static (Task Menu, Task Aberta) AbrirDoMapa(Page tela, string parte, Type popup, string item)
+        {
+            var menu = ConfiguracaoTests.Executando((Xamarin.Forms.View)tela.FindByName(parte));
+            var aberto = (Page)PopupNavigation.Instance.PopupStack.Single();
+            Assert.IsType(popup, aberto);
+            return (menu, ConfiguracaoTests.Executando(Item(aberto, item)));
         }
 
         // --- como os testes abrem as telas ---

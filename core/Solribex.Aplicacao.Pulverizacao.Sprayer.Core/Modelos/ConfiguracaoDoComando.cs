@@ -1,16 +1,9 @@
+using System.Linq;
 using PropertyChanged;
+using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
 {
-    /// <summary>Onde um dispositivo está ligado na eletrônica: o módulo e a saída do módulo.</summary>
-    [AddINotifyPropertyChangedInterface]
-    public class Endereco
-    {
-        public int Modulo { get; set; } = 1;
-
-        public int Saida { get; set; } = 1;
-    }
-
     /// <summary>
     /// As configurações do comando de válvulas (e dos dispositivos ligados a ele) que as telas do comando editam: um só no
     /// aplicativo (singleton). Os valores iniciais são os que as telas mostravam.
@@ -18,8 +11,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoDoComando
     {
+        public ConfiguracaoDoComando(ControladorPulverizador controlador)
+        {
+            ComponenteEletronico Primeiro(string tipo) => controlador.Eletronica.First(c => c.Tipo == tipo);
+            (EnderecoDoComando, EnderecoDoSensorDePressao, EnderecoDoAtuador) =
+                (Primeiro(ControladorPulverizador.TipoComando), Primeiro(ControladorPulverizador.TipoSensor), Primeiro(ControladorPulverizador.TipoAtuador));
+        }
+
         /// <summary>Pulsos que o fluxômetro dá por litro: a constante com que o aplicativo converte pulsos em litros.</summary>
-        public double PulsosPorLitroDoFluxometro { get; set; }
+        public double PulsosPorLitroDoFluxometro { get; set; } = 325;
 
         /// <summary>Faixa de erro da dose (%) abaixo da qual o erro não é mostrado na tela.</summary>
         public double FaixaDeErroParaNaoMostrarNaTela { get; set; } = 2;
@@ -52,10 +52,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
         /// <summary>Faixa de leitura do sensor de pressão (bar).</summary>
         public double FaixaLeituraDoSensorDePressao { get; set; } = 20;
 
-        public Endereco EnderecoDoComando { get; } = new Endereco();
+        /// <summary>
+        /// Onde o comando (a sua válvula), o sensor de pressão e o atuador (o da primeira seção) estão ligados na eletrônica:
+        /// o módulo e a saída que o controlador tem para eles, os que o EnderecoDaEletronica mostra.
+        /// </summary>
+        public ComponenteEletronico EnderecoDoComando { get; }
 
-        public Endereco EnderecoDoSensorDePressao { get; } = new Endereco();
+        public ComponenteEletronico EnderecoDoSensorDePressao { get; }
 
-        public Endereco EnderecoDoAtuador { get; } = new Endereco();
+        public ComponenteEletronico EnderecoDoAtuador { get; }
     }
 }

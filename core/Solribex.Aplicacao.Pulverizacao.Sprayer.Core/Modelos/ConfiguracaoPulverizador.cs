@@ -72,9 +72,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
         /// <summary>Dose teórica de aplicação (L/ha): a que o teste de calibração do comando compara com a dose real.</summary>
         public double DoseTeorica { get; set; } = 250;
 
-        /// <summary>Pulsos por litro do fluxômetro com que o comando conta a vazão (o teste de calibração leva a corrigi-lo).</summary>
-        public double PulsosDoFluxometro { get; set; } = 325;
-
         /// <summary>A largura de cada seção da barra (m), da primeira à última.</summary>
         public System.Collections.Generic.List<double> LargurasDasSecoes { get; set; } = new System.Collections.Generic.List<double>();
     }

@@ -39,12 +39,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
         /// Um comando que abre a tela (ou o popup) que <paramref name="fabrica"/> faz, sobre esta; o botão (<paramref name="estado"/>)
         /// fica Pressionado enquanto ela está aberta e, quando ela sai, esta tela se atualiza (<see cref="AoRetornar"/>).
         /// </summary>
-        protected SynchronizedCommand ComandoAbrir<TModelo>(Factory<PresenterBase<TModelo, Void, Void>> fabrica, Action<EstadosDoBotao> estado = null) => Comando(async () =>
+        protected SynchronizedCommand ComandoAbrir<TModelo>(Factory<PresenterBase<TModelo, Void, Void>> fabrica, Action<EstadosDoBotao> estado = null) =>
+            ComandoAbrir(navegacao => navegacao.PushAsync(fabrica.Create()), estado);
+
+        /// <summary>Como o de cima, para a tela que <paramref name="abrir"/> mostra pela navegação desta (com a sua entrada).</summary>
+        protected SynchronizedCommand ComandoAbrir(Func<NavigationController, Task> abrir, Action<EstadosDoBotao> estado = null) => Comando(async () =>
         {
             estado?.Invoke(EstadosDoBotao.Pressionado);
             try
             {
-                await Context.NavigationController.PushAsync(fabrica.Create()).ConfigureAwait(true);
+                await abrir(Context.NavigationController).ConfigureAwait(true);
             }
             finally
             {

@@ -3,12 +3,15 @@
 // is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Solribex.Maquina.Controladores
 {
-    /// <summary>Um componente eletrônico ligado ao controlador e os endereços da sua ligação com o plugue da máquina.</summary>
-    public class ComponenteEletronico
+    /// <summary>Um componente eletrônico ligado ao controlador e os endereços da sua ligação com o plugue da máquina (avisa quando mudam).</summary>
+    public class ComponenteEletronico : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public ComponenteEletronico(string tipo, string componente, int enderecoModulo, int enderecoSaida, string mapaCabo)
         {
             Tipo = tipo;

@@ -12,8 +12,8 @@ using Solribex.Presentation.View.UseCase;
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
     /// <summary>
-    /// A calibração do fluxômetro por coleta: no tempo da coleta o fluxômetro do aparelho conta pulsos à vazão atual; o
-    /// volume coletado por bico vezes a quantidade de bicos do produto (um, se não informada) é o volume que passou. O novo
+    /// A calibração do fluxômetro por coleta: no tempo da coleta o fluxômetro conta pulsos no ritmo da coleta do teste de
+    /// calibração (<see cref="Coleta"/>, quando a tela vem do teste) ou, sem ela, à vazão atual do aparelho; o volume coletado por bico vezes a quantidade de bicos do produto (um, se não informada) é o volume que passou. O novo
     /// valor é pulsos do período / volume coletado. A tela mostra a vazão que o aplicativo calcula hoje (pulsos por minuto /
     /// pulsos por litro atuais), os pulsos por litro atuais e o novo valor. Confirmar sem volume abre
     /// AvisoVolumeColetadoNaoInformadoPopUp (confirmar sai sem novo valor); com volume, AvisoNovoValorDePulsosDoFluxometroPopUp,
@@ -56,6 +56,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public string PulsosAtuaisDoFluxometro { get; private set; }
 
+        /// <summary>Os pulsos que o teste de calibração contou na coleta e quanto ela durou; nulo, conta o aparelho à vazão atual.</summary>
+        public (long Pulsos, TimeSpan Tempo)? Coleta { get; set; }
+
         /// <summary>Pulsos por litro calculados; nulo enquanto não há volume coletado.</summary>
         public int? NovoValorPulsosFluxometro { get; private set; }
 
@@ -73,13 +76,18 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         private void Calcular()
         {
             double pulsosPorLitro = comando.PulsosPorLitroDoFluxometro;
-            double pulsosPorMinuto = controlador.PulsosNoPeriodo(TimeSpan.FromMinutes(1));
+            double pulsosPorMinuto = PulsosNoPeriodo(TimeSpan.FromMinutes(1));
             VazaoAtualMostradaNaTela = (pulsosPorLitro > 0 ? pulsosPorMinuto / pulsosPorLitro : 0).ToString("0.00", Portugues);
             PulsosAtuaisDoFluxometro = pulsosPorLitro.ToString("0.##", Portugues);
             double volume = VolumeColetadoPorBico * Math.Max(1, configuracao.QuantidadeDeBicos);
-            long pulsos = controlador.PulsosNoPeriodo(TimeSpan.FromSeconds(Convert.ToDouble(TempoUtilizadoColeta ?? 0)));
+            long pulsos = PulsosNoPeriodo(TimeSpan.FromSeconds(Convert.ToDouble(TempoUtilizadoColeta ?? 0)));
             NovoValorPulsosFluxometro = volume > 0 ? (int)Math.Round(pulsos / volume) : (int?)null;
         }
+
+        /// <summary>Os pulsos que o fluxômetro conta no período: no ritmo da coleta do teste, se há, ou à vazão atual do aparelho.</summary>
+        private long PulsosNoPeriodo(TimeSpan periodo) => Coleta is { Tempo.Ticks: > 0 } coleta
+            ? (long)Math.Floor(coleta.Pulsos * periodo.TotalSeconds / coleta.Tempo.TotalSeconds)
+            : controlador.PulsosNoPeriodo(periodo);
 
         protected override async Task<bool> Gravar()
         {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using PropertyChanged;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
@@ -19,9 +19,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>As saídas de um módulo.</summary>
         public static readonly IReadOnlyList<int> Saidas = Enumerable.Range(1, 8).ToList();
 
-        private readonly Endereco endereco;
+        private readonly ComponenteEletronico endereco;
 
-        protected ConfiguracaoDeEnderecoViewModelBase(Endereco endereco)
+        protected ConfiguracaoDeEnderecoViewModelBase(ComponenteEletronico endereco)
         {
             this.endereco = endereco;
         }
@@ -29,11 +29,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>O módulo e a saída escolhidos na tela.</summary>
         protected abstract (object Modulo, object Saida) Escolhido { get; set; }
 
-        protected override void Carregar() => Escolhido = (endereco.Modulo, endereco.Saida);
+        protected override void Carregar() => Escolhido = (endereco.EnderecoModulo, endereco.EnderecoSaida);
 
         protected override Task<bool> Gravar()
         {
-            (endereco.Modulo, endereco.Saida) = ((int)Escolhido.Modulo, (int)Escolhido.Saida);
+            (endereco.EnderecoModulo, endereco.EnderecoSaida) = ((int)Escolhido.Modulo, (int)Escolhido.Saida);
             return Task.FromResult(true);
         }
     }

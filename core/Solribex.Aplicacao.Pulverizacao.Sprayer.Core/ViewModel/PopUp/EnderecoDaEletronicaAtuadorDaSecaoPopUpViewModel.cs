@@ -1,4 +1,3 @@
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
@@ -10,11 +9,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel(Factory<PresenterBase<InerciaDoCorteDeSecaoAtuadorViewModel, Void, Void>> fabricaInerciaDoCorteDeSecaoAtuador)
+        public EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel(Factory<PresenterBase<InerciaDoCorteDeSecaoAtuadorViewModel, Void, Void>> fabricaInerciaDoCorteDeSecaoAtuador,
+            Factory<PresenterBase<ConfiguracaoDeEnderecoAtuadorViewModel, Void, Void>> fabricaEndereco)
         {
             InerciaDoCorteDeSecaoAtuador = CriarComando(_ => { }, () => AbrirAsync(fabricaInerciaDoCorteDeSecaoAtuador));
-            // TODO(junção): abrir ConfiguracaoDeEnderecoAtuador.
-            ConfiguracaoDeEnderecoAtuador = CriarComando(_ => { }, () => Task.CompletedTask);
+            ConfiguracaoDeEnderecoAtuador = CriarComando(_ => { }, () => AbrirAsync(fabricaEndereco));
         }
 
         public SynchronizedCommand InerciaDoCorteDeSecaoAtuador { get; }

@@ -1,6 +1,7 @@
-using System.Threading.Tasks;
 using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -8,14 +9,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class EnderecoDaEletronicaComandoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public EnderecoDaEletronicaComandoPopUpViewModel()
+        public EnderecoDaEletronicaComandoPopUpViewModel(Factory<PresenterBase<ConfiguracaoAvancadaDeControleViewModel, Void, Void>> fabricaControle,
+            Factory<PresenterBase<PulsosFluxometroDoComandoViewModel, Void, Void>> fabricaPulsosFluxometro,
+            Factory<PresenterBase<ConfiguracaoDeEnderecoDoComandoViewModel, Void, Void>> fabricaEndereco)
         {
-            // TODO(junção): abrir ConfiguracaoAvancadaDeControle.
-            ConfiguracaoAvancadaDeControle = CriarComando(_ => { }, () => Task.CompletedTask);
-            // TODO(junção): abrir PulsosFluxometroDoComando.
-            PulsosFluxometroDoComando = CriarComando(_ => { }, () => Task.CompletedTask);
-            // TODO(junção): abrir ConfiguracaoDeEnderecoDoComando.
-            ConfiguracaoDeEnderecoDoComando = CriarComando(_ => { }, () => Task.CompletedTask);
+            ConfiguracaoAvancadaDeControle = CriarComando(_ => { }, () => AbrirAsync(fabricaControle));
+            PulsosFluxometroDoComando = CriarComando(_ => { }, () => AbrirAsync(fabricaPulsosFluxometro));
+            ConfiguracaoDeEnderecoDoComando = CriarComando(_ => { }, () => AbrirAsync(fabricaEndereco));
         }
 
         public SynchronizedCommand ConfiguracaoAvancadaDeControle { get; }

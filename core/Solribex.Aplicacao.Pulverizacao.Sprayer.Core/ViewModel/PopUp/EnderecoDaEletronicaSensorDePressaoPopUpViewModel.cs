@@ -1,6 +1,8 @@
-using System.Threading.Tasks;
 using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
 {
@@ -8,14 +10,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp
     [AddINotifyPropertyChangedInterface]
     public class EnderecoDaEletronicaSensorDePressaoPopUpViewModel : ModeloApresentacaoPopUp<Void>
     {
-        public EnderecoDaEletronicaSensorDePressaoPopUpViewModel()
+        public EnderecoDaEletronicaSensorDePressaoPopUpViewModel(Factory<PresenterBase<AvisoZerarSensorPressaoPopUpViewModel, Void, Void>> fabricaAvisoZerar,
+            Factory<PresenterBase<ConfiguracaoSensorPressaoViewModel, Void, Void>> fabricaConfigurar,
+            Factory<PresenterBase<ConfiguracaoEnderecoSensorDePressaoViewModel, Void, Void>> fabricaEndereco)
         {
-            // TODO(junção): abrir AvisoZerarSensorPressaoPopUp.
-            AvisoZerarSensorPressaoPopUp = CriarComando(_ => { }, () => Task.CompletedTask);
-            // TODO(junção): abrir ConfiguracaoSensorPressao.
-            ConfiguracaoSensorPressao = CriarComando(_ => { }, () => Task.CompletedTask);
-            // TODO(junção): abrir ConfiguracaoEnderecoSensorDePressao.
-            ConfiguracaoEnderecoSensorDePressao = CriarComando(_ => { }, () => Task.CompletedTask);
+            AvisoZerarSensorPressaoPopUp = CriarComando(_ => { }, () => AbrirAsync(fabricaAvisoZerar));
+            ConfiguracaoSensorPressao = CriarComando(_ => { }, () => AbrirAsync(fabricaConfigurar));
+            ConfiguracaoEnderecoSensorDePressao = CriarComando(_ => { }, () => AbrirAsync(fabricaEndereco));
         }
 
         public SynchronizedCommand AvisoZerarSensorPressaoPopUp { get; }

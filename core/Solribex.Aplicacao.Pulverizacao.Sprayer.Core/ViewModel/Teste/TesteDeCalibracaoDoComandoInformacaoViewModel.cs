@@ -20,19 +20,21 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
     public class TesteDeCalibracaoDoComandoInformacaoViewModel : ModeloApresentacaoComVoltar<SessaoUsuario>
     {
         private readonly ConfiguracaoPulverizador configuracao;
+        private readonly ConfiguracaoDoComando comando;
 
-        public TesteDeCalibracaoDoComandoInformacaoViewModel(ConfiguracaoPulverizador configuracao,
+        public TesteDeCalibracaoDoComandoInformacaoViewModel(ConfiguracaoPulverizador configuracao, ConfiguracaoDoComando comando,
             Factory<PresenterBase<TesteDeCalibracaoDoComandoViewModel, Void, Void>> fabricaTesteDeCalibracao,
+            Factory<PresenterBase<PulsosFluxometroDoComandoViewModel, Void, Void>> fabricaPulsosDoFluxometro,
             Factory<PresenterBase<LarguraDasSecoesViewModel, Void, Void>> fabricaLarguraDasSecoes,
+            Factory<PresenterBase<DoseTeoricaViewModel, SessaoUsuario, Void>> fabricaDoseTeorica,
             Factory<PresenterBase<ConfigurarVelocidadeSimulacaoStartViewModel, Void, Void>> fabricaVelocidadeDeSimulacao)
         {
             this.configuracao = configuracao;
+            this.comando = comando;
             BtnTesteDeCalibracao = ComandoAbrir(fabricaTesteDeCalibracao);
-            // TODO(junção): abrir PulsosFluxometroDoComando.
-            BtnPulsosDoFluxometro = Comando(() => Task.CompletedTask);
+            BtnPulsosDoFluxometro = ComandoAbrir(fabricaPulsosDoFluxometro, e => EstadoBtnPulsosDoFluxometro = e);
             BtnLarguraDasSecoes = ComandoAbrir(fabricaLarguraDasSecoes, e => EstadoBtnLarguraDasSecoes = e);
-            // TODO(junção): abrir DoseTeorica (com a sessão, Input).
-            BtnDoseTeorica = Comando(() => Task.CompletedTask);
+            BtnDoseTeorica = ComandoAbrir(navegacao => navegacao.PushAsync(fabricaDoseTeorica.Create(), Input), e => EstadoBtnDoseTeorica = e);
             BtnVelocidadeDeSimulacao = ComandoAbrir(fabricaVelocidadeDeSimulacao, e => EstadoBtnVelocidadeDeSimulacao = e);
             AoRetornar();
         }
@@ -66,7 +68,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
             VelocidadeDeSimulacao = FormatoBrasileiro.Numero(configuracao.VelocidadeSimulacao, 2);
             DoseTeorica = FormatoBrasileiro.Numero(configuracao.DoseTeorica, 2);
             LarguraTotalDaBarra = FormatoBrasileiro.Numero(configuracao.LargurasDasSecoes.Sum(), 2);
-            PulsosAtuaisDoFluxometro = FormatoBrasileiro.Numero(configuracao.PulsosDoFluxometro, 0);
+            PulsosAtuaisDoFluxometro = FormatoBrasileiro.Numero(comando.PulsosPorLitroDoFluxometro, 0);
             QuantidadeDeBicos = FormatoBrasileiro.Numero(configuracao.QuantidadeDeBicos, 0);
         }
     }

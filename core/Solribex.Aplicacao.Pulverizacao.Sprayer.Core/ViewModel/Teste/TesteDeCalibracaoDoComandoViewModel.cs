@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
 using Solribex.Maquina.Controladores;
 using Solribex.Presentation.View;
@@ -17,7 +18,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
     /// veículo anda na velocidade de simulação, e o teste aguarda a vazão estabilizar (três leituras seguidas iguais;
     /// sem isso em dez leituras, a dose não estabilizou e o comando desliga). Estável, a coleta do produto fica liberada
     /// e os pulsos do fluxômetro passam a ser contados; "Desligar pulverização" encerra a coleta e o teste fica pronto
-    /// para calcular os pulsos com os pulsos e o tempo coletados.
+    /// para calcular os pulsos: "Calcular pulsos" abre CalcularPulsosFluxometroComando com os pulsos e o tempo coletados.
     /// </summary>
     [AddINotifyPropertyChangedInterface]
     public class TesteDeCalibracaoDoComandoViewModel : ModeloApresentacaoComVoltar<Void>
@@ -34,13 +35,18 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
         private double velocidadeAntesDoTeste;
 
         public TesteDeCalibracaoDoComandoViewModel(ControladorPulverizador controlador, ConfiguracaoPulverizador configuracao,
-            Factory<PresenterBase<AvisoTesteDeCalibracaoComandoPopUpViewModel, Void, bool?>> fabricaAviso)
+            Factory<PresenterBase<AvisoTesteDeCalibracaoComandoPopUpViewModel, Void, bool?>> fabricaAviso,
+            Factory<PresenterBase<CalcularPulsosFluxometroComandoViewModel, Void, Void>> fabricaCalcularPulsos)
         {
             this.controlador = controlador;
             this.configuracao = configuracao;
             BtnAvisoLigarPulverizacao = Comando(() => LigarOuDesligar(fabricaAviso));
-            // TODO(junção): abrir CalcularPulsosFluxometroComando (com PulsosColetados e TempoDeColeta).
-            BtnCalcularPulsos = Comando(() => Task.CompletedTask);
+            BtnCalcularPulsos = ComandoAbrir(navegacao =>
+            {
+                var calcular = fabricaCalcularPulsos.Create();
+                calcular.ModeloApresentacao.Coleta = (PulsosColetados, TempoDeColeta);
+                return navegacao.PushAsync(calcular);
+            });
             controlador.AoAvancar += (s, e) => Ler();
         }
 
