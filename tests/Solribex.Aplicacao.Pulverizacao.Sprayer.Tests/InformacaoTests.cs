@@ -88,16 +88,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
             Assert.Equal(new[] { "5,00", "250,00", "0,00", "325", "0" }, Valores(tela));
 
-            Assert.True(Item(tela, "Velocidade de simulação").SendTap());
+            var aberta = ConfiguracaoTests.Executando(Item(tela, "Velocidade de simulação"));
             var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(ConfiguracaoTests.Atual(app));
             ConfiguracaoTests.Entradas(velocidade).Single().Text = "8";
             ConfiguracaoTests.Tocar(velocidade, "Confirmar");
-            await Ate(() => ConfiguracaoTests.Atual(app) == tela && tela.ModeloApresentacao.UILivre);
+            await aberta;
             Assert.Equal(new[] { "8,00", "250,00", "15,00", "325", "0" }, Valores(tela));
 
-            Assert.True(Item(tela, "Confirmar informações").SendTap());
-            var teste = Assert.IsType<TesteDeCalibracaoDoComando>(ConfiguracaoTests.Atual(app));
-            await Voltar(app, tela, teste);
+            aberta = ConfiguracaoTests.Executando(Item(tela, "Confirmar informações"));
+            ConfiguracaoTests.Tocar(Assert.IsType<TesteDeCalibracaoDoComando>(ConfiguracaoTests.Atual(app)), "Voltar");
+            await aberta;
             await Voltar(app, root, tela);
         }
 

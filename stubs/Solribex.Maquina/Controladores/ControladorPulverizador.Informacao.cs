@@ -1,6 +1,6 @@
 // Stand-in for the sprayer controller (Solribex.Maquina): what it reports about itself. Its identity (serial number,
-// software version) and its electronics (the components wired to it, with their addresses) it holds from when it
-// is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
+// software version) and its electronics (the components wired to it, with their addresses, which the app's address
+// screens set) it holds from when it is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -13,7 +13,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
     /// <summary>
     /// A calibração do fluxômetro por coleta: no tempo da coleta o fluxômetro conta pulsos no ritmo da coleta do teste de
-    /// calibração (<see cref="Coleta"/>, quando a tela vem do teste) ou, sem ela, à vazão atual do aparelho; o volume coletado por bico vezes a quantidade de bicos do produto (um, se não informada) é o volume que passou. O novo
+    /// calibração (<see cref="Coleta"/>, quando a tela vem do teste) ou, sem ela, à vazão atual do aparelho; o volume
+    /// coletado por bico vezes a quantidade de bicos do produto (um, se não informada) é o volume que passou. O novo
     /// valor é pulsos do período / volume coletado. A tela mostra a vazão que o aplicativo calcula hoje (pulsos por minuto /
     /// pulsos por litro atuais), os pulsos por litro atuais e o novo valor. Confirmar sem volume abre
     /// AvisoVolumeColetadoNaoInformadoPopUp (confirmar sai sem novo valor); com volume, AvisoNovoValorDePulsosDoFluxometroPopUp,
