@@ -1,14 +1,17 @@
 // Stand-in for the sprayer controller (Solribex.Maquina): what it reports about itself. Its identity (serial number,
-// software version) and its electronics (the components wired to it, with their addresses) it holds from when it
-// is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
+// software version) and its electronics (the components wired to it, with their addresses, which the app's address
+// screens set) it holds from when it is made; the GPS receiver's clock, satellites in view and HDOP follow the time it has been working.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Solribex.Maquina.Controladores
 {
-    /// <summary>Um componente eletrônico ligado ao controlador e os endereços da sua ligação com o plugue da máquina.</summary>
-    public class ComponenteEletronico
+    /// <summary>Um componente eletrônico ligado ao controlador e os endereços da sua ligação com o plugue da máquina (avisa quando mudam).</summary>
+    public class ComponenteEletronico : INotifyPropertyChanged
     {
+        public event PropertyChangedEventHandler PropertyChanged;
+
         public ComponenteEletronico(string tipo, string componente, int enderecoModulo, int enderecoSaida, string mapaCabo)
         {
             Tipo = tipo;
