@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSprayer;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos;
@@ -78,6 +79,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Infrastructure
             yield return CreateSingleton<EnderecoDaEletronicaSensorDePressaoPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaCorteDasSecoesPopUpViewModel>();
             yield return CreateSingleton<EnderecoDaEletronicaAtuadorDaSecaoPopUpViewModel>();
+            yield return CreateSingleton<ModeloApresentacaoPrincipal>();
+            yield return CreateSingleton<SeletorPulverizacaoIsoBus>();
+            yield return CreateSingleton<SeletorPulverizacaoIsoBusVeiculoGuia>();
+            yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoGuia>();
+            yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoNenhum>();
+            yield return CreateSingleton<SeletorPulverizacaoTransistor>();
+            yield return CreateSingleton<SeletorPulverizacaoTransistorVeiculoGuia>();
         }
     }
 }

@@ -39,9 +39,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
                              Factory<PresenterBase<RoverPopUpViewModel, Void, Void>> fabricaRoverPopUp,
                              Factory<PresenterBase<RTKPopUpViewModel, Void, Void>> fabricaRtkPopUp,
                              Factory<PresenterBase<PilotoPopUpViewModel, Void, Void>> fabricaPilotoPopUp,
-                             Factory<PresenterBase<ControleDeSecaoPopUpViewModel, Void, Void>> fabricaControleDeSecaoPopUp)
+                             Factory<PresenterBase<ControleDeSecaoPopUpViewModel, Void, Void>> fabricaControleDeSecaoPopUp,
+                             Factory<PresenterBase<ModeloApresentacaoPrincipal, Void, Void>> fabricaTelaControladores)
             : this()
         {
+            // O toque na Configuração com ela já na tela (o parâmetro do toque é a tela atual) abre a escolha do controlador.
+            ClickBtnConfNodo = new SynchronizedCommand(async tela =>
+            {
+                if (tela is EnumTelaRoot.Configuracao) await Navegacao.PushAsync(fabricaTelaControladores.Create()).ConfigureAwait(true);
+                else Exibir(EnumTelaRoot.Configuracao);
+            }, SynchronizationBehavior.Ignore, true);
             SistemaPopUp = fabricaSistemaPopUp.Create();
             GpsPopUp = fabricaGpsPopUp.Create();
             ComandoPopUp = fabricaComandoPopUp.Create();

@@ -129,13 +129,14 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
             if (modelo == null) return;
             colecoesObservadas.Add(modelo.BotoesInterativos);
             modelo.BotoesInterativos.CollectionChanged += BotoesCollectionChanged;
-            IEnumerable<ModeloApresentacaoBotaoInterativo> botoes = modelo.BotoesInterativos;
+            // the bar holds the model's buttons from PosicaoInicial, at most QuantidadeMaxima; the ordering is how it lays them out
+            IEnumerable<ModeloApresentacaoBotaoInterativo> botoes = modelo.BotoesInterativos
+                .Skip(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.PosicaoInicialBotoesBarraProperty))
+                .Take(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.QuantidadeMaximaBotoesBarraProperty)).ToList();
             var ordem = lado.Valor<OrdenacaoBotoesBarraBotoesInterativos>(ConfiguracaoBarraBotoesInterativos<TLado>.OrdenacaoBotoesBarraBotoesInterativosProperty);
             if (ordem == OrdenacaoBotoesBarraBotoesInterativos.Invertida || ordem == OrdenacaoBotoesBarraBotoesInterativos.Decrescente) botoes = botoes.Reverse();
             if (ordem == OrdenacaoBotoesBarraBotoesInterativos.DiretaOrdemPreenchimento || ordem == OrdenacaoBotoesBarraBotoesInterativos.Decrescente)
                 botoes = botoes.Where(b => b != null).Concat(botoes.Where(b => b == null));
-            botoes = botoes.Skip(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.PosicaoInicialBotoesBarraProperty))
-                           .Take(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.QuantidadeMaximaBotoesBarraProperty));
             foreach (var botao in botoes)
             {
                 barra.Children.Add(botao == null ? new ContentView() : (Xamarin.Forms.View)lado.Botao(botao));

@@ -273,7 +273,10 @@ namespace Xamarin.Forms.Xaml
         {
             var local = propertyElement.Name.LocalName;
             int dot = local.IndexOf('.');
-            var owner = ResolveType(propertyElement.Name.NamespaceName, local.Substring(0, dot), propertyElement);
+            // as Xamarin.Forms does: named like the element it is in (e.g. a generic root's "Base.Resources"), it is that element's own property
+            var parent = propertyElement.Parent;
+            var owner = parent != null && parent.Name == propertyElement.Name.Namespace + local.Substring(0, dot) ? instance.GetType()
+                : ResolveType(propertyElement.Name.NamespaceName, local.Substring(0, dot), propertyElement);
             var member = FindMember(owner.IsInstanceOfType(instance) ? instance.GetType() : owner, local.Substring(dot + 1), propertyElement,
                 attached: !owner.IsInstanceOfType(instance));
             var children = propertyElement.Elements().Where(e => !IsDirective(e)).ToList();

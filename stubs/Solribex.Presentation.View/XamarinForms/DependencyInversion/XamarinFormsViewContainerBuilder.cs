@@ -4,7 +4,7 @@ using Solribex.Infraestrutura.Dependency;
 
 namespace Solribex.Presentation.View.XamarinForms.DependencyInversion
 {
-    /// <summary>Registers NavigationController (singleton; the popup-aware PopupNavigationController), the open generic Factory&lt;&gt; and MessageDialog.</summary>
+    /// <summary>Registers NavigationController (singleton; the popup-aware PopupNavigationController), the open generic Factory&lt;&gt;, MessageDialog and the UI's SynchronizationContext.</summary>
     public class XamarinFormsViewContainerBuilder : ImmutableContainerBuilder
     {
         /// <param name="modal">
@@ -21,6 +21,7 @@ namespace Solribex.Presentation.View.XamarinForms.DependencyInversion
             yield return modal ? CreateSingleton<ModalNavigationController>().WithAbstractions() : CreateSingleton<PopupNavigationController>().WithAbstractions();
             yield return CreateSingleton(typeof(Factory<>));
             yield return CreateSingleton<MessageDialog>();
+            yield return CreateSingleton<ContextoDaInterface>().As<System.Threading.SynchronizationContext>();
         }
 
         private sealed class ModalNavigationController : PopupNavigationController

@@ -5,18 +5,11 @@ using System.Timers;
 using PropertyChanged;
 
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSprayer;
-using Solribex.Drawing.Application.Mapa;
-using Solribex.Maquina.Mensagens.Operacao;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using static Solribex.Maquina.Cadastro.DominioControlador.Mensagens.Maquina.MaquinaControlador.Comando;
-using static Solribex.Maquina.Cadastro.DominioControlador.Mensagens.Operacao.OperacaoControlador;
-using static Solribex.Maquina.Cadastro.DominioControlador.Mensagens.Operacao.OperacaoPulverizador;
-using static Solribex.Maquina.Cadastro.DominioControlador.Mensagens.Operacao.OperacaoPulverizador.ComandoGeral;
-using static Solribex.Presentation.View.Components.XamarinForms.ComponentesPersonalizados;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 {

@@ -13,7 +13,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 // using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes;
-// using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDependencia
 {
@@ -101,13 +101,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Infrastructure.InversaoDepende
                 yield return CreateSingleton<TesteDeCalibracaoDoComando>();
                 // yield return CreateSingleton<NodoPulverizacao>();
                 // yield return CreateSingleton<NodoTanquePulverizacao>();
-                // yield return CreateSingleton<TelaControladores>().WithAbstractions();
-                // yield return CreateSingleton<SeletorPulverizacaoTransistorApresentacao>().WithAbstractions();
-                // yield return CreateSingleton<SeletorPulverizacaoIsoBusApresentacao> ().WithAbstractions ();
-                // yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoNenhumApresentacao> ().WithAbstractions ();
-                // yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoGuiaApresentacao> ().WithAbstractions ();
-                // yield return CreateSingleton<SeletorPulverizacaoTransistorComGuiaApresentacao> ().WithAbstractions ();
-                // yield return CreateSingleton<SeletorPulverizacaoIsoBusComGuiaApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<TelaControladores>().WithAbstractions();
+                yield return CreateSingleton<SeletorPulverizacaoTransistorApresentacao>().WithAbstractions();
+                yield return CreateSingleton<SeletorPulverizacaoIsoBusApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoNenhumApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoPonteHVeiculoGuiaApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoTransistorComGuiaApresentacao> ().WithAbstractions ();
+                yield return CreateSingleton<SeletorPulverizacaoIsoBusComGuiaApresentacao> ().WithAbstractions ();
             }
         }
     }

@@ -1,0 +1,126 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSprayer;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
+using Solribex.Maquina.Controladores;
+using Solribex.Maquina.Controladores.ModeloApresentacao;
+using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloSprayer;
+using Solribex.Presentation.View;
+using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
+using Xamarin.Forms;
+using Xunit;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.ConfiguracaoTests;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    /// <summary>
+    /// A escolha do controlador (do Root: a Configuração tocada com ela já na tela) e as seis páginas Seletor: cada
+    /// controlador abre a sua, com uma sessão aberta no controlador; a barra esquerda troca o conteúdo; os menus do guia e o
+    /// Power comandam o guia e o aparelho.
+    /// </summary>
+    public class SeletorTests
+    {
+        [Theory]
+        [InlineData("Pulverizacao Ponte H", typeof(SeletorPulverizacaoPonteHVeiculoNenhumApresentacao), typeof(SeletorPulverizacaoPonteHVeiculoNenhum))]
+        [InlineData("Pulverizacao iso Bus", typeof(SeletorPulverizacaoIsoBusApresentacao), typeof(SeletorPulverizacaoIsoBus))]
+        [InlineData("Pulverizacao Transistor", typeof(SeletorPulverizacaoTransistorApresentacao), typeof(SeletorPulverizacaoTransistor))]
+        [InlineData("Ponte H", typeof(SeletorPulverizacaoPonteHVeiculoGuiaApresentacao), typeof(SeletorPulverizacaoPonteHVeiculoGuia))]
+        [InlineData("Pulverizacao iso Bus Com Guia", typeof(SeletorPulverizacaoIsoBusComGuiaApresentacao), typeof(SeletorPulverizacaoIsoBusVeiculoGuia))]
+        [InlineData("Válvula 3 fios", typeof(SeletorPulverizacaoTransistorComGuiaApresentacao), typeof(SeletorPulverizacaoTransistorVeiculoGuia))]
+        public async Task CadaControladorAbreSuaPaginaSairEVoltarRetornam(string controlador, Type pagina, Type modelo)
+        {
+            var (app, root) = RootTests.Iniciar();
+            Tocar(root, "bntTelaConfiguracao");
+            var controladores = Executando((Xamarin.Forms.View)root.FindByName("bntTelaConfiguracao"));
+            var tela = Assert.IsType<TelaControladores>(Atual(app));
+
+            var aberta = Escolher(tela, controlador);
+            Assert.IsType(pagina, Atual(app));
+            var seletor = (IModeloApresentacaoSeletor)Atual(app);
+            var configuracao = (ConfiguracaoSprayer)app.Servicos.GetService(modelo);
+            Assert.Same(Servico<ControladorPulverizador>(app).Identidade, configuracao.Input.Dispositivo);
+            Assert.Same(seletor.ConteudosPrincipais[0], seletor.ConteudoAtual);
+            Assert.EndsWith("ConfiguracaoViewModel", seletor.ConteudoAtual.GetType().Name.Replace("IsoBus", "").Replace("PonteH", "").Replace("Transistor", ""));
+
+            TocarBotao((Page)seletor, "Sair");
+            await aberta;
+            Assert.Same(tela, Atual(app));
+            Tocar(tela, "Voltar");
+            await controladores;
+            Assert.Same(root, Atual(app));
+        }
+
+        [Theory]
+        [InlineData("Válvula 3 fios", "Operação", typeof(ConteudoCentralOperacaoTransistorViewModel), "Power")]
+        [InlineData("Válvula 3 fios", "Navegação", typeof(ConteudoCentralNavegacaoTransistorViewModel), "Tipo de Linha")]
+        [InlineData("Válvula 3 fios", "Relatorio", typeof(ConteudoCentralRelatorioTransistorViewModel), "Trabalho")]
+        [InlineData("Pulverizacao iso Bus", "Operação", typeof(ConteudoCentralOperacaoIsoBusViewModel), null)]
+        [InlineData("Pulverizacao iso Bus", "Navegação", typeof(ConteudoCentralConfiguracaoIsoBusViewModel), null)]
+        public void ABarraEsquerdaTrocaOConteudo(string controlador, string tela, Type conteudo, string primeiroBotaoDireita)
+        {
+            var pagina = AbrirPagina(controlador, out _);
+            var seletor = (IModeloApresentacaoSeletor)pagina;
+
+            TocarBotao(pagina, tela);
+            Assert.IsType(conteudo, seletor.ConteudoAtual);
+            Assert.Equal(primeiroBotaoDireita, seletor.BarraTelas?.BotoesInterativos.First(b => b != null).Titulo);
+            TocarBotao(pagina, "Configuração");
+            Assert.Same(seletor.ConteudosPrincipais[0], seletor.ConteudoAtual);
+        }
+
+        [Theory]
+        [InlineData("Válvula 3 fios")]
+        [InlineData("Ponte H")]
+        public void RetaABEPowerComandamOGuiaEOAparelho(string controlador)
+        {
+            var pagina = AbrirPagina(controlador, out var app);
+            var aparelho = Servico<ControladorPulverizador>(app);
+            var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
+            TocarBotao(pagina, "Navegação");
+            TocarBotao(pagina, "Tipo de Linha");
+            TocarBotao(pagina, "Reta AB");
+            Assert.Equal(TipoLinhaGuia.RetaAB, guia.TipoDeLinha);
+            Assert.False(Botao(pagina, "Ponto B").IsEnabled);
+
+            TocarBotao(pagina, "Ponto A");
+            Assert.True(guia.PontoAMarcado);
+            Assert.True(Botao(pagina, "Ponto B").IsEnabled);
+            aparelho.Velocidade = 10;
+            aparelho.Avancar(TimeSpan.FromSeconds(2));
+            TocarBotao(pagina, "Ponto B");
+            Assert.True(guia.LinhaCriada);
+            Assert.True(Botao(pagina, "Realinhar").IsEnabled);
+
+            TocarBotao(pagina, "Voltar");
+            TocarBotao(pagina, "Voltar");
+            TocarBotao(pagina, "Power");
+            Assert.Equal(ModoDoComando.Automatico, aparelho.Modo);
+            TocarBotao(pagina, "Power");
+            Assert.Equal(ModoDoComando.Desligado, aparelho.Modo);
+        }
+
+        /// <summary>Do Root até a página do controlador, pelos toques.</summary>
+        static Page AbrirPagina(string controlador, out App app)
+        {
+            (app, var root) = RootTests.Iniciar();
+            Tocar(root, "bntTelaConfiguracao");
+            Tocar(root, "bntTelaConfiguracao");
+            _ = Escolher(Assert.IsType<TelaControladores>(Atual(app)), controlador);
+            return Atual(app);
+        }
+
+        /// <summary>Toca o controlador; a execução do seu comando termina quando a página aberta sai.</summary>
+        static Task Escolher(TelaControladores tela, string controlador) =>
+            ((SynchronizedCommand)((BotaoInterativo)Botao(tela, controlador)).ModeloApresentacaoBotaoInterativo.Comando).ExecuteAsync(null);
+
+        static BotaoInterativoBase Botao(Page tela, string titulo) =>
+            tela.Descendants().OfType<BotaoInterativoBase>().Single(b => b.Descendants().OfType<Label>().Any(l => l.Text == titulo));
+
+        static void TocarBotao(Page tela, string titulo) => Assert.True(Botao(tela, titulo).SendTap());
+    }
+}
