@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH;
-// TODO(issue 9): using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteH;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteH;
 using Solribex.Presentation.View.Components.Seletor;
 using Xamarin.Forms;
 
@@ -21,11 +21,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             {
                 if (!dicionarioViews.ContainsKey(view))
                 {
-                    // TODO(issue 9): if (view is ConteudoCentralConfiguracaoPonteHViewModel configuracao)
-                        // TODO(issue 9): dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoPonteH(configuracao));
+                    if (view is ConteudoCentralConfiguracaoPonteHViewModel configuracao)
+                        dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoPonteH(configuracao));
 
-                    // TODO(issue 9): if (view is ConteudoCentralNavegacaoPonteHGuiaViewModel guia)
-                        // TODO(issue 9): dicionarioViews.Add(guia, new ConteudoCentralNavegacaoPonteH(guia));
+                    if (view is ConteudoCentralNavegacaoPonteHGuiaViewModel guia)
+                        dicionarioViews.Add(guia, new ConteudoCentralNavegacaoPonteH(guia));
 
                     // TODO(issue 9): if (view is ConteudoCentralOperacaoPonteHViewModel bico)
                         // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoPonteH(bico));

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
-// TODO(issue 9): using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoIsoBus;
 using Solribex.Presentation.View.Components.Seletor;
 using Xamarin.Forms;
 
@@ -21,8 +21,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             {
                 if (!dicionarioViews.ContainsKey(view))
                 {
-                    // TODO(issue 9): if (view is ConteudoCentralConfiguracaoIsoBusViewModel configuracao)
-                        // TODO(issue 9): dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoIsoBus(configuracao));
+                    if (view is ConteudoCentralConfiguracaoIsoBusViewModel configuracao)
+                        dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoIsoBus(configuracao));
 
                     // TODO(issue 9): if (view is ConteudoCentralOperacaoIsoBusViewModel bico)
                         // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoIsoBus(bico));

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
-// TODO(issue 9): using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistor;
 // TODO(issue 9): using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoTransistorComGuia;
 using Solribex.Presentation.View.Components.Seletor;
 using Xamarin.Forms;
@@ -22,11 +22,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             {
                 if (!dicionarioViews.ContainsKey(view))
                 {
-                    // TODO(issue 9): if (view is ConteudoCentralConfiguracaoTransistorViewModel configuracao)
-                        // TODO(issue 9): dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoTransistor(configuracao));
+                    if (view is ConteudoCentralConfiguracaoTransistorViewModel configuracao)
+                        dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoTransistor(configuracao));
 
-                    // TODO(issue 9): if (view is ConteudoCentralNavegacaoTransistorViewModel guia)
-                        // TODO(issue 9): dicionarioViews.Add(guia, new ConteudoCentralNavegacaoTransistor(guia));
+                    if (view is ConteudoCentralNavegacaoTransistorViewModel guia)
+                        dicionarioViews.Add(guia, new ConteudoCentralNavegacaoTransistor(guia));
 
                     // TODO(issue 9): if (view is ConteudoCentralOperacaoTransistorViewModel bico)
                         // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoTransistor(bico));
