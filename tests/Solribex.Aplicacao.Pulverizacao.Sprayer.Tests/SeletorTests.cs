@@ -60,7 +60,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [InlineData("Válvula 3 fios", "Navegação", typeof(ConteudoCentralNavegacaoTransistorViewModel), "Tipo de Linha")]
         [InlineData("Válvula 3 fios", "Relatorio", typeof(ConteudoCentralRelatorioTransistorViewModel), "Trabalho")]
         [InlineData("Pulverizacao iso Bus", "Operação", typeof(ConteudoCentralOperacaoIsoBusViewModel), null)]
-        [InlineData("Pulverizacao iso Bus", "Navegação", typeof(ConteudoCentralConfiguracaoIsoBusViewModel), null)]
+        [InlineData("Pulverizacao iso Bus", "Navegação", typeof(ConteudoCentralNavegacaoIsoBusViewModel), null)]
         public void ABarraEsquerdaTrocaOConteudo(string controlador, string tela, Type conteudo, string primeiroBotaoDireita)
         {
             var pagina = AbrirPagina(controlador, out _);

@@ -4,12 +4,14 @@ using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSprayer
 {
-    /// <summary>O pulverizador IsoBus: configuração e operação.</summary>
+    /// <summary>O pulverizador IsoBus: configuração, operação e navegação.</summary>
     public class SeletorPulverizacaoIsoBus : SeletorModeloApresentacaoSprayer
     {
         public SeletorPulverizacaoIsoBus(ControladorPulverizador controlador, ConteudoCentralConfiguracaoIsoBusViewModel configuracao,
-                                         ConteudoCentralOperacaoIsoBusViewModel operacao)
-            : base(controlador, null, (EnumTiposDeTelas.Configuracao, configuracao), (EnumTiposDeTelas.Operacao, operacao))
+                                         ConteudoCentralOperacaoIsoBusViewModel operacao,
+                                         ConteudoCentralNavegacaoIsoBusViewModel navegacao)
+            : base(controlador, null, (EnumTiposDeTelas.Configuracao, configuracao), (EnumTiposDeTelas.Operacao, operacao),
+                   (EnumTiposDeTelas.Navegacao, navegacao))
         {
         }
     }

@@ -24,6 +24,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     if (view is ConteudoCentralConfiguracaoIsoBusViewModel configuracao)
                         dicionarioViews.Add(configuracao, new ConteudoCentralConfiguracaoIsoBus(configuracao));
 
+                    if (view is ConteudoCentralNavegacaoIsoBusViewModel navegacao)
+                        dicionarioViews.Add(navegacao, new ConteudoCentralNavegacaoIsoBus(navegacao, new Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory()));
+
                     // TODO(issue 9): if (view is ConteudoCentralOperacaoIsoBusViewModel bico)
                         // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoIsoBus(bico));
                 }
