@@ -52,8 +52,8 @@ namespace Xamarin.Forms
         {
             object value;
             bool formatted = false;
-            if (multi.Converter != null)
-                value = multi.Converter.Convert(values.ToArray(), Property.ReturnType, multi.ConverterParameter, CultureInfo.CurrentUICulture);
+            if (multi.Converter != null) // a source not reached yet reaches the converter as null, as in Xamarin.Forms
+                value = multi.Converter.Convert(values.Select(v => ReferenceEquals(v, BindableProperty.UnsetValue) ? null : v).ToArray(), Property.ReturnType, multi.ConverterParameter, CultureInfo.CurrentUICulture);
             else if (values.Any(v => ReferenceEquals(v, BindableProperty.UnsetValue)))
                 value = BindableProperty.UnsetValue;
             else if (multi.StringFormat != null)

@@ -1,4 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Globalization;
+using System.Windows.Input;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
+using Solribex.Presentation.View.Components;
+using Solribex.Presentation.View.Components.Application;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -11,6 +20,45 @@ public partial class ConteudoCentralOperacao : ContentView
         nameof(ConteudoCentralOperacaoViewModel),
         typeof(ConteudoCentralOperacaoIsoBusViewModel),
         typeof(ConteudoCentralOperacao), null, BindingMode.TwoWay, propertyChanged: OnConteudoCentralOperacaoViewModelChanged);
+
+    public ConteudoCentralOperacao(ConteudoCentralOperacaoIsoBusViewModel modeloApresentacao)
+    {
+        ConteudoCentralOperacaoViewModel = modeloApresentacao;
+        Atuadores = modeloApresentacao.Atuadores;
+        BtnOperacaoAtuadores = new Command<Atuador>(modeloApresentacao.AlternarSecao);
+        ResumoOperacao = new ModeloApresentacaoResumoOperacao(new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>
+        {
+            new ModeloApresentacaoDadoResumoOperacao(string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade_verde.png"), modeloApresentacao.Velocidade, "km/h"),
+            new ModeloApresentacaoDadoResumoOperacao(string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_area.png"), modeloApresentacao.AreaTrabalhada, "ha")
+        });
+        modeloApresentacao.MostrarNoResumo(ResumoOperacao);
+        BotaoDose1OrTaxaFixa = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaFixa) { Titulo = ListaTextos.RootOperacaoTaxaFixa };
+        BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaVariada) { Titulo = ListaTextos.RootOperacaoTaxaVariada };
+        modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
+        InitializeComponent();
+    }
+
+    public ConteudoCentralOperacaoIsoBusViewModel ConteudoCentralOperacaoViewModel
+    {
+        get => (ConteudoCentralOperacaoIsoBusViewModel)GetValue(ConteudoCentralOperacaoViewModelProperty);
+        set => SetValue(ConteudoCentralOperacaoViewModelProperty, value);
+    }
+
+    public ICommand BtnOperacaoAtuadores { get; }
+    public IReadOnlyList<Atuador> Atuadores { get; }
+    public IModeloApresentacaoResumoOperacao ResumoOperacao { get; }
+    public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose1OrTaxaFixa { get; }
+    public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVarida { get; }
+
+    private static void OnConteudoCentralOperacaoViewModelChanged(BindableObject bindable, object oldValue, object newValue)
+    {
+        ((ConteudoCentralOperacao)bindable).BindingContext = newValue;
+    }
+
+    private void AbrirMenuContexto(object sender, EventArgs e)
+    {
+        ConteudoCentralOperacaoViewModel.BtnPopUpOperacaoTanque.Execute(null);
+    }
 
     private DataTemplate CriarTemplateAtuador()
     {

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.IoC;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
 using Solribex.Infraestrutura.Dependency;
@@ -13,7 +12,6 @@ using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;
 using Solribex.Presentation.View.Components.Application;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
-using Solribex.Presentation.View.Layout.XamarinForms.Resources;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -35,12 +33,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             Atuadores = new ObservableCollection<Atuador>();
             for (int i = 1; i <= 12; i += 1)
                 {
-                Atuadores.Add(new Atuador(i, EstadosDoBotao.Desliga));
+                Atuadores.Add(modeloApresentacao.Atuadores[i - 1]);
                 }
             ComandoMenuContexto = new SynchronizedCommand(TaskPopUpMenuContexto, SynchronizationBehavior.Free, true);
             CriarConteudoCentralOperacaoIsoBusViewModel();
             CriarBotoesInterativoSelecionavelDoseTeorica();
             CriarBotoesInterativoSelecionavelDoseReal();
+            modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
             InitializeComponent();
             CriarPopUpTanque();
             }
@@ -65,9 +64,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             {
             if (obj is Atuador btAtuador)
                 {
-                btAtuador.Estado = btAtuador.Estado == EstadosDoBotao.Desliga
-                    ? EstadosDoBotao.Liga
-                    : EstadosDoBotao.Desliga;
+                ConteudoCentralOperacaoIsoBusViewModel.AlternarSecao(btAtuador);
                 }
             return Task.CompletedTask;
             }
@@ -123,11 +120,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             {
             ObservableCollection<IModeloApresentacaoDadoResumoOperacao> dadosOperacao = new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>
                 {
-                new ModeloApresentacaoDadoResumoOperacao(string.Format(System.Globalization.CultureInfo.CurrentCulture,Root.ImagePrefix, "icone_velocidade_verde.png"), "0", "km/h"),
-                new ModeloApresentacaoDadoResumoOperacao(string.Format(System.Globalization.CultureInfo.CurrentCulture,Root.ImagePrefix, "icone_area.png"), "120,58", "ha"),
+                new ModeloApresentacaoDadoResumoOperacao(string.Format(System.Globalization.CultureInfo.CurrentCulture,Root.ImagePrefix, "icone_velocidade_verde.png"), ConteudoCentralOperacaoIsoBusViewModel.Velocidade, "km/h"),
+                new ModeloApresentacaoDadoResumoOperacao(string.Format(System.Globalization.CultureInfo.CurrentCulture,Root.ImagePrefix, "icone_area.png"), ConteudoCentralOperacaoIsoBusViewModel.AreaTrabalhada, "ha"),
                 };
 
             ResumoOperacao = new ModeloApresentacaoResumoOperacao(new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>(dadosOperacao));
+            ConteudoCentralOperacaoIsoBusViewModel.MostrarNoResumo(ResumoOperacao);
 
             }
         public IModeloApresentacaoResumoOperacao ResumoOperacao { get; set; }

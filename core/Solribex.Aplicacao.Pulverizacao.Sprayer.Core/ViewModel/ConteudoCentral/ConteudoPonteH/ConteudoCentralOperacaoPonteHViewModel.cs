@@ -1,11 +1,21 @@
 using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Maquina.Controladores;
+using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Presentation.View.UseCase;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH
 {
     /// <summary>O conteúdo central de operação da Ponte H.</summary>
     [AddINotifyPropertyChangedInterface]
-    public class ConteudoCentralOperacaoPonteHViewModel : IModeloApresentacaoConteudoPrincipal
+    public class ConteudoCentralOperacaoPonteHViewModel : ConteudoCentralOperacaoViewModelBase, IModeloApresentacaoConteudoPrincipal
     {
+        public ConteudoCentralOperacaoPonteHViewModel(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao,
+            NavigationController navegacao, Factory<PresenterBase<EncherTanqueViewModel, Void, Void>> fabricaEncherTanque)
+            : base(controlador, tanque, configuracao, navegacao, fabricaEncherTanque)
+        {
+        }
     }
 }

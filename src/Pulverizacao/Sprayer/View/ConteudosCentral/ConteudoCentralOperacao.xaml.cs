@@ -76,7 +76,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 CorEstadoNormal = corVerde,
                 CorEstadoPressionado = corChumbo
             });
-            var templateDosAtuadores = new DataTemplate();
+            var templateDosAtuadores = CriarTemplateAtuador();
             Resources.Add("templateDosAtuadores", templateDosAtuadores);
 
             ConverterIMagemBarraEsquerda = new EstadoTelaRootImageConverter

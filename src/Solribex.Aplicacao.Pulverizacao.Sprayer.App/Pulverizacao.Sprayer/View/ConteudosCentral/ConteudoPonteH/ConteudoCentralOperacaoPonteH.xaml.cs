@@ -9,13 +9,11 @@ using Solribex.Drawing.Application;
 using Solribex.Infraestrutura.Dependency;
 using Solribex.Presentation.View.Components.Application;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
-using Solribex.Presentation.View.XamarinForms.View.ConteudosCentral;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
-using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Services.Estatisticas;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
@@ -36,7 +34,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
              Atuadores = new ObservableCollection<Atuador>();
              for (int i = 1; i <= 12; i++)
              {
-                 Atuadores.Add(new Atuador(i, EstadosDoBotao.Desativo));
+                 Atuadores.Add(modeloApresentacao.Atuadores[i - 1]);
              }
 
 
@@ -45,6 +43,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
              CriarConteudoCentralOperacaoPonteHViewModel();
              CriarBotoesInterativoSelecionavelDoseTeorica();
              CriarBotoesInterativoSelecionavelDoseReal();
+             modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
 
              InitializeComponent();
              CriarPopUpTanque();
@@ -75,7 +74,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         {
             if (obj is Atuador atuador)
             {
-                atuador.Estado = atuador.Estado == EstadosDoBotao.Desativo ? EstadosDoBotao.Pressionado : EstadosDoBotao.Desativo;
+                ConteudoCentralOperacaoPonteHViewModel.AlternarSecao(atuador);
             }
             
             return Task.CompletedTask;
@@ -143,15 +142,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
              {
                  new ModeloApresentacaoDadoResumoOperacao(
                      string.Format(Root.ImagePrefix, "icone_velocidade_verde.png"),
-                     "0",
+                     ConteudoCentralOperacaoPonteHViewModel.Velocidade,
                      "km/h"),
                  new ModeloApresentacaoDadoResumoOperacao(
                      string.Format(Root.ImagePrefix, "icone_area.png"),
-                     "120,58",
+                     ConteudoCentralOperacaoPonteHViewModel.AreaTrabalhada,
                      "ha"),
              };
 
              ResumoOperacao = new ModeloApresentacaoResumoOperacao(new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>(itensResumoOperacao));
+             ConteudoCentralOperacaoPonteHViewModel.MostrarNoResumo(ResumoOperacao);
          }
 
          public IModeloApresentacaoResumoOperacao ResumoOperacao { get; set; }

@@ -40,7 +40,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
             for (int i = 1; i <= 12; i++)
             {
-                this.Atuadores.Add(new Atuador(i, EstadosDoBotao.Normal));
+                this.Atuadores.Add(modeloApresentacao.Atuadores[i - 1]);
             }
 
             this.ComandoMenuContexto = new SynchronizedCommand(this.TaskPopUpMenuContexto);
@@ -48,6 +48,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.CriarConteudoCentralOperacaoTransistorViewModel();
             this.CriarBotoesInterativoSelecionavelDoseTeorica();
             this.CriarBotoesInterativoSelecionavelDoseReal();
+            modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
             
 
             InitializeComponent();
@@ -73,7 +74,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         {
             if(obj is Atuador atuador)
             {
-                atuador.Estado = atuador.Estado == EstadosDoBotao.Normal ? EstadosDoBotao.Pressionado : EstadosDoBotao.Normal;
+                ConteudoCentralOperacaoTransistorViewModel.AlternarSecao(atuador);
             }
 
            
@@ -143,11 +144,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
             var itensNoBox = new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>
             {
-                new ModeloApresentacaoDadoResumoOperacao(string.Format(Root.ImagePrefix, "icone_velocidade_verde.png"), "0", "km/h"),
-                new ModeloApresentacaoDadoResumoOperacao(string.Format(Root.ImagePrefix, "icone_area.png"), "120,58", "ha")
+                new ModeloApresentacaoDadoResumoOperacao(string.Format(Root.ImagePrefix, "icone_velocidade_verde.png"), ConteudoCentralOperacaoTransistorViewModel.Velocidade, "km/h"),
+                new ModeloApresentacaoDadoResumoOperacao(string.Format(Root.ImagePrefix, "icone_area.png"), ConteudoCentralOperacaoTransistorViewModel.AreaTrabalhada, "ha")
             };
 
             ResumoOperacao = new ModeloApresentacaoResumoOperacao(new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>(itensNoBox));
+            ConteudoCentralOperacaoTransistorViewModel.MostrarNoResumo(ResumoOperacao);
 
 
         }

@@ -18,5 +18,22 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                 typeof(ConteudoCentralRelatorioTransistor),
                 null, defaultBindingMode: BindingMode.TwoWay, null,
                 OnModeloApresentacaoChanged);
+
+        /// <summary>Mostra o relatório (<see cref="ConteudoCentralRelatorio"/>) do que a operação registrou.</summary>
+        public ConteudoCentralRelatorioTransistor(ConteudoCentralRelatorioTransistorViewModel conteudo)
+        {
+            Conteudo = conteudo;
+        }
+
+        public ConteudoCentralRelatorioTransistorViewModel Conteudo
+        {
+            get => (ConteudoCentralRelatorioTransistorViewModel)GetValue(ModeloApresentacaoProperty);
+            set => SetValue(ModeloApresentacaoProperty, value);
+        }
+
+        private static void OnModeloApresentacaoChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            ((ConteudoCentralRelatorioTransistor)bindable).Content = new ConteudoCentralRelatorio((ConteudoCentralRelatorioTransistorViewModel)newValue);
+        }
     }
 }
