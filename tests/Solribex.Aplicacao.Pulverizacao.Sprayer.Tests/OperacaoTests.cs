@@ -85,7 +85,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public async Task AOperacaoDaPaginaAntigaMostraOAparelhoAlternaSecoesEAbreOMenuDoTanque()
+        public async Task OConteudoDeOperacaoDoConversorDaPaginaMostraOAparelhoAlternaSecoesEAbreOPopupDoTanque()
         {
             var (app, controlador, tela) = Construir(typeof(ConteudoCentralOperacao));
             controlador.Avancar(TimeSpan.FromSeconds(36));

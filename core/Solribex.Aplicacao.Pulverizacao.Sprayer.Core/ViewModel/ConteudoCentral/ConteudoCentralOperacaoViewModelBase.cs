@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
