@@ -27,8 +27,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     if (view is ConteudoCentralNavegacaoPonteHGuiaViewModel guia)
                         dicionarioViews.Add(guia, new ConteudoCentralNavegacaoPonteH(guia));
 
-                    // TODO(issue 9): if (view is ConteudoCentralOperacaoPonteHViewModel bico)
-                        // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoPonteH(bico));
+                    if (view is ConteudoCentralOperacaoPonteHViewModel bico)
+                        dicionarioViews.Add(bico, new ConteudoCentralOperacaoPonteH(bico));
                 }
 
                 if (dicionarioViews.ContainsKey(view))

@@ -27,8 +27,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     if (view is ConteudoCentralNavegacaoIsoBusViewModel navegacao)
                         dicionarioViews.Add(navegacao, new ConteudoCentralNavegacaoIsoBus(navegacao, new Solribex.Drawing.Application.Screens.SinglePrecision.SinglePrecisionScreenFactory()));
 
-                    // TODO(issue 9): if (view is ConteudoCentralOperacaoIsoBusViewModel bico)
-                        // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoIsoBus(bico));
+                    if (view is ConteudoCentralOperacaoIsoBusViewModel bico)
+                        dicionarioViews.Add(bico, new ConteudoCentralOperacaoIsoBus(bico));
                 }
                 if (dicionarioViews.ContainsKey(view))
                     return dicionarioViews[view];

@@ -27,8 +27,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     if (view is ConteudoCentralNavegacaoTransistorViewModel guia)
                         dicionarioViews.Add(guia, new ConteudoCentralNavegacaoTransistor(guia));
 
-                    // TODO(issue 9): if (view is ConteudoCentralOperacaoTransistorViewModel bico)
-                        // TODO(issue 9): dicionarioViews.Add(bico, new ConteudoCentralOperacaoTransistor(bico));
+                    if (view is ConteudoCentralOperacaoTransistorViewModel bico)
+                        dicionarioViews.Add(bico, new ConteudoCentralOperacaoTransistor(bico));
                 }
                 if (dicionarioViews.ContainsKey(view))
                     return dicionarioViews[view];
