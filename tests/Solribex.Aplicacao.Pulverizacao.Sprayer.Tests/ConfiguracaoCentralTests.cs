@@ -80,6 +80,23 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
+        public async Task NaOperacaoDoRootOTanqueTocadoAbreSeuPopupJuntoDele()
+        {
+            var (app, root) = Iniciar();
+            var tanque = root.ConteudoCentralOperacao.Descendants().OfType<Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame>()
+                .Single(f => f.CornerRadius == 180); // o frameTanque
+
+            Assert.True(tanque.SendTap());
+            var popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            Assert.IsType<OperacaoTanquePopUp>(popup);
+            AssertJuntoDe(tanque, popup);
+
+            await popup.SendBackgroundClick();
+            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            Assert.Same(root, Atual(app));
+        }
+
+        [Fact]
         public async Task OComandoDoRootMostraOControladorEAbreOSubmenuJuntoAoModulo()
         {
             var (app, root) = Iniciar();

@@ -17,7 +17,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Same(root, ((NavigationPage)app.MainPage).CurrentPage);
             Assert.Equal("maria", root.ModeloApresentacao.SessaoUsuario.NomeUsuario);
             Assert.Equal("Operação", root.Title);
-            Assert.IsType<EditorSemEnter>(Centro(root).Content);
+            Assert.Single(Centro(root).Content.Descendants().OfType<EditorSemEnter>());
+            Assert.Single(Centro(root).Content.Descendants().OfType<View.ConteudosCentral.ConteudoCentralOperacao>());
         }
 
         [Theory]

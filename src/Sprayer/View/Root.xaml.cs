@@ -14,7 +14,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>, IDisposable, PresenterHandle
     {
-        public Root(RootViewModel viewModel, ConteudoCentralConfiguracao conteudoCentralConfiguracao)
+        public Root(RootViewModel viewModel, ConteudoCentralConfiguracao conteudoCentralConfiguracao, ConteudoCentralOperacao conteudoCentralOperacao)
         {
             BindingContext = ModeloApresentacao = viewModel;
             // o conteúdo de configuração do centro (template Configuracao): o toque num módulo põe o popup do módulo junto a ele
@@ -27,12 +27,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
             conteudoCentralConfiguracao.TapConfiguracaoTanque += TapConfiguracaoTanque;
             conteudoCentralConfiguracao.TapConfiguracaoComando += TapConfiguracaoComando;
             conteudoCentralConfiguracao.TapConfiguracaoSecoes += TapConfiguracaoSecoes;
+            // o de operação (template Operacao): o toque no tanque põe o popup do tanque junto a ele
+            ConteudoCentralOperacao = conteudoCentralOperacao;
+            conteudoCentralOperacao.TapFrameTanque += TapFrameTanque;
             InitializeComponent();
         }
 
         public RootViewModel ModeloApresentacao { get; }
 
         public ConteudoCentralConfiguracao ConteudoCentralConfiguracao { get; }
+
+        public ConteudoCentralOperacao ConteudoCentralOperacao { get; }
 
         /// <summary>Formato do id das imagens embutidas: string.Format(Root.ImagePrefix, "x.png").</summary>
         public const string ImagePrefix = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.{0}";

@@ -55,8 +55,12 @@ public partial class ConteudoCentralOperacao : ContentView
         ((ConteudoCentralOperacao)bindable).BindingContext = newValue;
     }
 
+    /// <summary>O toque no tanque: leva o elemento tocado a quem mostra o conteúdo (o Root põe ali o popup do tanque).</summary>
+    public event EventHandler TapFrameTanque;
+
     private void AbrirMenuContexto(object sender, EventArgs e)
     {
+        TapFrameTanque?.Invoke(sender, e);
         ConteudoCentralOperacaoViewModel.BtnPopUpOperacaoTanque.Execute(null);
     }
 

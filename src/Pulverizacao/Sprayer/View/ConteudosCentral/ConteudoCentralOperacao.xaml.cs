@@ -153,10 +153,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontAttributes = FontAttributes.Bold,
                 FontSize = 28,
                 HorizontalOptions = LayoutOptions.Center,
-                Text = "Herbicida",
                 TextColor = corChumbo,
                 VerticalOptions = LayoutOptions.Center
             };
+            rotuloProduto.SetBinding(Label.TextProperty, new Binding("NomeDoProduto"));
             Grid.SetRow(rotuloProduto, 1);
             gradeDoses.Children.Add(rotuloProduto);
 
@@ -174,11 +174,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 38,
                 HorizontalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Center,
-                Text = "249,52",
                 TextColor = corChumbo,
                 VerticalOptions = LayoutOptions.Center,
                 VerticalTextAlignment = TextAlignment.Center
             };
+            rotuloDoseReal.SetBinding(Label.TextProperty, new Binding("DoseReal"));
             Grid.SetColumn(rotuloDoseReal, 2);
             gradeDoseReal.Children.Add(rotuloDoseReal);
 
@@ -214,10 +214,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 24,
                 HorizontalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Center,
-                Text = "250,0",
                 TextColor = corChumbo,
                 VerticalOptions = LayoutOptions.Center
             };
+            rotuloDoseTeorica.SetBinding(Label.TextProperty, new Binding("DoseTeorica"));
             Grid.SetColumn(rotuloDoseTeorica, 2);
             gradeDoseTeorica.Children.Add(rotuloDoseTeorica);
 
@@ -255,11 +255,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 24,
                 HorizontalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Center,
-                Text = "12,58",
                 TextColor = corChumbo,
                 VerticalOptions = LayoutOptions.Center,
                 VerticalTextAlignment = TextAlignment.Center
             };
+            rotuloVazao.SetBinding(Label.TextProperty, new Binding("Vazao"));
             Grid.SetColumn(rotuloVazao, 2);
             gradeVazao.Children.Add(rotuloVazao);
 
@@ -409,11 +409,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 38,
                 HorizontalOptions = LayoutOptions.Center,
                 HorizontalTextAlignment = TextAlignment.Center,
-                Text = "5,2",
                 TextColor = corChumbo,
                 VerticalOptions = LayoutOptions.Center,
                 VerticalTextAlignment = TextAlignment.Center
             };
+            rotuloPressao.SetBinding(Label.TextProperty, new Binding("Pressao"));
             Grid.SetRow(rotuloPressao, 0);
             gradeValorPressao.Children.Add(rotuloPressao);
 
