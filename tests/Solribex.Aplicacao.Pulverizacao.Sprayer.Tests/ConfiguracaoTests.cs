@@ -246,6 +246,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Tocar(tela, botao);
             await fim;
             Assert.Equal(botao == "Confirmar" ? new[] { 2, 3.5, 2 } : new double[0], Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes);
+            Assert.Equal(botao == "Confirmar" ? 7.5 : 12, Servico<Solribex.Maquina.Controladores.ControladorPulverizador>(app).LargurasDasSecoes.Sum());
         }
 
         [Theory]

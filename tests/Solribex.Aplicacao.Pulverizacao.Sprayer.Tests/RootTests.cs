@@ -73,6 +73,19 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.False(root.ModeloApresentacao.IsRunning);
         }
 
+        [Theory]
+        [InlineData(false, 0)]
+        [InlineData(true, 5)]
+        public void NaSimulacaoOVeiculoAndaNaVelocidadeDeSimulacao(bool simulacao, double velocidade)
+        {
+            var app = new App("maria", simulacao);
+            app.SendStart();
+            var controlador = (Solribex.Maquina.Controladores.ControladorPulverizador)app.Servicos.GetService(typeof(Solribex.Maquina.Controladores.ControladorPulverizador));
+            controlador.Avancar(System.TimeSpan.FromHours(1));
+            Assert.Equal(velocidade, controlador.Velocidade);
+            Assert.Equal(velocidade * 1000, controlador.DistanciaPercorrida, 6);
+        }
+
         internal static (App, Root) Iniciar()
         {
             var app = new App("maria");

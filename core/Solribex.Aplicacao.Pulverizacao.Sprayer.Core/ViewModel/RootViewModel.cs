@@ -4,7 +4,9 @@ using PropertyChanged;
 using Solribex.Aplicacao.Login.Aplicacao.Login;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp;
+using Solribex.Maquina.Controladores;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.UseCase;
 
@@ -40,9 +42,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
                              Factory<PresenterBase<RTKPopUpViewModel, Void, Void>> fabricaRtkPopUp,
                              Factory<PresenterBase<PilotoPopUpViewModel, Void, Void>> fabricaPilotoPopUp,
                              Factory<PresenterBase<ControleDeSecaoPopUpViewModel, Void, Void>> fabricaControleDeSecaoPopUp,
-                             Factory<PresenterBase<ModeloApresentacaoPrincipal, Void, Void>> fabricaTelaControladores)
+                             Factory<PresenterBase<ModeloApresentacaoPrincipal, Void, Void>> fabricaTelaControladores,
+                             ControladorPulverizador controlador, ConfiguracaoPulverizador configuracao)
             : this()
         {
+            this.controlador = controlador;
+            this.configuracao = configuracao;
             // O toque na Configuração com ela já na tela (o parâmetro do toque é a tela atual) abre a escolha do controlador.
             ClickBtnConfNodo = new SynchronizedCommand(async tela =>
             {
@@ -71,6 +76,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
             BtnPopUpRtk = ComandoAbrirPopUp<RTKPopUpViewModel>(() => RtkPopUp);
             BtnPopUpPiloto = ComandoAbrirPopUp<PilotoPopUpViewModel>(() => PilotoPopUp);
             BtnPopUpControleDeSecao = ComandoAbrirPopUp<ControleDeSecaoPopUpViewModel>(() => ControleDeSecaoPopUp);
+        }
+
+        private readonly ControladorPulverizador controlador;
+        private readonly ConfiguracaoPulverizador configuracao;
+
+        /// <summary>Numa simulação, o veículo anda na velocidade de simulação configurada.</summary>
+        protected override Task OnRunAsync((SessaoUsuario SessaoUsuario, bool Simulacao) input, System.Threading.CancellationToken cancellationToken)
+        {
+            if (input.Simulacao && controlador != null) controlador.Velocidade = configuracao.VelocidadeSimulacao;
+            return base.OnRunAsync(input, cancellationToken);
         }
 
         /// <summary>As vinculações da tela passam por ModeloApresentacao.</summary>

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using PropertyChanged;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
+using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
@@ -23,10 +24,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
     public class LarguraDasSecoesViewModel : ConfiguracaoViewModelBase
     {
         private readonly ConfiguracaoPulverizador configuracao;
+        private readonly ControladorPulverizador controlador;
 
-        public LarguraDasSecoesViewModel(ConfiguracaoPulverizador configuracao)
+        public LarguraDasSecoesViewModel(ConfiguracaoPulverizador configuracao, ControladorPulverizador controlador)
         {
             this.configuracao = configuracao;
+            this.controlador = controlador;
             Carregar();
         }
 
@@ -52,6 +55,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         protected override Task<bool> Gravar()
         {
             configuracao.LargurasDasSecoes = Secoes.Select(s => s.Largura).ToList();
+            // o controlador aplica pelas larguras das seções (as que a barra não tem ficam sem largura)
+            controlador.LargurasDasSecoes = Enumerable.Range(0, ControladorPulverizador.QuantidadeDeSecoes)
+                .Select(i => i < Secoes.Count ? Secoes[i].Largura : 0).ToArray();
             return Task.FromResult(true);
         }
 
