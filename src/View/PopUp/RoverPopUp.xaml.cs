@@ -5,6 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class RoverPopUp : PopUpPosicionavel, PresenterBase<RoverPopUpViewModel, Void, Void>
     {
         string PresenterHandle.Title => base.Title;

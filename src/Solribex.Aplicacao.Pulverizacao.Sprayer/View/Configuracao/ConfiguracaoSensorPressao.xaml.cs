@@ -10,6 +10,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
 {
+    [XamlFilePath("View\\Configuracao\\ConfiguracaoSensorPressao.xaml")]
     public partial class ConfiguracaoSensorPressao : Xamarin.Forms.ContentPage, PresenterBase<ConfiguracaoSensorPressaoViewModel, Void, Void>
     {
         public ConfiguracaoSensorPressao(ConfiguracaoSensorPressaoViewModel configuracaoSensorPressaoViewModel)

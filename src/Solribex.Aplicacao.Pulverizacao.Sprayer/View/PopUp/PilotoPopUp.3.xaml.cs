@@ -8,6 +8,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PilotoPopUp : PopUpPosicionavel, PresenterBase<PilotoPopUpViewModel, Void, Void>, LifecycleStep<Void, Void>, System.IDisposable, PresenterHandle
     {
         string PresenterHandle.Title => base.Title;

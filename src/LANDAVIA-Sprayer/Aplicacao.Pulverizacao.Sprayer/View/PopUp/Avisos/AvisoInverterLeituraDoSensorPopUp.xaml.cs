@@ -7,6 +7,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp.Avisos
 {
+    [XamlFilePath("View\\PopUp\\Avisos\\AvisoInverterLeituraDoSensorPopUp.xaml")]
     public partial class AvisoInverterLeituraDoSensorPopUp : PopUpPosicionavel, PresenterBase<AvisoInverterLeituraDoSensorPopUpViewModel, Void, Void>
     {
         private Xamarin.Forms.Frame componenteReferencia;

@@ -9,6 +9,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ConfigurarSecoes : ContentPage, PresenterBase<ConfigurarSecoesViewModel, Void, Void>
     {
         public ConfigurarSecoes()
