@@ -94,8 +94,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             controlador.Modo = ModoDoComando.Ligado;
             Assert.IsType<AvisoZerarSensorPressaoPopUp>(aviso);
             Assert.Equal(1.5, controlador.Pressao, 6);
+            var fechado = Saiu(app, aviso);
             Assert.True(PopUpsTests.Item(aviso, botao).SendTap());
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            await fechado;
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
             Assert.Equal(pressao, controlador.Pressao, 6);
             Assert.Same(root, Atual(app));
         }
@@ -124,14 +126,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var c = Servico<ConfiguracaoDoComando>(app);
             Assert.Equal((4, 2), (c.EnderecoDoSensorDePressao.EnderecoModulo, c.EnderecoDoSensorDePressao.EnderecoSaida));
 
+            var saiu = Saiu(app, tela);
             Tocar(tela, botao);
             if (respostaDoAviso != null)
             {
-                await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1);
                 var aviso = Assert.IsType<AvisoSensorDePressaoPopUp>(PopupNavigation.Instance.PopupStack.Single());
                 Assert.True(PopUpsTests.Item(aviso, respostaDoAviso).SendTap());
             }
-            await Ate(() => Atual(app) == root && PopupNavigation.Instance.PopupStack.Count == 0);
+            await saiu;
+            Assert.Same(root, Atual(app));
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
             Assert.Equal(botao == "Confirmar" ? 25 : 20, c.FaixaLeituraDoSensorDePressao);
             Assert.Equal(respostaDoAviso == "Zerar" ? 0 : 1.5, controlador.Pressao, 6);
         }
@@ -139,14 +143,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [Fact]
         public async Task CalcularPulsosCalculaPelosPulsosDoPeriodoEOVolumeEGravaDepoisDoAviso()
         {
-            var (app, root, pagina) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
+            var (app, root) = PopUpsTests.Iniciar();
+            var tela = Abrir<CalcularPulsosFluxometroComando, Core.ViewModel.Configuracao.CalcularPulsosFluxometroComandoViewModel>(app, out var fim);
             var controlador = Servico<ControladorPulverizador>(app);
             controlador.Modo = ModoDoComando.Ligado; // 60 L/min, 650 pulsos/L no fluxômetro
             Servico<ConfiguracaoPulverizador>(app).QuantidadeDeBicos = 10;
             var comando = Servico<ConfiguracaoDoComando>(app);
             comando.PulsosPorLitroDoFluxometro = 600;
             controlador.Avancar(TimeSpan.FromSeconds(1)); // a tela acompanha o aparelho
-            var tela = Assert.IsType<CalcularPulsosFluxometroComando>(pagina);
 
             Escolher(tela.Descendants().OfType<ListaSelecaoBorda>().Single(), "30");
             Entradas(tela).Single().Text = "3";
@@ -160,21 +164,22 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
                 await confirmar;
                 Assert.Equal(resposta == "Voltar" ? 600 : 650, comando.PulsosPorLitroDoFluxometro);
-                await Ate(() => Atual(app) == (resposta == "Voltar" ? (Page)tela : root));
+                await Confirmado(app, root, tela, resposta, fim);
             }
         }
 
         [Fact]
         public async Task CalcularPulsosSemVolumeAvisaEVoltarFicaNaTela()
         {
-            var (app, root, tela) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
+            var (app, root) = PopUpsTests.Iniciar();
+            var tela = Abrir<CalcularPulsosFluxometroComando, Core.ViewModel.Configuracao.CalcularPulsosFluxometroComandoViewModel>(app, out var fim);
             foreach (var resposta in new[] { "Voltar", "Confirmar" })
             {
                 var confirmar = ExecutandoParte(tela, "Confirmar");
                 var aviso = Assert.IsType<AvisoVolumeColetadoNaoInformadoPopUp>(PopupNavigation.Instance.PopupStack.Single());
                 Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
                 await confirmar;
-                await Ate(() => Atual(app) == (resposta == "Voltar" ? (Page)tela : root));
+                await Confirmado(app, root, tela, resposta, fim);
             }
             Assert.Equal(325, Servico<ConfiguracaoDoComando>(app).PulsosPorLitroDoFluxometro);
         }
@@ -215,7 +220,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public async Task ConfigurarBotoeiraGravaTipoEnderecoEInversaoEOAvisoAbreJuntoAoIcone(string botao)
         {
             var (app, root, instalacao) = await AbrirPeloMenu(typeof(SistemaPopUp), "Configuração");
-            Assert.True(instalacao.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(1).SendTap());
+            var aberta = Executando(instalacao.Descendants().OfType<Frame>().Where(f => f.GestureRecognizers.Count > 0).ElementAt(1));
             var tela = Assert.IsType<ConfigurarBotoeiraDeTrabalho>(Atual(app));
             var listas = tela.Descendants().OfType<ListaSelecaoBorda>().ToArray();
             Assert.Equal(new object[] { TipoDeBotoeira.Interruptor, 1 }, listas.Select(l => l.ItemSelecionado));
@@ -228,23 +233,30 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(icone.SendTap());
             var aviso = Assert.IsType<AvisoInverterLeituraDoSensorPopUp>(PopupNavigation.Instance.PopupStack.Single());
             Assert.NotEqual(0, aviso.Content.TranslationY);
+            Assert.False(tela.ModeloApresentacao.UILivre);
+            var fechado = Saiu(app, aviso);
             await aviso.SendBackgroundClick();
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0 && tela.ModeloApresentacao.UILivre);
+            await fechado;
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
 
             var controlador = Servico<ControladorPulverizador>(app);
             Assert.True(tela.Descendants().OfType<Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower.BotaoPower>().Single().SendTap());
-            await Ate(() => tela.ModeloApresentacao.AplicacaoLigada);
+            Assert.True(tela.ModeloApresentacao.AplicacaoLigada);
             Assert.Equal(ModoDoComando.Ligado, controlador.Modo);
 
             Tocar(tela, botao);
-            await Ate(() => Atual(app) == instalacao);
+            await aberta;
+            Assert.Same(instalacao, Atual(app));
             var b = Servico<BotoeiraDeTrabalho>(app);
             Assert.Equal(botao == "Confirmar" ? (TipoDeBotoeira.Pedal, 5, true) : (TipoDeBotoeira.Interruptor, 1, false), (b.Tipo, b.Endereco, b.InverterLeituraDoSensor));
         }
 
         // --- como os testes chegam às telas ---
 
-        /// <summary>Abre o menu sobre o Root (ComandoAvancadoPopUp e SensorDePressaoPopUp pelo item do ComandoPopUp) e toca o item.</summary>
+        /// <summary>
+        /// Abre o menu sobre o Root (ComandoAvancadoPopUp e SensorDePressaoPopUp pelo item do ComandoPopUp) e toca o item:
+        /// devolve, quando o menu já saiu, o que o item abriu (o popup ou a tela).
+        /// </summary>
         internal static async Task<(App, Root, Page)> AbrirPeloMenu(Type menu, string item)
         {
             var (app, root) = PopUpsTests.Iniciar();
@@ -253,14 +265,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             if (menu == typeof(ComandoPopUp) || menu == typeof(ComandoAvancadoPopUp) || menu == typeof(SensorDePressaoPopUp))
             {
                 var comando = (ComandoPopUp)app.Servicos.GetService(typeof(ComandoPopUp));
-                var aberto = navegacao.PushAsync(comando, root.ModeloApresentacao.SessaoUsuario);
+                _ = navegacao.PushAsync(comando, root.ModeloApresentacao.SessaoUsuario);
+                popup = comando;
                 if (menu != typeof(ComandoPopUp))
                 {
-                    Assert.True(PopUpsTests.Item(comando, menu == typeof(ComandoAvancadoPopUp) ? "Configuração avançada" : "Sensor de pressão").SendTap());
-                    await aberto;
-                    await Ate(() => PopupNavigation.Instance.PopupStack.Count == 1 && PopupNavigation.Instance.PopupStack[0].GetType() == menu);
+                    Assert.True(PopUpsTests.Item(popup, menu == typeof(ComandoAvancadoPopUp) ? "Configuração avançada" : "Sensor de pressão").SendTap());
+                    await Saiu(app, popup);
+                    popup = PopupNavigation.Instance.PopupStack.Single();
+                    Assert.IsType(menu, popup);
                 }
-                popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
             }
             else
             {
@@ -268,23 +281,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 _ = (Task)navegacao.PushAsync((dynamic)popup);
             }
             Assert.True(PopUpsTests.Item(popup, item).SendTap());
-            await Ate(() => Atual(app) != root || PopupNavigation.Instance.PopupStack.Any(p => p != popup));
-            return (app, root, PopupNavigation.Instance.PopupStack.LastOrDefault(p => p != popup) ?? Atual(app));
+            await Saiu(app, popup);
+            return (app, root, PopupNavigation.Instance.PopupStack.SingleOrDefault() ?? Atual(app));
         }
 
-        /// <summary>Abre a tela como o programa a abre (Factory.Create e PushAsync): CalcularPulsos sem a coleta do teste de calibração.</summary>
-        internal static Task<(App, Root, Page)> AbrirDoConteiner(Type tipoTela)
+        /// <summary>Depois da resposta ao aviso de Confirmar: Voltar deixa a tela; Confirmar a fecha e volta ao Root.</summary>
+        static async Task Confirmado(App app, Root root, Page tela, string resposta, Task fim)
         {
-            var (app, root) = PopUpsTests.Iniciar();
-            var tela = (Page)app.Servicos.GetService(tipoTela);
-            _ = (Task)PopUpsTests.Navegacao(app).PushAsync((dynamic)tela);
-            return Task.FromResult((app, root, tela));
-        }
-
-        internal static async Task Sair(App app, Root root, Page tela, string botao)
-        {
-            Tocar(tela, botao);
-            await Ate(() => Atual(app) == root);
+            if (resposta != "Voltar") await fim;
+            Assert.Same(resposta == "Voltar" ? tela : root, Atual(app));
         }
 
         internal static void Escolher(ListaSelecaoBorda lista, string item) =>

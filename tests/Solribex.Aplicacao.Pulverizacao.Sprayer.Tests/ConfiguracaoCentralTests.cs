@@ -3,6 +3,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoIsoBus;
@@ -21,62 +24,49 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.PopUpsTests;
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
     /// <summary>
-    /// Os conteúdos centrais de configuração, construídos como os conversores das páginas os constroem (com o ViewModel do
-    /// contêiner), e o conteúdo de configuração do Root, cujos módulos abrem os popups do Root junto ao módulo tocado.
+    /// Os conteúdos centrais de configuração, cada um na página Seletor que o mostra (o conversor da página o constrói), e o
+    /// conteúdo de configuração do Root, cujos módulos abrem os popups do Root junto ao módulo tocado.
     /// </summary>
     public class ConfiguracaoCentralTests
     {
         [Theory]
-        [InlineData(typeof(ConteudoCentralConfiguracaoIsoBus), "Comando", new[] { "Configuração avançada", "Válvula" }, typeof(ConfiguracaoAvancadaDeValvula), "Cancelar")]
-        [InlineData(typeof(ConteudoCentralConfiguracaoTransistor), "btnGps", new[] { "Configuração do Gps" }, typeof(ConfiguracaoGpsSprayer), "Cancelar")]
-        [InlineData(typeof(ConteudoCentralConfiguracaoPonteH), "btnComando", new[] { "Teste de calibração" }, typeof(TesteDeCalibracaoDoComandoInformacao), "Voltar")]
-        public async Task OModuloMostraOControladorESeuMenuAbreATelaDoItem(Type tipo, string modulo, string[] itens, Type tela, string sair)
+        [InlineData("Pulverizacao iso Bus", typeof(ConteudoCentralConfiguracaoIsoBus), "Comando", new[] { "Configuração avançada", "Válvula" }, typeof(ConfiguracaoAvancadaDeValvula), "Cancelar")]
+        [InlineData("Pulverizacao Transistor", typeof(ConteudoCentralConfiguracaoTransistor), "btnGps", new[] { "Configuração do Gps" }, typeof(ConfiguracaoGpsSprayer), "Cancelar")]
+        [InlineData("Pulverizacao Ponte H", typeof(ConteudoCentralConfiguracaoPonteH), "btnComando", new[] { "Teste de calibração" }, typeof(TesteDeCalibracaoDoComandoInformacao), "Voltar")]
+        public async Task OModuloMostraOControladorESeuMenuAbreATelaDoItem(string controlador, Type tipo, string modulo, string[] itens, Type tela, string sair)
         {
-            var (app, root) = Iniciar();
-            var modelo = app.Servicos.GetService(tipo.GetConstructors().Single().GetParameters().Single().ParameterType);
-            var conteudo = (ContentView)Activator.CreateInstance(tipo, modelo);
-            var controlador = Servico<ControladorPulverizador>(app);
-            controlador.Modo = ModoDoComando.Ligado;
-            controlador.Avancar(TimeSpan.FromSeconds(30));
+            var (app, pagina) = AbrirPagina(controlador);
+            var conteudo = (ContentView)pagina.Descendants().Single(tipo.IsInstanceOfType);
+            var aparelho = Servico<ControladorPulverizador>(app);
+            aparelho.Modo = ModoDoComando.Ligado;
+            aparelho.Avancar(TimeSpan.FromSeconds(30));
             Assert.Contains("60,00", Textos(conteudo));
             Assert.Contains("1,50", Textos(conteudo));
 
             TocarModulo(conteudo, modulo);
             foreach (var item in itens)
-            {
-                await Ate(() => PopupNavigation.Instance.PopupStack.LastOrDefault() is MenuContexto menu && Textos(menu).Contains(item));
-                TocarModulo(PopupNavigation.Instance.PopupStack.Last(), item);
-            }
-            await Ate(() => tela.IsInstanceOfType(Atual(app)));
+                TocarModulo(Assert.IsType<MenuContexto>(PopupNavigation.Instance.PopupStack.Single()), item);
+            var aberta = Atual(app);
+            Assert.IsType(tela, aberta);
             Assert.Empty(PopupNavigation.Instance.PopupStack);
 
-            Tocar(Atual(app), sair);
-            await Ate(() => Atual(app) == root);
+            await Sair(app, pagina, aberta, sair);
         }
 
         [Theory]
-        [InlineData("btnSistema", typeof(SistemaPopUp))]
-        [InlineData("btnGps", typeof(GpsPopUp))]
-        [InlineData("btnRover", typeof(RoverPopUp))]
-        [InlineData("btnRtk", typeof(RTKPopUp))]
-        [InlineData("btnPiloto", typeof(PilotoPopUp))]
-        [InlineData("btnTanque", typeof(ConfiguracaoTanquePopUp))]
-        [InlineData("btnComando", typeof(ComandoPopUp))]
-        [InlineData("btnSecoes", typeof(ControleDeSecaoPopUp))]
-        public async Task NaConfiguracaoDoRootOModuloTocadoAbreSeuPopupJuntoDeleEFecharVoltaAoRoot(string modulo, Type tipo)
+        [InlineData("btnSistema", typeof(SistemaPopUp), "Sistema", "Configuração", "Velocidade de simulação", "Informação")]
+        [InlineData("btnGps", typeof(GpsPopUp), "GPS", "Informação")]
+        [InlineData("btnRover", typeof(RoverPopUp), "Rover", "Item 1", "Item 2", "Item 3", "Item 4", "Item 5", "Item 6")]
+        [InlineData("btnRtk", typeof(RTKPopUp), "RTK", "Item 1", "Item 2", "Item 3", "Item 4", "Item 5", "Item 6")]
+        [InlineData("btnPiloto", typeof(PilotoPopUp), "Piloto", "Item 1", "Item 2", "Item 3", "Item 4", "Item 5", "Item 6")]
+        [InlineData("btnTanque", typeof(ConfiguracaoTanquePopUp), "Tanque", "Configurar")]
+        [InlineData("btnComando", typeof(ComandoPopUp), "Comando", "Teste de calibração", "Pulsos do fluxômetro", "Sensor de pressão", "Acionamento manual", "Configuração avançada")]
+        [InlineData("btnSecoes", typeof(ControleDeSecaoPopUp), "Controle de seção", "Inércia no corte de seção", "Endereço")]
+        public async Task NaConfiguracaoDoRootOModuloTocadoAbreSeuPopupJuntoDeleEFecharVoltaAoRoot(string modulo, Type tipo, params string[] textos)
         {
             var (app, root) = Iniciar();
             Tocar(root, "bntTelaConfiguracao");
-            var tocado = (Xamarin.Forms.View)root.ConteudoCentralConfiguracao.FindByName(modulo);
-
-            Assert.True(tocado.SendTap());
-            var popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
-            Assert.IsType(tipo, popup);
-            AssertJuntoDe(tocado, popup);
-
-            await popup.SendBackgroundClick();
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
-            Assert.Same(root, Atual(app));
+            await TocarEFecharPopup(app, root, (Xamarin.Forms.View)root.ConteudoCentralConfiguracao.FindByName(modulo), tipo, textos);
         }
 
         [Fact]
@@ -85,19 +75,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var (app, root) = Iniciar();
             var tanque = root.ConteudoCentralOperacao.Descendants().OfType<Solribex.Presentation.View.Layout.XamarinForms.Controls.ProportionalFrame>()
                 .Single(f => f.CornerRadius == 180); // o frameTanque
-
-            Assert.True(tanque.SendTap());
-            var popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
-            Assert.IsType<OperacaoTanquePopUp>(popup);
-            AssertJuntoDe(tanque, popup);
-
-            await popup.SendBackgroundClick();
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
-            Assert.Same(root, Atual(app));
+            await TocarEFecharPopup(app, root, tanque, typeof(OperacaoTanquePopUp), "Tanque", "Encher");
         }
 
-        [Fact]
-        public async Task OComandoDoRootMostraOControladorEAbreOSubmenuJuntoAoModulo()
+        [Theory]
+        [InlineData("Configuração avançada", typeof(ComandoAvancadoPopUp), true, "Comando avançado", "Controle", "Válvula", "Endereço")]
+        [InlineData("Sensor de pressão", typeof(SensorDePressaoPopUp), false, "Sensor de pressão", "Zerar", "Configurar")]
+        public async Task OComandoDoRootMostraOControladorEUmItemAbreOSubmenu(string item, Type tipo, bool juntoAoModulo, params string[] textos)
         {
             var (app, root) = Iniciar();
             Tocar(root, "bntTelaConfiguracao");
@@ -108,14 +92,50 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(new[] { "Comando", "1,50 bar", "60,00 l/min" }, Textos(comando));
 
             Assert.True(comando.SendTap());
-            Assert.True(Item(PopupNavigation.Instance.PopupStack.Single(), "Configuração avançada").SendTap());
-            await Ate(() => PopupNavigation.Instance.PopupStack.SingleOrDefault() is ComandoAvancadoPopUp);
+            var menu = (ComandoPopUp)PopupNavigation.Instance.PopupStack.Single();
+            var aberto = Executando(Item(menu, item));
+            Assert.False(menu.ModeloApresentacao.UILivre);
+            await Saiu(app, menu);
             var submenu = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
-            AssertJuntoDe(comando, submenu);
+            Assert.IsType(tipo, submenu);
+            Assert.Equal(textos, Textos(submenu));
+            if (juntoAoModulo) AssertJuntoDe(comando, submenu); // o Root posiciona só o ComandoAvancadoPopUp, com o ComandoPopUp
 
             Assert.True(submenu.SendBackButtonPressed());
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
+            await aberto;
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
             Assert.Same(root, Atual(app));
+            Assert.True(menu.ModeloApresentacao.UILivre);
+            Assert.Equal(EstadosDoBotao.Normal, menu.ModeloApresentacao.EstadoConfiguracaoAvancada);
+            Assert.Equal(EstadosDoBotao.Normal, menu.ModeloApresentacao.EstadoSensorDePressao);
+        }
+
+        /// <summary>Toca o elemento do Root: o popup abre sobre o Root, com os seus textos, junto ao elemento; um toque fora o fecha.</summary>
+        static async Task TocarEFecharPopup(App app, Root root, Xamarin.Forms.View tocado, Type tipo, params string[] textos)
+        {
+            Assert.True(tocado.SendTap());
+            var popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            Assert.IsType(tipo, popup);
+            Assert.Same(root, Atual(app));
+            Assert.Equal(textos, Textos(popup));
+            AssertJuntoDe(tocado, popup);
+
+            var fechado = Saiu(app, popup);
+            await popup.SendBackgroundClick();
+            await fechado;
+            Assert.Empty(PopupNavigation.Instance.PopupStack);
+            Assert.Same(root, Atual(app));
+        }
+
+        /// <summary>Do Root à página Seletor do controlador, pelos toques: a Configuração duas vezes e o botão do controlador.</summary>
+        static (App, Page) AbrirPagina(string controlador)
+        {
+            var (app, root) = Iniciar();
+            Tocar(root, "bntTelaConfiguracao");
+            Tocar(root, "bntTelaConfiguracao");
+            var tela = Assert.IsType<TelaControladores>(Atual(app));
+            Assert.True(tela.Descendants().OfType<BotaoInterativoBase>().Single(b => Textos(b).Contains(controlador)).SendTap());
+            return (app, Atual(app));
         }
 
         /// <summary>Toca o elemento de nome ou texto <paramref name="chave"/>, subindo até quem aceita o toque (como o host).</summary>

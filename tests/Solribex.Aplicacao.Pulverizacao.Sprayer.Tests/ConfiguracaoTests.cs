@@ -364,6 +364,32 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             return ((SynchronizedCommand)toque.Command).ExecuteAsync(toque.CommandParameter);
         }
 
+        /// <summary>
+        /// Termina quando <paramref name="pagina"/> sai da pilha de navegação do App ou da de popups (o evento Popped de uma
+        /// ou da outra), ou logo, se ela já não está em nenhuma.
+        /// </summary>
+        internal static Task Saiu(App app, Page pagina)
+        {
+            var navegacao = (NavigationPage)app.MainPage;
+            var popups = Rg.Plugins.Popup.Services.PopupNavigation.Instance;
+            var saiu = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            void Desempilhada(object s, NavigationEventArgs e) { if (e.Page == pagina) saiu.TrySetResult(); }
+            void Fechado(object s, Rg.Plugins.Popup.Events.PopupNavigationEventArgs e) { if (e.Page == pagina) saiu.TrySetResult(); }
+            navegacao.Popped += Desempilhada;
+            popups.Popped += Fechado;
+            if (!navegacao.Pages.Contains(pagina) && !popups.PopupStack.Contains(pagina)) saiu.TrySetResult();
+            return saiu.Task.ContinueWith(_ => { navegacao.Popped -= Desempilhada; popups.Popped -= Fechado; }, TaskScheduler.Default);
+        }
+
+        /// <summary>Toca <paramref name="botao"/> da tela, que sai: a tela de baixo, <paramref name="anterior"/>, volta.</summary>
+        internal static async Task Sair(App app, Page anterior, Page tela, string botao)
+        {
+            var saiu = Saiu(app, tela);
+            Tocar(tela, botao);
+            await saiu;
+            Assert.Same(anterior, Atual(app));
+        }
+
         internal static TServico Servico<TServico>(App app) => (TServico)app.Servicos.GetService(typeof(TServico));
 
         internal static Page Atual(App app) => ((NavigationPage)app.MainPage).CurrentPage;

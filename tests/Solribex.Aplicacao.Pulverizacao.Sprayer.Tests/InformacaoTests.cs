@@ -234,23 +234,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         /// <summary>Abre o popup sobre o Root e toca o item: a tela que ele nomeia abre e o popup fecha.</summary>
         internal static async Task<(App, Root, T)> AbrirPeloItem<T>(Type popup, string item) where T : Page
         {
-            var (app, root) = Iniciar();
-            var aberto = (PopupPage)app.Servicos.GetService(popup);
-            var execucao = aberto is ComandoPopUp comando
-                ? Navegacao(app).PushAsync(comando, root.ModeloApresentacao.SessaoUsuario)
-                : (Task)Navegacao(app).PushAsync((dynamic)aberto);
-            Assert.True(Item(aberto, item).SendTap());
-            await execucao;
-            await Ate(() => PopupNavigation.Instance.PopupStack.Count == 0);
-            return (app, root, Assert.IsType<T>(ConfiguracaoTests.Atual(app)));
+            var (app, root, tela) = await Configuracao2Tests.AbrirPeloMenu(popup, item);
+            return (app, root, Assert.IsType<T>(tela));
         }
 
         /// <summary>O Voltar do cabeçalho fecha a tela e volta ao Root.</summary>
-        internal static async Task Voltar(App app, Page anterior, Page tela)
-        {
-            ConfiguracaoTests.Tocar(tela, "Voltar");
-            await Ate(() => ConfiguracaoTests.Atual(app) == anterior);
-        }
+        internal static Task Voltar(App app, Page anterior, Page tela) => ConfiguracaoTests.Sair(app, anterior, tela, "Voltar");
 
         static string[] Valores(Page tela) => tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text).ToArray();
 
