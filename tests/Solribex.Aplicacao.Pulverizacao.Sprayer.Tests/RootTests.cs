@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Estados;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
@@ -59,17 +60,18 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public void SoOToqueDuploEmSairEncerraOAplicativo()
+        public async Task SoOToqueDuploEmSairEncerraOAplicativo()
         {
             var (app, root) = Iniciar();
-            var encerrado = new System.Threading.ManualResetEventSlim();
-            app.QuitRequested += (s, e) => encerrado.Set();
+            var encerrado = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+            app.QuitRequested += (s, e) => encerrado.TrySetResult();
             var sair = (Xamarin.Forms.View)root.FindByName("btnSair");
 
-            sair.SendTap(1);
-            Assert.False(encerrado.Wait(200));
-            sair.SendTap(2);
-            Assert.True(encerrado.Wait(5000));
+            // o toque simples não roda comando algum (o de Sair pede dois toques): nada há a esperar, o Root segue
+            Assert.False(sair.SendTap(1));
+            Assert.True(root.ModeloApresentacao.IsRunning);
+            Assert.True(sair.SendTap(2));
+            await encerrado.Task;
             Assert.False(root.ModeloApresentacao.IsRunning);
         }
 
