@@ -23,7 +23,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
     /// <summary>
     /// Os painéis de operação e o relatório, construídos como o conversor da página os constrói (a view com o seu
     /// ViewModel do contêiner): mostram o que o aparelho mede e o tanque; o menu do tanque enche o tanque; as seções
-    /// alternam o atuador no aparelho; os botões de taxa escolhem a taxa.
+    /// alternam o atuador no aparelho; os botões de taxa escolhem a taxa. Os hubs de configuração mostram o produto e as doses.
     /// </summary>
     public class OperacaoTests
     {
@@ -63,6 +63,20 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(500, Servico<Tanque>(app).Quantidade);
             Assert.Contains(string.Format("{0:N2} %", 25.0), Textos(tela));
             Assert.Equal(50, tela.Descendants().OfType<StackLayout>().Single(s => s.BackgroundColor == Color.FromHex("#4DB6AC")).HeightRequest);
+        }
+
+        [Theory]
+        [InlineData(typeof(ConteudoCentralConfiguracaoIsoBus))]
+        [InlineData(typeof(ConteudoCentralConfiguracaoTransistor))]
+        [InlineData(typeof(ConteudoCentralConfiguracaoPonteH))]
+        public void OHubDeConfiguracaoMostraOProdutoSuasDosesEAVelocidadeEmKmPorHora(Type tipo)
+        {
+            var (app, controlador, tela) = Construir(tipo);
+            Servico<ConfiguracaoPulverizador>(app).NomeDoProduto = "Fungicida";
+            Servico<ConfiguracaoPulverizador>(app).DoseTeorica = 280;
+            controlador.Avancar(TimeSpan.FromSeconds(36));
+            Assert.Subset(Textos(tela).ToHashSet(), new[] { "Fungicida", "300,00", "280,00", "km/h" }.ToHashSet());
+            Assert.DoesNotContain("km", Textos(tela));
         }
 
         [Fact]

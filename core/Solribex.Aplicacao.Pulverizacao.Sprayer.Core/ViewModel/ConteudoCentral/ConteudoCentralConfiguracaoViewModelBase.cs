@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using PropertyChanged;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
 using Solribex.Presentation.View;
@@ -11,7 +12,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
     /// <summary>
     /// O comum dos conteúdos centrais de configuração (IsoBus, Transistor, Ponte H): os comandos que abrem as telas de
     /// configuração, teste e informação (os de <see cref="ConteudoCentralConfiguracaoPonteHVeiculoNenhum"/>, onde o primeiro
-    /// commit os escreveu) e as leituras do controlador que os botões de módulo mostram, refeitas a cada passo dele.
+    /// commit os escreveu), as leituras do controlador que os botões de módulo mostram, refeitas a cada passo dele, e o
+    /// produto com as suas doses (a teórica configurada e a real do controlador), como os painéis de operação.
     /// </summary>
     [AddINotifyPropertyChangedInterface]
     public abstract class ConteudoCentralConfiguracaoViewModelBase : IModeloApresentacaoConteudoPrincipal, INotifyPropertyChanged
@@ -19,14 +21,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         private readonly ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos;
         private readonly ControladorPulverizador controlador;
         private readonly ModeloAplicacaoControladorVeiculoGuia guia;
+        private readonly ConfiguracaoPulverizador configuracao;
 
         protected ConteudoCentralConfiguracaoViewModelBase(ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos,
-            ControladorPulverizador controlador, ModeloAplicacaoControladorVeiculoGuia guia)
+            ControladorPulverizador controlador, ModeloAplicacaoControladorVeiculoGuia guia, ConfiguracaoPulverizador configuracao)
         {
             this.comandos = comandos;
             this.controlador = controlador;
             this.guia = guia;
+            this.configuracao = configuracao;
             controlador.AoAvancar += (_, __) => Ler();
+            ((INotifyPropertyChanged)configuracao).PropertyChanged += (_, __) => Ler();
             Ler();
         }
 
@@ -69,6 +74,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         public string Pressao { get; private set; }
         public string Vazao { get; private set; }
 
+        /// <summary>Produto: nome, dose real (L/ha, do controlador) e dose teórica (L/ha, configurada).</summary>
+        public string NomeDoProduto { get; private set; }
+        public string DoseReal { get; private set; }
+        public string DoseTeorica { get; private set; }
+
         private void Ler()
         {
             double angulo = guia.LinhaCriada ? Math.IEEERemainder(controlador.Rumo - guia.RumoDaLinha, 360) : 0;
@@ -81,6 +91,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
             PrecisaoDoPiloto = FormatoBrasileiro.Numero(Math.Abs(guia.ErroLateral) * 100, 2);
             Pressao = FormatoBrasileiro.Numero(controlador.Pressao, 2);
             Vazao = FormatoBrasileiro.Numero(controlador.Vazao, 2);
+            NomeDoProduto = configuracao.NomeDoProduto;
+            DoseReal = FormatoBrasileiro.Numero(controlador.DoseReal, 2);
+            DoseTeorica = FormatoBrasileiro.Numero(configuracao.DoseTeorica, 2);
         }
     }
 }

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Atuadores;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Traducao;
+using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;
 using Solribex.Presentation.View.Components.Application;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls;
@@ -25,7 +27,8 @@ public partial class ConteudoCentralOperacao : ContentView
     {
         ConteudoCentralOperacaoViewModel = modeloApresentacao;
         Atuadores = modeloApresentacao.Atuadores;
-        BtnOperacaoAtuadores = new Command<Atuador>(modeloApresentacao.AlternarSecao);
+        BtnOperacaoAtuadores = new SynchronizedCommand(o => { if (o is Atuador atuador) modeloApresentacao.AlternarSecao(atuador); return Task.CompletedTask; },
+            SynchronizationBehavior.Free, true);
         ResumoOperacao = new ModeloApresentacaoResumoOperacao(new ObservableCollection<IModeloApresentacaoDadoResumoOperacao>
         {
             new ModeloApresentacaoDadoResumoOperacao(string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade_verde.png"), modeloApresentacao.Velocidade, "km/h"),

@@ -1,3 +1,4 @@
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
 
@@ -7,8 +8,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
     public class ConteudoCentralConfiguracaoPonteHViewModel : ConteudoCentralConfiguracaoViewModelBase
     {
         public ConteudoCentralConfiguracaoPonteHViewModel(ConteudoCentralConfiguracaoPonteHVeiculoNenhum comandos, ControladorPulverizador controlador,
-            ModeloAplicacaoControladorVeiculoGuia guia)
-            : base(comandos, controlador, guia)
+            ModeloAplicacaoControladorVeiculoGuia guia, ConfiguracaoPulverizador configuracao)
+            : base(comandos, controlador, guia, configuracao)
         {
         }
     }

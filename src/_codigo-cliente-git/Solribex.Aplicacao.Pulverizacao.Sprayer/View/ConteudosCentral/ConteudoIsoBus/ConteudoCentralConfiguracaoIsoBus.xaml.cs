@@ -76,7 +76,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             ModeloApresentacaoMenuContexto modMenuContexto = new ModeloApresentacaoMenuContexto(itensMenuGps, ListaTextos.GpsPopUpTitulo);
             ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu> dadosBotaoMenuGps = new ObservableCollection<IModeloApresentacaoDadoBotaoInterativoMenu>();
             dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu(string.Empty, string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_satelite.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Satelites));
-            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("km", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Velocidade));
+            dadosBotaoMenuGps.Add(new ModeloApresentacaoDadoBotaoInterativoMenu("km/h", string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "icone_velocidade.png"), ConteudoCentralConfiguracaoIsoBusViewModel.Velocidade));
             ModeloApresentacaoGpsMenu = new ModeloApresentacaoBotaoInterativoMenu(dadosBotaoMenuGps);
             ModeloApresentacaoGpsMenu.Titulo = ListaTextos.RootNavegacaoBotaoNodoGps;
             ModeloApresentacaoGpsMenu.Imagem = string.Format(CultureInfo.CurrentCulture, Root.ImagePrefix, "img_gps.png"); ;

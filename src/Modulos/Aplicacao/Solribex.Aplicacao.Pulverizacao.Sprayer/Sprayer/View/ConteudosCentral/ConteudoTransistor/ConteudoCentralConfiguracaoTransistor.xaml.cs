@@ -260,7 +260,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                                   this.ConteudoCentralConfiguracaoTransistorViewModel.Satelites),
 
                              new ModeloApresentacaoDadoBotaoInterativoMenu
-                                 ("km",
+                                 ("km/h",
                                   String.Format
                                       (CultureInfo.CurrentCulture,
                                        Root.ImagePrefix,
