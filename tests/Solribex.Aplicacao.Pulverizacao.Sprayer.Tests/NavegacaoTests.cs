@@ -38,8 +38,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(new[] { false, false, true }, new[] { 1, 2, 3 }.Select(controlador.SecaoAberta));
             Assert.Equal(new[] { "#FF323232", "#FF323232", "#FF789720" }, new[] { "1", "2", "3" }.Select(n => Atuador(conteudo, n).BackgroundColor.ToHex()));
 
-            controlador.Modo = ModoDoComando.Ligado;
+            // uma hora andando com a aplicação desligada não conta no rendimento
             controlador.Velocidade = 18;
+            controlador.Avancar(TimeSpan.FromHours(1));
+            controlador.Modo = ModoDoComando.Ligado;
             controlador.Avancar(TimeSpan.FromHours(2));
             Assert.Equal(new[] { 36.ToString("N2"), 18.ToString("N2") }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
 

@@ -124,6 +124,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var (_, controlador, tela) = Construir(typeof(ConteudoCentralRelatorioTransistor));
             controlador.Avancar(TimeSpan.FromSeconds(36));
+            controlador.Modo = ModoDoComando.Desligado;
+            controlador.Avancar(TimeSpan.FromMinutes(1));
             Assert.Equal(new[] { "0,12", "ha", "36,0", "L", "00:00:36", "h" }, Textos(tela));
         }
 

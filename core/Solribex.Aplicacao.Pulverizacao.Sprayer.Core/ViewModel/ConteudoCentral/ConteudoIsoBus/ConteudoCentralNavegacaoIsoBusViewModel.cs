@@ -36,8 +36,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         /// <summary>Área trabalhada (ha): a que o controlador aplicou.</summary>
         private double AreaTrabalhada => controlador.AreaAplicada / MetrosQuadradosPorHectare;
 
-        /// <summary>Rendimento (ha/h): a área trabalhada pelo tempo de funcionamento do controlador.</summary>
-        private double Rendimento => controlador.TempoDeFuncionamento.TotalHours > 0 ? AreaTrabalhada / controlador.TempoDeFuncionamento.TotalHours : 0;
+        /// <summary>Rendimento (ha/h): a área trabalhada pelo tempo em que o controlador aplicou.</summary>
+        private double Rendimento => controlador.TempoAplicando.TotalHours > 0 ? AreaTrabalhada / controlador.TempoAplicando.TotalHours : 0;
 
         /// <summary>O atuador da seção (de 1 a <see cref="ControladorPulverizador.QuantidadeDeSecoes"/>), no estado da seção.</summary>
         public Atuador AtuadorDaSecao(int numero) => atuadores[numero - 1];

@@ -6,7 +6,7 @@ using Solribex.Presentation.View.Components.Seletor;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor
 {
-    /// <summary>O conteúdo central de relatório do Transistor: o que a operação registrou no aparelho (área, volume aplicado, tempo).</summary>
+    /// <summary>O conteúdo central de relatório do Transistor: o que a operação registrou no aparelho (área, volume aplicado, tempo aplicando).</summary>
     [AddINotifyPropertyChangedInterface]
     public class ConteudoCentralRelatorioTransistorViewModel : IModeloApresentacaoConteudoPrincipal
     {
@@ -25,15 +25,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         /// <summary>Volume aplicado (L).</summary>
         public string VolumeAplicado { get; private set; }
 
-        /// <summary>Tempo de funcionamento (horas:minutos:segundos).</summary>
-        public string TempoDeFuncionamento { get; private set; }
+        /// <summary>Tempo aplicando, com a aplicação ligada (horas:minutos:segundos).</summary>
+        public string TempoAplicando { get; private set; }
 
         private void Atualizar()
         {
             AreaAplicada = FormatoBrasileiro.Numero(controlador.AreaAplicada / 10_000, 2);
             VolumeAplicado = FormatoBrasileiro.Numero(controlador.VolumeAplicado, 1);
-            TempoDeFuncionamento = string.Format(CultureInfo.InvariantCulture, "{0:00}:{1:mm\\:ss}",
-                (int)controlador.TempoDeFuncionamento.TotalHours, controlador.TempoDeFuncionamento);
+            TempoAplicando = string.Format(CultureInfo.InvariantCulture, "{0:00}:{1:mm\\:ss}",
+                (int)controlador.TempoAplicando.TotalHours, controlador.TempoAplicando);
         }
     }
 }
