@@ -43,7 +43,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             controlador.Avancar(TimeSpan.FromHours(1));
             controlador.Modo = ModoDoComando.Ligado;
             controlador.Avancar(TimeSpan.FromHours(2));
-            Assert.Equal(new[] { 36.ToString("N2"), 18.ToString("N2") }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
+            Assert.Equal(new[] { "36,00", "18,00" }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
 
             Tocar(conteudo, "Vista");
             Assert.True(Visivel(Botao(conteudo, "3D")));

@@ -61,13 +61,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await saiu;
 
             Assert.Equal(500, Servico<Tanque>(app).Quantidade);
-            Assert.Contains(string.Format("{0:N2} %", 25.0), Textos(tela));
+            Assert.Contains("25,00 %", Textos(tela));
             Assert.Equal(50, tela.Descendants().OfType<StackLayout>().Single(s => s.BackgroundColor == Color.FromHex("#4DB6AC")).HeightRequest);
 
             // o tanque baixa com o que o aparelho aplica: 36 L em 36 s
             controlador.Avancar(TimeSpan.FromSeconds(36));
             Assert.Equal(464, Servico<Tanque>(app).Quantidade, 6);
-            Assert.Contains(string.Format("{0:N2} %", 23.2), Textos(tela));
+            Assert.Contains("23,20 %", Textos(tela));
         }
 
         [Theory]

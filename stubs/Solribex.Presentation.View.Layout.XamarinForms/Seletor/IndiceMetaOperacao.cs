@@ -41,7 +41,8 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
             var modelo = ModeloApresentacaoIndiceMetaOperacao;
             if (modelo == null) { Content = null; return; }
             var valor = new Label { FontSize = TamanhoFonteIndice };
-            valor.SetBinding(Label.TextProperty, new Binding(nameof(ModeloApresentacaoDadoIndiceMetaOperacao.ValorIndice), source: modelo.Dado, stringFormat: "{0:N2}"));
+            valor.SetBinding(Label.TextProperty, new Binding(nameof(ModeloApresentacaoDadoIndiceMetaOperacao.ValorIndice), source: modelo.Dado,
+                converter: new Converters.NumeroBrasileiroConverter(), converterParameter: "N2"));
             var meta = new Image { IsVisible = ModoExibicaoIndiceMetaOperacao != ModoExibicaoIndiceMetaOperacao.Simplificado };
             meta.SetBinding(Image.SourceProperty, new Binding(nameof(ModeloApresentacaoDadoIndiceMetaOperacao.IconeMeta), source: modelo.Dado, converter: new Converters.StringToImageSourceConverter()));
             Content = new StackLayout

@@ -82,6 +82,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         /// <summary>Quanto do tanque está cheio (%).</summary>
         public double PorcentagemAtualTanque { get; private set; }
 
+        /// <summary>A quantidade presente (L) e quanto do tanque está cheio (%), como a tela os escreve.</summary>
+        public string QuantidadeAtualTanqueTexto { get; private set; }
+        public string PorcentagemAtualTanqueTexto { get; private set; }
+
         public SynchronizedCommand ComandoEncherTanque { get; }
 
         public SynchronizedCommand ComandoDoseReal1 { get; }
@@ -137,6 +141,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
             CapacidadeTanque = tanque.Capacidade;
             QuantidadeAtualTanque = tanque.Quantidade;
             PorcentagemAtualTanque = tanque.Percentual;
+            QuantidadeAtualTanqueTexto = FormatoBrasileiro.Numero(tanque.Quantidade, 2);
+            PorcentagemAtualTanqueTexto = FormatoBrasileiro.Numero(tanque.Percentual, 2);
             acompanhamentos.ForEach(mostrar => mostrar());
         }
     }

@@ -1,3 +1,4 @@
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
 using Xamarin.Forms;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes
@@ -6,10 +7,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes
     public partial class NodoPulverizacao : ContentView
     {
         public static readonly BindableProperty RaioPulverizacaoRealProperty =
-            BindableProperty.Create(nameof(RaioPulverizacaoReal), typeof(double), typeof(NodoPulverizacao), 0.0);
+            BindableProperty.Create(nameof(RaioPulverizacaoReal), typeof(double), typeof(NodoPulverizacao), 0.0,
+                propertyChanged: (nodo, _, __) => ((NodoPulverizacao)nodo).OnPropertyChanged(nameof(Raio)));
 
         public static readonly BindableProperty VolumePlantaRealProperty =
-            BindableProperty.Create(nameof(VolumePlantaReal), typeof(double), typeof(NodoPulverizacao), 0.0);
+            BindableProperty.Create(nameof(VolumePlantaReal), typeof(double), typeof(NodoPulverizacao), 0.0,
+                propertyChanged: (nodo, _, __) => ((NodoPulverizacao)nodo).OnPropertyChanged(nameof(Volume)));
 
         public NodoPulverizacao()
         {
@@ -28,5 +31,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Componentes
             get => (double)GetValue(VolumePlantaRealProperty);
             set => SetValue(VolumePlantaRealProperty, value);
         }
+
+        /// <summary>O raio e o volume como o nodo os escreve.</summary>
+        public string Raio => FormatoBrasileiro.Numero(RaioPulverizacaoReal, 1);
+        public string Volume => FormatoBrasileiro.Numero(VolumePlantaReal, 1);
     }
 }

@@ -331,7 +331,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 28,
                 TextColor = corChumbo
             };
-            spanQuantidade.SetBinding(Span.TextProperty, new Binding("ConteudoCentralOperacaoViewModel.QuantidadeAtualTanque", stringFormat: "{0:N2}", source: this));
+            spanQuantidade.SetBinding(Span.TextProperty, new Binding("ConteudoCentralOperacaoViewModel.QuantidadeAtualTanqueTexto", source: this));
             textoQuantidadeTanque.Spans.Add(spanQuantidade);
             textoQuantidadeTanque.Spans.Add(new Span { Text = " " });
             textoQuantidadeTanque.Spans.Add(new Span
@@ -360,7 +360,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 FontSize = 28,
                 TextColor = corChumbo
             };
-            spanPorcentagem.SetBinding(Span.TextProperty, new Binding("ConteudoCentralOperacaoViewModel.PorcentagemAtualTanque", stringFormat: "{0:N2}", source: this));
+            spanPorcentagem.SetBinding(Span.TextProperty, new Binding("ConteudoCentralOperacaoViewModel.PorcentagemAtualTanqueTexto", source: this));
             textoPorcentagemTanque.Spans.Add(spanPorcentagem);
             textoPorcentagemTanque.Spans.Add(new Span
             {
