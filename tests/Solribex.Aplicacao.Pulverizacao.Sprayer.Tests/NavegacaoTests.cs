@@ -89,10 +89,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(((Xamarin.Forms.View)bussola.Parent).SendTap());
             Assert.Equal((false, true, 0.1), (guia.BussolaAberta, guia.LinhaCriada, guia.Deslocamento));
 
+            // outra view do mesmo modelo de apresentação (como o conversor de outra página a faz) segue as bandeiras da guia com esta
             guia.ComandoOcultarExibirBandeiras.Execute(null);
-            Assert.False(mapa.ImagensVisiveis);
+            var construtor = tipo.GetConstructors().Single();
+            var outra = (ContentView)construtor.Invoke(new[] { app.Servicos.GetService(construtor.GetParameters().Single().ParameterType) });
+            var outroMapa = outra.Descendants().OfType<MapaShapeMaquinaUI>().Single();
+            Assert.Equal((false, false), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
             guia.ComandoOcultarExibirBandeiras.Execute(null);
-            Assert.True(mapa.ImagensVisiveis);
+            Assert.Equal((true, true), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
         }
 
         /// <summary>O conteúdo como o App o faz (o contêiner, com o modelo de apresentação dele) e o seu mapa.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
 using Solribex.Presentation.View;
@@ -32,11 +33,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             BtnRealinharEsquerda = new SynchronizedCommand(TaskBtnRealinhamentoEsquerda, SynchronizationBehavior.Discard);
             BtnRealinharAcima = new SynchronizedCommand(TaskBtnRealinhamentoAcima, SynchronizationBehavior.Discard);
             BtnRealinharAbaixo = new SynchronizedCommand(TaskBtnRealinhamentoAbaixo, SynchronizationBehavior.Discard);
-            Conteudo.ComandoOcultarExibirBandeira = new SynchronizedCommand(TaskOcultarExibirBandeira, SynchronizationBehavior.Discard);
+            ((INotifyPropertyChanged)Conteudo.ModeloAplicacaoControladorVeiculoGuia).PropertyChanged += (_, e) =>
+            {
+                if (e.PropertyName == nameof(Conteudo.ModeloAplicacaoControladorVeiculoGuia.BandeirasVisiveis)) TaskOcultarExibirBandeira();
+            };
             BtnCancelarBussola();
             BtnConfirmarBussola();
 
             InitializeComponent();
+            TaskOcultarExibirBandeira();
         }
 
         private bool ocultarExibirImagemBandeira = false;
@@ -80,7 +85,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
         private void TaskOcultarExibirBandeira()
         {
-            ocultarExibirImagemBandeira = !ocultarExibirImagemBandeira;
+            ocultarExibirImagemBandeira = !Conteudo.ModeloAplicacaoControladorVeiculoGuia.BandeirasVisiveis;
             MapaShapeMaquinaUiComponent.HideShowAllImages(ocultarExibirImagemBandeira);
         }
 

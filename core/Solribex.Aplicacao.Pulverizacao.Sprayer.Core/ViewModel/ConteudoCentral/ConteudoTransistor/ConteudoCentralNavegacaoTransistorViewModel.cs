@@ -9,8 +9,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
 {
     /// <summary>
     /// O conteúdo central de navegação do Transistor com guia: o menu de vista do mapa, a bússola do tiro reto (aberta
-    /// enquanto a guia a tem aberta; confirmar cria a linha no rumo atual, cancelar só a fecha) e as bandeiras do mapa,
-    /// que se ocultam e se mostram com as da guia.
+    /// enquanto a guia a tem aberta; confirmar cria a linha no rumo atual, cancelar só a fecha) e a guia, cujas bandeiras
+    /// o mapa de cada tela mostra ou oculta.
     /// </summary>
     [AddINotifyPropertyChangedInterface]
     public class ConteudoCentralNavegacaoTransistorViewModel : IModeloApresentacaoConteudoPrincipal
@@ -25,15 +25,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
             {
                 if (e.PropertyName == nameof(ModeloAplicacaoControladorVeiculoGuia.BussolaAberta))
                     MenuBussola = modeloAplicacaoControladorVeiculoGuia.BussolaAberta;
-                if (e.PropertyName == nameof(ModeloAplicacaoControladorVeiculoGuia.BandeirasVisiveis))
-                    ComandoOcultarExibirBandeira?.Execute(null);
             };
         }
 
         public ModeloAplicacaoControladorVeiculoGuia ModeloAplicacaoControladorVeiculoGuia { get; }
-
-        /// <summary>Oculta as bandeiras do mapa se estão à vista, e as mostra se ocultas (a tela o dá: é ela quem tem o mapa).</summary>
-        public ICommand ComandoOcultarExibirBandeira { get; set; }
 
         /// <summary>O botão que abre o menu de vista está à vista.</summary>
         public bool MenuVistaAbre { get; set; } = true;
