@@ -38,10 +38,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(new[] { false, false, true }, new[] { 1, 2, 3 }.Select(controlador.SecaoAberta));
             Assert.Equal(new[] { "#FF323232", "#FF323232", "#FF789720" }, new[] { "1", "2", "3" }.Select(n => Atuador(conteudo, n).BackgroundColor.ToHex()));
 
-            controlador.Modo = ModoDoComando.Ligado;
+            // uma hora andando com a aplicação desligada não conta no rendimento
             controlador.Velocidade = 18;
+            controlador.Avancar(TimeSpan.FromHours(1));
+            controlador.Modo = ModoDoComando.Ligado;
             controlador.Avancar(TimeSpan.FromHours(2));
-            Assert.Equal(new[] { 36.ToString("N2"), 18.ToString("N2") }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
+            Assert.Equal(new[] { "36,00", "18,00" }, conteudo.Descendants().OfType<IndiceMetaOperacao>().Select(i => i.Descendants().OfType<Label>().ElementAt(1).Text));
 
             Tocar(conteudo, "Vista");
             Assert.True(Visivel(Botao(conteudo, "3D")));
@@ -87,10 +89,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(((Xamarin.Forms.View)bussola.Parent).SendTap());
             Assert.Equal((false, true, 0.1), (guia.BussolaAberta, guia.LinhaCriada, guia.Deslocamento));
 
+            // outra view do mesmo modelo de apresentação (como o conversor de outra página a faz) segue as bandeiras da guia com esta
             guia.ComandoOcultarExibirBandeiras.Execute(null);
-            Assert.False(mapa.ImagensVisiveis);
+            var construtor = tipo.GetConstructors().Single();
+            var outra = (ContentView)construtor.Invoke(new[] { app.Servicos.GetService(construtor.GetParameters().Single().ParameterType) });
+            var outroMapa = outra.Descendants().OfType<MapaShapeMaquinaUI>().Single();
+            Assert.Equal((false, false), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
             guia.ComandoOcultarExibirBandeiras.Execute(null);
-            Assert.True(mapa.ImagensVisiveis);
+            Assert.Equal((true, true), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
         }
 
         /// <summary>O conteúdo como o App o faz (o contêiner, com o modelo de apresentação dele) e o seu mapa.</summary>
