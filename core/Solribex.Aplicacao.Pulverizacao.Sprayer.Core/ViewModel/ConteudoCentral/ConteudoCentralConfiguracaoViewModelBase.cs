@@ -6,6 +6,7 @@ using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.Seletor;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteHVeiculoNenhum;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
 {

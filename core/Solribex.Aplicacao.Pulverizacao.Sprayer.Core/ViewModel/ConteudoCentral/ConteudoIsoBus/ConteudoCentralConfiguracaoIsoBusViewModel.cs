@@ -1,6 +1,7 @@
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteHVeiculoNenhum;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus
 {

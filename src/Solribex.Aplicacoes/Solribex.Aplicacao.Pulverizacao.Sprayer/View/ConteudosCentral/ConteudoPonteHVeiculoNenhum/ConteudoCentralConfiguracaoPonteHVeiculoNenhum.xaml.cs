@@ -1,6 +1,7 @@
 using PropertyChanged;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
 using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
@@ -10,7 +11,7 @@ using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components.Seletor;
 using Solribex.Presentation.View.UseCase;
 
-namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.ConteudoPonteHVeiculoNenhum
 {
     [AddINotifyPropertyChangedInterface]
     public partial class ConteudoCentralConfiguracaoPonteHVeiculoNenhum : IModeloApresentacaoConteudoPrincipal
