@@ -34,6 +34,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
             while (!encerrado && (linha = Console.ReadLine()) != null)
             {
                 Console.WriteLine("> " + linha);
+                laco.Esvaziar(); // o tempo que passou enquanto se esperava a linha conta antes dela
                 Console.WriteLine(Tela.Executar(app, linha.Trim()));
                 laco.Esvaziar();
                 if (encerrado) break;

@@ -13,9 +13,10 @@ namespace Solribex.Presentation.View
     /// <summary>
     /// Navigation of the application's main page (Application.Current.MainPage): <see cref="PushAsync{TModel,TIn,TOut}"/>
     /// shows the presenter's page, runs the presenter with the input and, when its model has called Finish, removes the
-    /// page and returns the result. How a page is shown and removed is <see cref="ShowAsync"/> / <see cref="HideAsync"/>:
-    /// override them (and register the subclass with WithAbstractions, so it also answers for NavigationController)
-    /// to show some pages another way, e.g. popup pages.
+    /// page and returns the result; a page that the NavigationPage pops (the back button) finishes its presenter. How a
+    /// page is shown and removed is <see cref="ShowAsync"/> / <see cref="HideAsync"/>: override them (and register the
+    /// subclass with WithAbstractions, so it also answers for NavigationController) to show some pages another way, e.g.
+    /// popup pages.
     /// </summary>
     public class NavigationController
     {
@@ -42,12 +43,20 @@ namespace Solribex.Presentation.View
         {
             Page page = AsPage(presenter);
             await ShowAsync(page).ConfigureAwait(true);
+            // popped from outside (the back button): the presenter finishes, as if it had left by itself
+            var pilha = page.Parent as NavigationPage;
+            EventHandler<NavigationEventArgs> tirada = (s, e) =>
+            {
+                if (e.Page == page) presenter.Finish(typeof(TOut) == typeof(Void) ? (TOut)(object)Void.Value : default);
+            };
+            if (pilha != null) pilha.Popped += tirada;
             try
             {
                 return await presenter.RunAsync(input, new PresentationExecutionContext(this, presenter)).ConfigureAwait(true);
             }
             finally
             {
+                if (pilha != null) pilha.Popped -= tirada;
                 await HideAsync(page).ConfigureAwait(true);
             }
         }

@@ -55,6 +55,27 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Same(root, Atual(app));
         }
 
+        [Fact]
+        public async Task OBotaoVoltarTerminaAPaginaEATelaControladores()
+        {
+            var (app, root) = RootTests.Iniciar();
+            Tocar(root, "bntTelaConfiguracao");
+            var controladores = Executando((Xamarin.Forms.View)root.FindByName("bntTelaConfiguracao"));
+            var tela = Assert.IsType<TelaControladores>(Atual(app));
+
+            var aberta = Escolher(tela, "Válvula 3 fios");
+            Assert.True(app.MainPage.SendBackButtonPressed());
+            await aberta;
+            aberta = Escolher(tela, "Ponte H");
+            Assert.IsType<SeletorPulverizacaoPonteHVeiculoGuiaApresentacao>(Atual(app));
+            Assert.True(app.MainPage.SendBackButtonPressed());
+            await aberta;
+            Assert.True(app.MainPage.SendBackButtonPressed());
+            await controladores;
+            Assert.Same(root, Atual(app));
+            Assert.True(root.ModeloApresentacao.UILivre);
+        }
+
         [Theory]
         [InlineData("Válvula 3 fios", "Operação", typeof(ConteudoCentralOperacaoTransistorViewModel), "Power")]
         [InlineData("Válvula 3 fios", "Navegação", typeof(ConteudoCentralNavegacaoTransistorViewModel), "Tipo de Linha")]
