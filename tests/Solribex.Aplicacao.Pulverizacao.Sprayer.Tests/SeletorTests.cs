@@ -117,13 +117,29 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(guia.LinhaCriada);
             Assert.True(Botao(pagina, "Realinhar").IsEnabled);
 
-            TocarBotao(pagina, "Voltar");
-            TocarBotao(pagina, "Voltar");
-            TocarBotao(pagina, "Power");
+            TocarBotao(pagina, "Power"); // o 7º botão do menu da reta
             Assert.Equal(ModoDoComando.Automatico, aparelho.Modo);
             TocarBotao(pagina, "Power");
             Assert.Equal(ModoDoComando.Desligado, aparelho.Modo);
         }
+
+        [Fact]
+        public void ABarraDeStatusMostraOFixDoGpsEOSinalDoRtk()
+        {
+            var pagina = AbrirPagina("Válvula 3 fios", out var app);
+            var aparelho = Servico<ControladorPulverizador>(app);
+            Assert.Equal(new[] { "radio_verde", "satelite_vermelho" }, IconesDeStatus(pagina));
+
+            aparelho.Avancar(TimeSpan.FromSeconds(10));
+            aparelho.LatitudeDaBaseRtk -= 1; // a base a 111 km, além do alcance do rádio
+            Assert.Equal(new[] { "radio_vermelho", "satelite_verde" }, IconesDeStatus(pagina));
+        }
+
+        /// <summary>As imagens do rádio do RTK e do satélite na barra de status.</summary>
+        static string[] IconesDeStatus(Page pagina) =>
+            pagina.Descendants().OfType<StackLayout>().Single(s => s.StyleId == "barraStatus").Children.OfType<Image>()
+                .Select(i => ((ResourceImageSource)i.Source).ResourceId.Split(".icone_")[1].Replace(".png", ""))
+                .Where(i => i.StartsWith("radio_") || i.StartsWith("satelite")).ToArray();
 
         /// <summary>Do Root até a página do controlador, pelos toques.</summary>
         static Page AbrirPagina(string controlador, out App app)

@@ -1,7 +1,8 @@
 // Stand-in for the maker's layout library (Seletor): the frame of a Seletor page. It shows the page's status bar (text
 // and icons), its left bar (BarraGrupoTelas) and right bar (BarraTelas) as buttons laid out by the attached bar
 // settings, and in the centre the view that AplicacaoConverter gives for [page, ConteudoAtual]. It follows the page:
-// a new ConteudoAtual changes the centre, new buttons in a bar rebuild that bar. No renderer: a tree of views.
+// a new ConteudoAtual changes the centre, new buttons in a bar rebuild that bar, a status icon's new state rebuilds the
+// status bar. No renderer: a tree of views.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
@@ -31,6 +32,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
         private readonly StackLayout barraDireita = new StackLayout { StyleId = "barraDireita" };
         private readonly ContentView conteudoCentral = new ContentView { StyleId = "conteudoCentral" };
         private readonly List<INotifyCollectionChanged> colecoesObservadas = new List<INotifyCollectionChanged>();
+        private readonly List<INotifyPropertyChanged> iconesObservados = new List<INotifyPropertyChanged>();
 
         public Seletor()
         {
@@ -95,18 +97,25 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
                 : AplicacaoConverter.Convert(new object[] { modelo, modelo.ConteudoAtual }, typeof(Xamarin.Forms.View), null, CultureInfo.CurrentCulture) as Xamarin.Forms.View;
         }
 
+        /// <summary>Refaz a barra de status; ela é refeita de novo quando o estado de um ícone muda.</summary>
         private void AtualizarBarraStatus()
         {
             var status = ModeloApresentacaoSeletor?.BarraStatus;
             barraStatus.BackgroundColor = CorFundoPrimariaBarraStatus;
             barraStatus.Children.Clear();
+            iconesObservados.ForEach(i => i.PropertyChanged -= IconePropertyChanged);
+            iconesObservados.Clear();
             if (status == null) return;
             barraStatus.Children.Add(new Label { Text = status.Texto, TextColor = CorTextoBarraStatus });
+            iconesObservados.AddRange(status.Icones.Cast<INotifyPropertyChanged>());
+            iconesObservados.ForEach(i => i.PropertyChanged += IconePropertyChanged);
             foreach (var icone in status.Icones)
             {
                 barraStatus.Children.Add(new Image { Source = icone.Imagem == null ? null : ImageSource.FromResource(icone.Imagem), BackgroundColor = CorFundoSecundariaBarraStatus });
             }
         }
+
+        private void IconePropertyChanged(object sender, PropertyChangedEventArgs e) => AtualizarBarraStatus();
 
         /// <summary>Refaz as duas barras laterais com os botões atuais e as configurações anexadas.</summary>
         internal void AtualizarBarras()
@@ -129,10 +138,10 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
             if (modelo == null) return;
             colecoesObservadas.Add(modelo.BotoesInterativos);
             modelo.BotoesInterativos.CollectionChanged += BotoesCollectionChanged;
-            // the bar holds the model's buttons from PosicaoInicial, at most QuantidadeMaxima; the ordering is how it lays them out
+            // the bar holds the model's buttons from PosicaoInicial; the ordering is how it lays them out. QuantidadeMaxima is
+            // how many fit at once: with more, the bar rolls (no renderer here, so every button is laid out and reachable)
             IEnumerable<ModeloApresentacaoBotaoInterativo> botoes = modelo.BotoesInterativos
-                .Skip(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.PosicaoInicialBotoesBarraProperty))
-                .Take(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.QuantidadeMaximaBotoesBarraProperty)).ToList();
+                .Skip(lado.Valor<int>(ConfiguracaoBarraBotoesInterativos<TLado>.PosicaoInicialBotoesBarraProperty)).ToList();
             var ordem = lado.Valor<OrdenacaoBotoesBarraBotoesInterativos>(ConfiguracaoBarraBotoesInterativos<TLado>.OrdenacaoBotoesBarraBotoesInterativosProperty);
             if (ordem == OrdenacaoBotoesBarraBotoesInterativos.Invertida || ordem == OrdenacaoBotoesBarraBotoesInterativos.Decrescente) botoes = botoes.Reverse();
             if (ordem == OrdenacaoBotoesBarraBotoesInterativos.DiretaOrdemPreenchimento || ordem == OrdenacaoBotoesBarraBotoesInterativos.Decrescente)

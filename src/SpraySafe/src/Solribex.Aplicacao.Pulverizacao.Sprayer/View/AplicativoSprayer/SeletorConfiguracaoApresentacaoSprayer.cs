@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.EnumTelas;
@@ -178,7 +180,21 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         {
             if (ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador != null)
             {
+                foreach (var origem in new object[] { ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador, ModeloApresentacao.Seletor.Guia }.OfType<INotifyPropertyChanged>())
+                {
+                    origem.PropertyChanged -= ModuloOnPropertyChanged;
+                    origem.PropertyChanged += ModuloOnPropertyChanged;
+                }
+                ModuloOnPropertyChanged(this, null);
             }
+        }
+
+        /// <summary>A barra de status, o Power e os botões do guia mostram o estado do aparelho e do guia.</summary>
+        private void ModuloOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var controlador = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador;
+            iconeBarraStatus[3].Estado = controlador.SinalDoRadioRtk > 0 ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
+            iconeBarraStatus[5].Estado = controlador.GpsComFix ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
         }
 
         private void ExibirMenuBordadura()
