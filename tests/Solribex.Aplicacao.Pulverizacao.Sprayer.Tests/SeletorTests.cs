@@ -10,6 +10,7 @@ using Solribex.Maquina.Controladores;
 using Solribex.Maquina.Controladores.ModeloApresentacao;
 using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloSprayer;
 using Solribex.Presentation.View;
+using Solribex.Presentation.View.Components;
 using Solribex.Presentation.View.Components.Seletor;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
 using Xamarin.Forms;
@@ -122,6 +123,29 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             TocarBotao(pagina, "Power");
             Assert.Equal(ModoDoComando.Desligado, aparelho.Modo);
         }
+
+        [Fact]
+        public async Task OPowerDeCadaPaginaMostraOAparelho()
+        {
+            var (app, root) = RootTests.Iniciar();
+            Tocar(root, "bntTelaConfiguracao");
+            Tocar(root, "bntTelaConfiguracao");
+            var tela = (TelaControladores)Atual(app);
+            var aberta = Escolher(tela, "Válvula 3 fios");
+            TocarBotao(Atual(app), "Power");
+            Assert.True(Power(Atual(app)).Selecionado);
+            TocarBotao(Atual(app), "Sair");
+            await aberta;
+
+            _ = Escolher(tela, "Ponte H");
+            Assert.True(Power(Atual(app)).Selecionado);
+            TocarBotao(Atual(app), "Power");
+            Assert.Equal(ModoDoComando.Desligado, Servico<ControladorPulverizador>(app).Modo);
+            Assert.False(Power(Atual(app)).Selecionado);
+        }
+
+        static ModeloApresentacaoBotaoPower Power(Page pagina) =>
+            ((IModeloApresentacaoSeletor)pagina).BarraTelas.BotoesInterativos.OfType<ModeloApresentacaoBotaoPower>().Single();
 
         [Fact]
         public void ABarraDeStatusMostraOFixDoGpsEOSinalDoRtk()

@@ -11,22 +11,17 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Controladores
         public ModeloAplicacaoControladorPulverizacao(ControladorPulverizador controlador)
         {
             Controlador = controlador;
-            Ligado = controlador.Modo != ModoDoComando.Desligado;
             ComandoPower = new ComandoDoDispositivo(_ => LigarDesligar(!Ligado));
         }
 
         public ControladorPulverizador Controlador { get; }
 
-        /// <summary>A aplicação está ligada.</summary>
-        public bool Ligado { get; private set; }
+        /// <summary>A aplicação está ligada: o comando do aparelho não está desligado (quem quer que o tenha ligado).</summary>
+        public bool Ligado => Controlador.Modo != ModoDoComando.Desligado;
 
         /// <summary>Liga a aplicação se está desligada, e a desliga se está ligada.</summary>
         public ICommand ComandoPower { get; }
 
-        public void LigarDesligar(bool ligar)
-        {
-            Controlador.Modo = ligar ? ModoDoComando.Automatico : ModoDoComando.Desligado;
-            Ligado = ligar;
-        }
+        public void LigarDesligar(bool ligar) => Controlador.Modo = ligar ? ModoDoComando.Automatico : ModoDoComando.Desligado;
     }
 }

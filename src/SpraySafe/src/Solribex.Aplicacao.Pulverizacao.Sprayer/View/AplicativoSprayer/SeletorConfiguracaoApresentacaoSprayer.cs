@@ -195,6 +195,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             var controlador = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador;
             iconeBarraStatus[3].Estado = controlador.SinalDoRadioRtk > 0 ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
             iconeBarraStatus[5].Estado = controlador.GpsComFix ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
+            if (botaoPowerSprayer != null) botaoPowerSprayer.Selecionado = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Ligado;
         }
 
         private void ExibirMenuBordadura()
