@@ -148,6 +148,45 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             ((IModeloApresentacaoSeletor)pagina).BarraTelas.BotoesInterativos.OfType<ModeloApresentacaoBotaoPower>().Single();
 
         [Fact]
+        public void OsBotoesDoGuiaMostramOEstadoDele()
+        {
+            var pagina = AbrirPagina("Válvula 3 fios", out var app);
+            var aparelho = Servico<ControladorPulverizador>(app);
+            var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
+            TocarBotao(pagina, "Trabalho");
+            Assert.True(Selecionado(pagina, "Trabalho"));
+            TocarBotao(pagina, "Navegação");
+            TocarBotao(pagina, "Tesoura");
+            Assert.True(Selecionado(pagina, "Tesoura"));
+
+            TocarBotao(pagina, "Bordadura");
+            TocarBotao(pagina, "Novo");
+            Assert.True(Selecionado(pagina, "Novo"));
+            aparelho.Velocidade = 10;
+            for (int i = 0; i < 3; i++, aparelho.Rumo += 90) aparelho.Avancar(TimeSpan.FromSeconds(2));
+            TocarBotao(pagina, "Novo");
+            TocarBotao(pagina, "Ocultar");
+            TocarBotao(pagina, "Margem");
+            Assert.Equal(new[] { false, true, true }, new[] { "Novo", "Ocultar", "Margem" }.Select(t => Selecionado(pagina, t)));
+            guia.ComandoSelecionarTipoDeLinha.Execute(TipoLinhaGuia.TiroReto);
+            guia.ComandoAlinharTiroReto.Execute(null); // com a linha e a bordadura, o Realinhar da bordadura fica ativo
+            aparelho.Rumo += 90;
+            aparelho.Avancar(TimeSpan.FromSeconds(2));
+            Assert.NotEqual(0, guia.ErroLateral, 1);
+            TocarBotao(pagina, "Realinhar");
+            Assert.Equal(0, guia.ErroLateral, 6);
+
+            TocarBotao(pagina, "Voltar");
+            TocarBotao(pagina, "Tipo de Linha");
+            TocarBotao(pagina, "Curva Livre");
+            TocarBotao(pagina, "Gravar");
+            Assert.True(Selecionado(pagina, "Gravar"));
+        }
+
+        static bool Selecionado(Page pagina, string titulo) =>
+            ((IModeloApresentacaoSeletor)pagina).BarraTelas.BotoesInterativos.OfType<ModeloApresentacaoBotaoInterativoBiFasico>().Single(b => b.Titulo == titulo).Selecionado;
+
+        [Fact]
         public void ABarraDeStatusMostraOFixDoGpsEOSinalDoRtk()
         {
             var pagina = AbrirPagina("Válvula 3 fios", out var app);

@@ -196,6 +196,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             iconeBarraStatus[3].Estado = controlador.SinalDoRadioRtk > 0 ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
             iconeBarraStatus[5].Estado = controlador.GpsComFix ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
             if (botaoPowerSprayer != null) botaoPowerSprayer.Selecionado = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Ligado;
+            var guia = ModeloApresentacao.Seletor.Guia;
+            if (guia == null || botaoExibirTrabalho == null) return;
+            botaoExibirTrabalho.Selecionado = guia.ExibindoTrabalho;
+            botaoTesoura.Selecionado = guia.CorteAutomaticoDeSecoes;
+            botaoCriarBordadura.Selecionado = guia.GravandoBordadura;
+            botaoOcultarBordadura.Selecionado = !guia.BordaduraVisivel;
+            botaoMargemBordadura.Selecionado = guia.MargemBordaduraVisivel;
+            botaoRealinharBordadura.Habilitado = guia.BordaduraCriada;
+            botaoGravarCurvarLivre.Selecionado = guia.GravandoCurva;
+            botaoOcultarBandeira.Selecionado = !guia.BandeirasVisiveis;
         }
 
         private void ExibirMenuBordadura()
