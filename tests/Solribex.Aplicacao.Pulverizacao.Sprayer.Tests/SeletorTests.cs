@@ -100,12 +100,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [InlineData("Ponte H")]
         public void RetaABEPowerComandamOGuiaEOAparelho(string controlador)
         {
-            var pagina = AbrirPagina(controlador, out var app);
+            var pagina = AbrirTipoDeLinha(controlador, "Reta AB", out var app);
             var aparelho = Servico<ControladorPulverizador>(app);
             var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
-            TocarBotao(pagina, "Navegação");
-            TocarBotao(pagina, "Tipo de Linha");
-            TocarBotao(pagina, "Reta AB");
             Assert.Equal(TipoLinhaGuia.RetaAB, guia.TipoDeLinha);
             Assert.False(Botao(pagina, "Ponto B").IsEnabled);
 
@@ -122,6 +119,24 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(ModoDoComando.Automatico, aparelho.Modo);
             TocarBotao(pagina, "Power");
             Assert.Equal(ModoDoComando.Desligado, aparelho.Modo);
+        }
+
+        [Theory]
+        [InlineData("Válvula 3 fios")]
+        [InlineData("Ponte H")]
+        public void OTiroRetoCriaALinhaNoRumoDaBussola(string controlador)
+        {
+            var pagina = AbrirTipoDeLinha(controlador, "Tiro Reto", out var app);
+            var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
+            Servico<ControladorPulverizador>(app).Rumo = 30;
+            Assert.Equal(TipoLinhaGuia.TiroReto, guia.TipoDeLinha);
+
+            TocarBotao(pagina, "Bússola");
+            Assert.True(guia.BussolaAberta);
+            TocarBotao(pagina, "Alinhar");
+            Assert.False(guia.BussolaAberta);
+            Assert.True(guia.LinhaCriada);
+            Assert.Equal(30, guia.RumoDaLinha);
         }
 
         [Fact]
@@ -212,6 +227,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Tocar(root, "bntTelaConfiguracao");
             _ = Escolher(Assert.IsType<TelaControladores>(Atual(app)), controlador);
             return Atual(app);
+        }
+
+        /// <summary>Abre a página do controlador e, na Navegação, o menu do tipo de linha.</summary>
+        static Page AbrirTipoDeLinha(string controlador, string tipo, out App app)
+        {
+            var pagina = AbrirPagina(controlador, out app);
+            TocarBotao(pagina, "Navegação");
+            TocarBotao(pagina, "Tipo de Linha");
+            TocarBotao(pagina, tipo);
+            return pagina;
         }
 
         /// <summary>Toca o controlador; a execução do seu comando termina quando a página aberta sai.</summary>

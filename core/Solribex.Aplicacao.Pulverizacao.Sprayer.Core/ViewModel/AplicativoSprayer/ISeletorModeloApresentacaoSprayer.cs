@@ -29,6 +29,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSpray
         ICommand BotaoRetaAB => Seletor.BotaoRetaAB;
         ICommand BotaoCurvaAB => Seletor.BotaoCurvaAB;
         ICommand BotaoCurvaLivre => Seletor.BotaoCurvaLivre;
+        ICommand BotaoTiroReto => Seletor.BotaoTiroReto;
 
         // Reta e curva AB: os pontos, o realinhamento e o gerenciar (apagar a linha para tomar outra)
         ICommand BotaoPontoA => Seletor.Guia?.ComandoMarcarPontoA;

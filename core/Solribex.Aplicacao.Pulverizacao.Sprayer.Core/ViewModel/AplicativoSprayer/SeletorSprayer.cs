@@ -39,6 +39,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSpray
             BotaoRetaAB = ComandoTipoDeLinha(TipoLinhaGuia.RetaAB);
             BotaoCurvaAB = ComandoTipoDeLinha(TipoLinhaGuia.CurvaAB);
             BotaoCurvaLivre = ComandoTipoDeLinha(TipoLinhaGuia.CurvaLivre);
+            BotaoTiroReto = ComandoTipoDeLinha(TipoLinhaGuia.TiroReto);
             Exibir(EnumTiposDeTelas.Configuracao);
         }
 
@@ -64,6 +65,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSpray
         public ICommand BotaoRetaAB { get; }
         public ICommand BotaoCurvaAB { get; }
         public ICommand BotaoCurvaLivre { get; }
+        public ICommand BotaoTiroReto { get; }
 
         private SynchronizedCommand ComandoExibir(EnumTiposDeTelas tela) =>
             new SynchronizedCommand(() => Exibir(tela), SynchronizationBehavior.Ignore, true);

@@ -387,6 +387,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
         private void ExibirMenuTiroReto()
         {
+            ModeloApresentacao.BotaoTiroReto.Execute(null);
+
             if (botaoVoltar != null)
             {
                 botaoVoltar.Comando = new SynchronizedCommand(ExibirMenuTipoDeLinhas);
@@ -1081,6 +1083,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 botaoRetaAb,
                 botaoCurvaAb,
                 botaoCurvaLivre,
+                new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_bussola.png")) { Titulo = "Tiro Reto" },
                 botaoVoltar,
                 botaoPowerSprayer,
             };
