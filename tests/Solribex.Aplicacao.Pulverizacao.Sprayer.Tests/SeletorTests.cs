@@ -114,6 +114,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             TocarBotao(pagina, "Ponto B");
             Assert.True(guia.LinhaCriada);
             Assert.True(Botao(pagina, "Realinhar").IsEnabled);
+            TocarBotao(pagina, "Voltar");
+            TocarBotao(pagina, "Reta AB"); // o menu da reta aberto de novo não apaga a linha
+            Assert.True(guia.LinhaCriada);
 
             TocarBotao(pagina, "Power"); // o 7º botão do menu da reta
             Assert.Equal(ModoDoComando.Automatico, aparelho.Modo);

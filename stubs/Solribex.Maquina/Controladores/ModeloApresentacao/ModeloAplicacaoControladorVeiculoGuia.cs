@@ -137,9 +137,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
             return comando;
         }
 
+        /// <summary>Outro tipo apaga a linha do atual; o mesmo tipo de novo a mantém.</summary>
         private void SelecionarTipoDeLinha(TipoLinhaGuia tipo)
         {
-            ApagarLinha();
+            if (tipo != TipoDeLinha) ApagarLinha();
             TipoDeLinha = tipo;
             ExibindoTiposDeLinha = false;
         }
