@@ -117,6 +117,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             TocarBotao(pagina, "Voltar");
             TocarBotao(pagina, "Reta AB"); // o menu da reta aberto de novo não apaga a linha
             Assert.True(guia.LinhaCriada);
+            aparelho.Rumo = 90;
+            aparelho.Avancar(TimeSpan.FromSeconds(2));
+            TocarBotao(pagina, "Reajustar"); // B de novo onde o veículo está: a reta vai de A até ali
+            Assert.Equal(45, guia.RumoDaLinha, 1);
 
             TocarBotao(pagina, "Power"); // o 7º botão do menu da reta
             Assert.Equal(ModoDoComando.Automatico, aparelho.Modo);

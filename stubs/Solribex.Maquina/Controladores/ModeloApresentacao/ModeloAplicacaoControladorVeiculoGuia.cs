@@ -64,8 +64,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao
         public Position2D PontoB { get; private set; }
         public bool LinhaCriada { get; private set; }
 
-        /// <summary>O ponto B pode ser marcado: A já foi e a linha ainda não existe.</summary>
-        public bool PontoBHabilitado => PontoAMarcado && !LinhaCriada;
+        /// <summary>O ponto B pode ser marcado: A já foi e a linha ainda não existe, ou é uma reta (B de novo a reajusta).</summary>
+        public bool PontoBHabilitado => PontoAMarcado && (!LinhaCriada || TipoDeLinha == TipoLinhaGuia.RetaAB);
 
         /// <summary>Rumo da linha (graus, 0 = norte).</summary>
         public double RumoDaLinha { get; private set; }
