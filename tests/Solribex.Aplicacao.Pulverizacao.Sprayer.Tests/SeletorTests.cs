@@ -95,6 +95,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Same(seletor.ConteudosPrincipais[0], seletor.ConteudoAtual);
         }
 
+        [Fact]
+        public void SemRelatorioNaPaginaOBotaoRelatorioFicaInativo() =>
+            Assert.False(Botao(AbrirPagina("Ponte H", out _), "Relatorio").IsEnabled);
+
         [Theory]
         [InlineData("Válvula 3 fios")]
         [InlineData("Ponte H")]

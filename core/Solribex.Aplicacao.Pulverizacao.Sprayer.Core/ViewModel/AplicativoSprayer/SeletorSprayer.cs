@@ -13,8 +13,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSpray
 {
     /// <summary>
     /// O que os modelos das seis páginas Seletor têm em comum: os conteúdos centrais da página, um por tela, e a troca entre
-    /// eles (Exibir*: uma tela de que a página não tem conteúdo não muda nada), Sair (a página termina), o Power da
-    /// aplicação e, com o guia do veículo, a escolha do tipo de linha.
+    /// eles (Exibir*: nulo para uma tela de que a página não tem conteúdo, e o botão dela fica inativo), Sair (a página
+    /// termina), o Power da aplicação e, com o guia do veículo, a escolha do tipo de linha.
     /// </summary>
     public sealed class SeletorSprayer
     {
@@ -67,8 +67,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSpray
         public ICommand BotaoCurvaLivre { get; }
         public ICommand BotaoTiroReto { get; }
 
-        private SynchronizedCommand ComandoExibir(EnumTiposDeTelas tela) =>
-            new SynchronizedCommand(() => Exibir(tela), SynchronizationBehavior.Ignore, true);
+        private SynchronizedCommand ComandoExibir(EnumTiposDeTelas tela) => !conteudos.ContainsKey(tela) ? null
+            : new SynchronizedCommand(() => Exibir(tela), SynchronizationBehavior.Ignore, true);
 
         private SynchronizedCommand ComandoTipoDeLinha(TipoLinhaGuia tipo) => Guia == null ? null
             : new SynchronizedCommand(() => Guia.ComandoSelecionarTipoDeLinha.Execute(tipo), SynchronizationBehavior.Ignore, true);
