@@ -1,4 +1,5 @@
-// Prints a page (and the popups on top of it) as text, and runs the host's commands on it.
+// Prints a page (and the popups on top of it) as text (a machine map with its zoom, modes and rotation), and runs the
+// host's commands on it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -6,6 +7,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
+using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Visao = Xamarin.Forms.View;
@@ -108,6 +110,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
             var t = Texto(e);
             if (!string.IsNullOrEmpty(t)) texto.Append(" \"").Append(t).Append('"');
             if (e is Image img && img.Source != null) texto.Append(" [").Append(img.Source).Append(']');
+            if (e is MapaShapeMaquinaUI m)
+                texto.Append($" [zoom {m.Zoom}, navegação {m.NavigationMode}, perspectiva {m.PerspectiveMode}, aérea {m.Aerea}, imagens {m.ImagensVisiveis}, rotação {m.Rotation}°]");
             if (e is VisualElement ve)
             {
                 if (ve.BackgroundColor != Color.Default) texto.Append(" fundo=").Append(ve.BackgroundColor.ToHex());

@@ -11,13 +11,16 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
 
         public double Zoom { get; private set; } = 1;
 
-        /// <summary>O mapa segue o veículo (navegação) em vez de ficar parado.</summary>
-        public bool NavigationMode { get; set; }
+        private bool navigationMode;
+        private bool perspectiveMode;
 
-        /// <summary>Vista em perspectiva (3D) em vez de plana (2D).</summary>
-        public bool PerspectiveMode { get; set; }
+        /// <summary>O mapa segue o veículo (navegação) em vez de ficar parado; deixa a vista aérea.</summary>
+        public bool NavigationMode { get => navigationMode; set { navigationMode = value; Aerea = false; } }
 
-        /// <summary>Vista de cima, centrada no veículo.</summary>
+        /// <summary>Vista em perspectiva (3D) em vez de plana (2D); deixa a vista aérea.</summary>
+        public bool PerspectiveMode { get => perspectiveMode; set { perspectiveMode = value; Aerea = false; } }
+
+        /// <summary>Vista de cima, centrada no veículo (até o próximo modo).</summary>
         public bool Aerea { get; private set; }
 
         public bool ImagensVisiveis { get; private set; } = true;
@@ -28,9 +31,9 @@ namespace Solribex.Presentation.View.Components.XamarinForms.Maquina.Components
 
         public void VistaAerea()
         {
-            Aerea = true;
             NavigationMode = false;
             PerspectiveMode = false;
+            Aerea = true;
         }
 
         public void HideShowAllImages(bool ocultar) => ImagensVisiveis = !ocultar;
