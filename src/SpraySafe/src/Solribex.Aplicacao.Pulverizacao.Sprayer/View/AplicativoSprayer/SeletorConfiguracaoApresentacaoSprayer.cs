@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.EnumTelas;
@@ -178,7 +180,32 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         {
             if (ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador != null)
             {
+                foreach (var origem in new object[] { ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador, ModeloApresentacao.Seletor.Guia }.OfType<INotifyPropertyChanged>())
+                {
+                    origem.PropertyChanged -= ModuloOnPropertyChanged;
+                    origem.PropertyChanged += ModuloOnPropertyChanged;
+                }
+                ModuloOnPropertyChanged(this, null);
             }
+        }
+
+        /// <summary>A barra de status, o Power e os botões do guia mostram o estado do aparelho e do guia.</summary>
+        private void ModuloOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            var controlador = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador;
+            iconeBarraStatus[3].Estado = controlador.SinalDoRadioRtk > 0 ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
+            iconeBarraStatus[5].Estado = controlador.GpsComFix ? EstadoIconeBarraStatus.ATIVO_Verde : EstadoIconeBarraStatus.INATIVO_Vermelho;
+            if (botaoPowerSprayer != null) botaoPowerSprayer.Selecionado = ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Ligado;
+            var guia = ModeloApresentacao.Seletor.Guia;
+            if (guia == null || botaoExibirTrabalho == null) return;
+            botaoExibirTrabalho.Selecionado = guia.ExibindoTrabalho;
+            botaoTesoura.Selecionado = guia.CorteAutomaticoDeSecoes;
+            botaoCriarBordadura.Selecionado = guia.GravandoBordadura;
+            botaoOcultarBordadura.Selecionado = !guia.BordaduraVisivel;
+            botaoMargemBordadura.Selecionado = guia.MargemBordaduraVisivel;
+            botaoRealinharBordadura.Habilitado = guia.BordaduraCriada;
+            botaoGravarCurvarLivre.Selecionado = guia.GravandoCurva;
+            botaoOcultarBandeira.Selecionado = !guia.BandeirasVisiveis;
         }
 
         private void ExibirMenuBordadura()
@@ -360,6 +387,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
         private void ExibirMenuTiroReto()
         {
+            ModeloApresentacao.BotaoTiroReto.Execute(null);
+
             if (botaoVoltar != null)
             {
                 botaoVoltar.Comando = new SynchronizedCommand(ExibirMenuTipoDeLinhas);
@@ -1054,6 +1083,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 botaoRetaAb,
                 botaoCurvaAb,
                 botaoCurvaLivre,
+                new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_bussola.png")) { Titulo = "Tiro Reto" },
                 botaoVoltar,
                 botaoPowerSprayer,
             };
