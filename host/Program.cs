@@ -21,7 +21,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
             Console.OutputEncoding = Encoding.UTF8;
             var laco = new LacoPrincipal();
             SynchronizationContext.SetSynchronizationContext(laco);
-            var app = new App(args.FirstOrDefault() ?? "operador", args.Contains("--simulacao"));
+            var app = new App(args.FirstOrDefault(a => !a.StartsWith("--")) ?? "operador", args.Contains("--simulacao"));
             bool encerrado = false;
             app.QuitRequested += (s, e) => encerrado = true;
             // o controlador (stand-in) passa a andar sozinho, como o aparelho ligado
