@@ -12,20 +12,20 @@ namespace Solribex.Maquina.Controladores
     {
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public ComponenteEletronico(string tipo, string componente, int enderecoModulo, int enderecoSaida, string mapaCabo)
+        public ComponenteEletronico(string tipo, string componente, int enderecoModulo, int enderecoSaida)
         {
             Tipo = tipo;
             Componente = componente;
             EnderecoModulo = enderecoModulo;
             EnderecoSaida = enderecoSaida;
-            MapaCabo = mapaCabo;
         }
 
         public string Tipo { get; }
         public string Componente { get; }
         public int EnderecoModulo { get; set; }
         public int EnderecoSaida { get; set; }
-        public string MapaCabo { get; }
+        /// <summary>O cabo e o pino do plugue onde o componente está ligado: os do seu módulo e saída.</summary>
+        public string MapaCabo => $"C{EnderecoModulo}-{EnderecoSaida}";
     }
 
     public partial class ControladorPulverizador
@@ -34,7 +34,8 @@ namespace Solribex.Maquina.Controladores
         public const string TipoSensor = "Sensor";
         public const string TipoSecao = "Seção";
         public const string TipoAtuador = "Atuador";
-        private const int SaidasDeSecao = 5;
+        /// <summary>Quantas saídas cada módulo da eletrônica tem.</summary>
+        public const int SaidasPorModulo = 8;
         private const int SatelitesVisiveis = 15;
         private readonly DateTime ligadoEm = DateTime.UtcNow;
 
@@ -44,7 +45,10 @@ namespace Solribex.Maquina.Controladores
         /// <summary>Versão do software do controlador.</summary>
         public string VersaoDoSoftware { get; } = "15.2.1";
 
-        /// <summary>A eletrônica ligada ao controlador: comando, sensor de pressão, corte das seções e atuadores das seções.</summary>
+        /// <summary>
+        /// A eletrônica ligada ao controlador: comando e sensor de pressão no módulo 1; o corte e o atuador de cada seção da
+        /// barra, uma saída cada, nos módulos seguintes.
+        /// </summary>
         public IReadOnlyList<ComponenteEletronico> Eletronica { get; } = CriarEletronica();
 
         /// <summary>Altitude da antena do GPS (m).</summary>
@@ -66,12 +70,14 @@ namespace Solribex.Maquina.Controladores
         {
             var eletronica = new List<ComponenteEletronico>
             {
-                new ComponenteEletronico(TipoComando, "Válvula reguladora", 1, 1, "C1-1"),
-                new ComponenteEletronico(TipoComando, "Fluxômetro", 1, 2, "C1-2"),
-                new ComponenteEletronico(TipoSensor, "Sensor de pressão", 1, 3, "C1-3")
+                new ComponenteEletronico(TipoComando, "Válvula reguladora", 1, 1),
+                new ComponenteEletronico(TipoComando, "Fluxômetro", 1, 2),
+                new ComponenteEletronico(TipoSensor, "Sensor de pressão", 1, 3)
             };
-            for (int n = 1; n <= SaidasDeSecao; n++) eletronica.Add(new ComponenteEletronico(TipoSecao, $"Corte da seção {n}", 2, n, $"C2-{n}"));
-            for (int n = 1; n <= SaidasDeSecao; n++) eletronica.Add(new ComponenteEletronico(TipoAtuador, $"Atuador da seção {n}", 3, n, $"C3-{n}"));
+            int modulosPorTipo = (QuantidadeDeSecoes + SaidasPorModulo - 1) / SaidasPorModulo;
+            foreach (var (tipo, nome, primeiroModulo) in new[] { (TipoSecao, "Corte", 2), (TipoAtuador, "Atuador", 2 + modulosPorTipo) })
+                for (int i = 0; i < QuantidadeDeSecoes; i++)
+                    eletronica.Add(new ComponenteEletronico(tipo, $"{nome} da seção {i + 1}", primeiroModulo + i / SaidasPorModulo, 1 + i % SaidasPorModulo));
             return eletronica;
         }
     }

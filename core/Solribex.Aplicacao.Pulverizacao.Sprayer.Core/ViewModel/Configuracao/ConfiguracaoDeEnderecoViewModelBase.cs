@@ -17,7 +17,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         public static readonly IReadOnlyList<int> Modulos = Enumerable.Range(1, 16).ToList();
 
         /// <summary>As saídas de um módulo.</summary>
-        public static readonly IReadOnlyList<int> Saidas = Enumerable.Range(1, 8).ToList();
+        public static readonly IReadOnlyList<int> Saidas = Enumerable.Range(1, ControladorPulverizador.SaidasPorModulo).ToList();
 
         private readonly ComponenteEletronico endereco;
 

@@ -1,25 +1,26 @@
-using PropertyChanged;
+using System.ComponentModel;
 using Solribex.Maquina.Controladores;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao
 {
-    /// <summary>Um componente no esquema do endereço da eletrônica: verde enquanto trabalha, cinza parado.</summary>
-    [AddINotifyPropertyChangedInterface]
-    public class ComponenteDoMapa
+    /// <summary>Um componente no esquema do endereço da eletrônica: verde enquanto trabalha, cinza parado; o rótulo segue o seu endereço.</summary>
+    public class ComponenteDoMapa : INotifyPropertyChanged
     {
         public const string CorTrabalhando = "#789720";
         public const string CorParado = "#323232";
 
-        public ComponenteDoMapa(ComponenteEletronico componente, string funcaoMnemonico)
+        public ComponenteDoMapa(ComponenteEletronico componente)
         {
             Componente = componente;
-            FuncaoMnemonico = funcaoMnemonico;
+            componente.PropertyChanged += (s, e) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(FuncaoMnemonico)));
         }
+
+        public event PropertyChangedEventHandler PropertyChanged;
 
         public ComponenteEletronico Componente { get; }
 
         /// <summary>A função do componente abreviada (S1: a saída 1 do seu módulo).</summary>
-        public string FuncaoMnemonico { get; }
+        public string FuncaoMnemonico => "S" + Componente.EnderecoSaida;
 
         public bool Trabalhando { get; set; }
 

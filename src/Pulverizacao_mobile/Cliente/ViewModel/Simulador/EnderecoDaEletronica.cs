@@ -68,14 +68,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Informacao
             return Task.CompletedTask;
         }
 
-        /// <summary>Os estados do esquema: o comando e os atuadores trabalham com vazão; o sensor, com pressão.</summary>
+        /// <summary>Os estados do esquema: o comando trabalha com vazão; o corte e o atuador da seção, com vazão e a seção aberta; o sensor, com pressão.</summary>
         protected override void AoRetornar()
         {
-            foreach (var parte in Comandos.Concat(Secoes).Concat(Atuadores)) parte.Trabalhando = controlador.Vazao > 0;
+            foreach (var parte in Comandos) parte.Trabalhando = controlador.Vazao > 0;
+            foreach (var partes in new[] { Secoes, Atuadores })
+                for (int i = 0; i < partes.Count; i++) partes[i].Trabalhando = controlador.Vazao > 0 && controlador.SecaoAberta(i + 1);
             foreach (var sensor in Sensores) sensor.Trabalhando = controlador.Pressao > 0;
         }
 
         private IList<ComponenteDoMapa> Mapa(string tipo) => controlador.Eletronica.Where(c => c.Tipo == tipo)
-            .Select(c => new ComponenteDoMapa(c, "S" + c.EnderecoSaida)).ToList();
+            .Select(c => new ComponenteDoMapa(c)).ToList();
     }
 }

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Maquina.Controladores;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
+using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
+using Xamarin.Forms;
+using Xunit;
+using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.ConfiguracaoTests;
+
+namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
+{
+    /// <summary>O que o aplicativo e o aparelho (o controlador) têm em comum: as telas mostram o que o aparelho usa, e o que
+    /// elas gravam o aparelho passa a usar.</summary>
+    public class AparelhoTests
+    {
+        [Fact]
+        public async Task OEnderecoDaEletronicaTemAsSecoesDaBarraESoAsAbertasTrabalham()
+        {
+            var (app, root, tela) = await InformacaoTests.AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
+            var controlador = Servico<ControladorPulverizador>(app);
+            var celulas = Celulas(tela);
+            Assert.Equal(new[] { "Atuador da seção 12", "5", "4", "C5-4" }, celulas.Skip(celulas.IndexOf("Atuador da seção 12")).Take(4));
+
+            controlador.Modo = ModoDoComando.Ligado;
+            controlador.AlternarSecao(3);
+            controlador.Avancar(TimeSpan.FromSeconds(1));
+            Assert.Equal(Enumerable.Range(1, 12).Select(n => n == 3 ? Color.Transparent : Color.FromHex("#789720")),
+                Atuadores(tela).Select(a => a.Descendants().OfType<Frame>().Single().BackgroundColor));
+            await InformacaoTests.Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task ORotuloDoAtuadorEOMapaDoCaboSeguemOEnderecoGravado()
+        {
+            var (app, root, tela) = await InformacaoTests.AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");
+            var menu = Executando((Xamarin.Forms.View)tela.FindByName("FrameAtuadores"));
+            var aberta = Executando(PopUpsTests.Item(Assert.IsType<EnderecoDaEletronicaAtuadorDaSecaoPopUp>(PopupNavigation.Instance.PopupStack.Single()), "Endereço"));
+            await menu;
+            var endereco = Assert.IsType<ConfiguracaoDeEnderecoAtuador>(Atual(app));
+            var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
+            Configuracao2Tests.Escolher(listas[0], "12");
+            Configuracao2Tests.Escolher(listas[1], "3");
+            Tocar(endereco, "Confirmar");
+            await aberta;
+
+            var celulas = Celulas(tela);
+            Assert.Equal(new[] { "Atuador da seção 1", "12", "3", "C12-3" }, celulas.Skip(celulas.IndexOf("Atuador da seção 1")).Take(4));
+            Assert.Equal("S3", Atuadores(tela)[0].Descendants().OfType<Label>().Single().Text);
+            await InformacaoTests.Voltar(app, root, tela);
+        }
+
+        static List<string> Celulas(Page tela) => tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();
+
+        /// <summary>Os atuadores do esquema do endereço da eletrônica, da seção 1 à última.</summary>
+        static Element[] Atuadores(Page tela) =>
+            ((Element)tela.FindByName("FrameAtuadores")).Descendants().OfType<StackLayout>().First().Children.Cast<Element>().ToArray();
+    }
+}
