@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
@@ -53,6 +55,42 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(new[] { "Atuador da seção 1", "12", "3", "C12-3" }, celulas.Skip(celulas.IndexOf("Atuador da seção 1")).Take(4));
             Assert.Equal("S3", Atuadores(tela)[0].Descendants().OfType<Label>().Single().Text);
             await InformacaoTests.Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task OAcionamentoManualAcompanhaOAparelhoACadaLeitura()
+        {
+            var (app, root, tela) = await InformacaoTests.AbrirPeloItem<AcionamentoManualDoComando>(typeof(ComandoPopUp), "Acionamento manual");
+            var controlador = Servico<ControladorPulverizador>(app);
+            Assert.True(PopUpsTests.Item(tela, "Automático").SendTap());
+            // a taxa variada regula a válvula no automático: 240 L/ha a 10 km/h nos 12 m da barra pedem 48 L/min, 40 % da válvula
+            controlador.Velocidade = 10;
+            controlador.SelecionarTaxaVariada(240);
+            controlador.Avancar(TimeSpan.FromSeconds(1));
+            Assert.Subset(InformacaoTests.Textos(tela).ToHashSet(), new HashSet<string> { "40 %", "48,00 L/min" });
+            await InformacaoTests.Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public void OBotaoDeInformacaoDasSecoesTemOFundoNormal()
+        {
+            var tela = Abrir<ConfigurarSecoes, ConfigurarSecoesViewModel>(out _, out _);
+            var informacao = tela.Descendants().OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0 && Grid.GetColumn(f) == 7);
+            Assert.Equal(Color.FromHex("#FFFFFF"), informacao.BackgroundColor);
+        }
+
+        [Theory]
+        [InlineData("Confirmar", 8.5)]
+        [InlineData("Cancelar", 5)]
+        public async Task NaSimulacaoOVeiculoSegueAVelocidadeDeSimulacaoConfirmada(string botao, double velocidade)
+        {
+            var app = new App("maria", simulacao: true);
+            app.SendStart();
+            var tela = Abrir<ConfigurarVelocidadeSimulacaoStart, ConfigurarVelocidadeSimulacaoStartViewModel>(app, out var fim);
+            Entradas(tela).Single().Text = "8,5";
+            Tocar(tela, botao);
+            await fim;
+            Assert.Equal(velocidade, Servico<ControladorPulverizador>(app).Velocidade);
         }
 
         static List<string> Celulas(Page tela) => tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();

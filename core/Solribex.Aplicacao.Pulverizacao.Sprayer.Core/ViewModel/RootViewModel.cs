@@ -81,10 +81,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
         private readonly ControladorPulverizador controlador;
         private readonly ConfiguracaoPulverizador configuracao;
 
-        /// <summary>Numa simulação, o veículo anda na velocidade de simulação configurada.</summary>
+        /// <summary>Numa simulação, o veículo anda na velocidade de simulação configurada, e segue a que for confirmada depois.</summary>
         protected override Task OnRunAsync((SessaoUsuario SessaoUsuario, bool Simulacao) input, System.Threading.CancellationToken cancellationToken)
         {
-            if (input.Simulacao && controlador != null) controlador.Velocidade = configuracao.VelocidadeSimulacao;
+            if (input.Simulacao && controlador != null)
+            {
+                controlador.Velocidade = configuracao.VelocidadeSimulacao;
+                ((System.ComponentModel.INotifyPropertyChanged)configuracao).PropertyChanged += (s, e) =>
+                {
+                    if (e.PropertyName == nameof(ConfiguracaoPulverizador.VelocidadeSimulacao)) controlador.Velocidade = configuracao.VelocidadeSimulacao;
+                };
+            }
             return base.OnRunAsync(input, cancellationToken);
         }
 

@@ -10,7 +10,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento
 {
     /// <summary>
     /// Acionamento manual do comando: o usuário põe o comando em automático, ligado ou desligado, escolhe a dose 1 ou 2
-    /// e sobe ou desce a dose; o controlador segue (modo, abertura da válvula, vazão). O botão do que está valendo fica Pressionado.
+    /// e sobe ou desce a dose; o controlador segue (modo, abertura da válvula, vazão), e a tela o acompanha a cada leitura.
+    /// O botão do que está valendo fica Pressionado.
     /// </summary>
     [AddINotifyPropertyChangedInterface]
     public class AcionamentoManualDoComandoViewModel : ModeloApresentacaoComVoltar<Void>
@@ -27,6 +28,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Acionamento
             BtnDose2 = Acionar(() => controlador.SelecionarDose(2));
             BtnMais = Acionar(controlador.SubirDose);
             BtnMenos = Acionar(controlador.DescerDose);
+            controlador.AoAvancar += (s, e) => Atualizar();
             Atualizar();
         }
 

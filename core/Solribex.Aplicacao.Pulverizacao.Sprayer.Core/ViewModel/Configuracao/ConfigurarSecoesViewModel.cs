@@ -39,6 +39,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         public EstadosDoBotao EstadoBtnInerciaDoCoroteDeSecao { get; private set; } = EstadosDoBotao.Normal;
         public EstadosDoBotao EstadoBtnDeslocamentoDaSecaoCentral { get; private set; } = EstadosDoBotao.Normal;
 
+        /// <summary>O botão de informação: o primeiro commit não nomeia aviso para ele, então fica Normal e sem comando.</summary>
+        public EstadosDoBotao EstadoBtnAviso => EstadosDoBotao.Normal;
+        public SynchronizedCommand BtnAviso => null;
+
         public SynchronizedCommand BtnLarguraDasSecoes { get; }
         public SynchronizedCommand BtnDistanciaEntreOGpsEAAplicacao { get; }
         public SynchronizedCommand BtnInerciaDoCorteDeSecao { get; }
