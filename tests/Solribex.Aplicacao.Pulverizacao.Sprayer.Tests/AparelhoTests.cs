@@ -93,6 +93,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(velocidade, Servico<ControladorPulverizador>(app).Velocidade);
         }
 
+        [Fact]
+        public void OEnderecoDaAntenaDoGpsListaOsEnderecosDosModulos()
+        {
+            var tela = Abrir<ConfiguracaoGpsSprayer, ConfiguracaoGpsSprayerViewModel>(out _, out _);
+            var enderecos = tela.Descendants().OfType<ListaSelecaoBorda>().ElementAt(3);
+            Assert.Equal(Enumerable.Range(1, 16).Select(n => n.ToString()), enderecos.Descendants().OfType<Label>().Select(l => l.Text));
+        }
+
         static List<string> Celulas(Page tela) => tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();
 
         /// <summary>Os atuadores do esquema do endereço da eletrônica, da seção 1 à última.</summary>

@@ -31,6 +31,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public int BaundrateSelecionado { get; set; }
 
+        /// <summary>Os endereços (IDs) que a antena pode ter: os dos módulos da eletrônica.</summary>
+        public IReadOnlyList<int> ListaEnderecoDaAntena => ConfiguracaoDeEnderecoViewModelBase.Modulos;
+
         /// <summary>O endereço (ID) da antena: a tela o mostra desabilitado.</summary>
         public object TipoSimulacaoType { get; set; }
 
