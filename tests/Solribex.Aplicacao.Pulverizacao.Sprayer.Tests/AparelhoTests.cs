@@ -101,6 +101,27 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal(Enumerable.Range(1, 16).Select(n => n.ToString()), enderecos.Descendants().OfType<Label>().Select(l => l.Text));
         }
 
+        [Fact]
+        public async Task AConstanteDoFluxometroConfirmadaMedeAVazaoDoAparelhoECalibrarACorrige()
+        {
+            var (app, root, tela) = await Configuracao2Tests.AbrirPeloMenu(typeof(ComandoPopUp), "Pulsos do fluxômetro");
+            var controlador = Servico<ControladorPulverizador>(app);
+            controlador.Modo = ModoDoComando.Ligado; // a válvula a 50 % deixa passar 60 L/min; o fluxômetro dá 325 pulsos por litro
+            Assert.Equal(60, controlador.Vazao);
+            Entradas(tela).Single().Text = "650";
+            await Configuracao2Tests.Sair(app, root, tela, "Confirmar");
+            Assert.Equal(30, controlador.Vazao);
+
+            var calcular = (CalcularPulsosFluxometroComando)app.Servicos.GetService(typeof(CalcularPulsosFluxometroComando));
+            _ = PopUpsTests.Navegacao(app).PushAsync(calcular);
+            Entradas(calcular).Single().Text = "60"; // em 60 s passaram 60 L
+            Assert.Equal("30,00", calcular.Descendants().OfType<Label>().First(l => l.FontAttributes == FontAttributes.Bold).Text);
+            var confirmar = Configuracao2Tests.ExecutandoParte(calcular, "Confirmar");
+            Assert.True(PopUpsTests.Item(PopupNavigation.Instance.PopupStack.Single(), "Confirmar").SendTap());
+            await confirmar;
+            Assert.Equal(60, controlador.Vazao);
+        }
+
         static List<string> Celulas(Page tela) => tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();
 
         /// <summary>Os atuadores do esquema do endereço da eletrônica, da seção 1 à última.</summary>

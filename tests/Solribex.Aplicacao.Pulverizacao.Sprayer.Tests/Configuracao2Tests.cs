@@ -141,7 +141,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var (app, root, pagina) = await AbrirDoConteiner(typeof(CalcularPulsosFluxometroComando));
             var controlador = Servico<ControladorPulverizador>(app);
-            controlador.Modo = ModoDoComando.Ligado; // 60 L/min, 650 pulsos/L no fluxômetro
+            controlador.Modo = ModoDoComando.Ligado; // 60 L/min, 325 pulsos/L no fluxômetro
             Servico<ConfiguracaoPulverizador>(app).QuantidadeDeBicos = 10;
             var comando = Servico<ConfiguracaoDoComando>(app);
             comando.PulsosPorLitroDoFluxometro = 600;
@@ -150,16 +150,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 
             Escolher(tela.Descendants().OfType<ListaSelecaoBorda>().Single(), "30");
             Entradas(tela).Single().Text = "3";
-            Assert.Equal(new[] { "65,00", "600", "650" }, tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text));
+            Assert.Equal(new[] { "32,50", "600", "325" }, tela.Descendants().OfType<Label>().Where(l => l.FontAttributes == FontAttributes.Bold).Select(l => l.Text));
 
             foreach (var resposta in new[] { "Voltar", "Confirmar" })
             {
                 var confirmar = ExecutandoParte(tela, "Confirmar");
                 var aviso = Assert.IsType<AvisoNovoValorDePulsosDoFluxometroPopUp>(PopupNavigation.Instance.PopupStack.Single());
-                Assert.Contains(aviso.Descendants().OfType<Label>(), l => l.FormattedText?.Spans.Last().Text == "650");
+                Assert.Contains(aviso.Descendants().OfType<Label>(), l => l.FormattedText?.Spans.Last().Text == "325");
                 Assert.True(PopUpsTests.Item(aviso, resposta).SendTap());
                 await confirmar;
-                Assert.Equal(resposta == "Voltar" ? 600 : 650, comando.PulsosPorLitroDoFluxometro);
+                Assert.Equal(resposta == "Voltar" ? 600 : 325, comando.PulsosPorLitroDoFluxometro);
                 await Ate(() => Atual(app) == (resposta == "Voltar" ? (Page)tela : root));
             }
         }

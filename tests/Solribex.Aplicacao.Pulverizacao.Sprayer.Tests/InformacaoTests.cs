@@ -145,17 +145,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
                 Assert.Contains("480.00", Textos(tela));
                 controlador.Avancar(TimeSpan.FromSeconds(10));
                 await ConfiguracaoTests.Executando(Item(tela, "Desligar pulverização"));
-                Assert.Equal((6500L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
+                Assert.Equal((3250L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
             }
             Assert.Equal(fim, modelo.Estado);
             Assert.Equal(fim == EstadosDoTesteDeCalibracao.CalculandoPulsos, Item(tela, "Calcular pulsos").IsEnabled);
             if (fim == EstadosDoTesteDeCalibracao.CalculandoPulsos)
             {
-                // o cálculo usa a coleta (6500 pulsos em 10 s; o comando já desligou): em 60 s, 39000 pulsos; 60 L coletados
+                // o cálculo usa a coleta (3250 pulsos em 10 s; o comando já desligou): em 60 s, 19500 pulsos; 60 L coletados
                 var calcular = ConfiguracaoTests.Executando(Item(tela, "Calcular pulsos"));
                 var pagina = Assert.IsType<CalcularPulsosFluxometroComando>(ConfiguracaoTests.Atual(app));
                 ConfiguracaoTests.Entradas(pagina).Single().Text = "60";
-                Assert.Equal(new[] { "120,00", "325", "650" }, Valores(pagina));
+                Assert.Equal(new[] { "60,00", "325", "325" }, Valores(pagina));
                 ConfiguracaoTests.Tocar(pagina, "Cancelar");
                 await calcular;
             }

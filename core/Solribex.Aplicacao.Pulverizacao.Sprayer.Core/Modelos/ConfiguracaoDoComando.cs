@@ -11,15 +11,22 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoDoComando
     {
+        private readonly ControladorPulverizador controlador;
+
         public ConfiguracaoDoComando(ControladorPulverizador controlador)
         {
+            this.controlador = controlador;
             ComponenteEletronico Primeiro(string tipo) => controlador.Eletronica.First(c => c.Tipo == tipo);
             (EnderecoDoComando, EnderecoDoSensorDePressao, EnderecoDoAtuador) =
                 (Primeiro(ControladorPulverizador.TipoComando), Primeiro(ControladorPulverizador.TipoSensor), Primeiro(ControladorPulverizador.TipoAtuador));
         }
 
-        /// <summary>Pulsos que o fluxômetro dá por litro: a constante com que o aplicativo converte pulsos em litros.</summary>
-        public double PulsosPorLitroDoFluxometro { get; set; } = 325;
+        /// <summary>Pulsos que o fluxômetro dá por litro: a constante configurada no controlador, com que ele mede a vazão.</summary>
+        public double PulsosPorLitroDoFluxometro
+        {
+            get => controlador.ConstanteDoFluxometro;
+            set => controlador.ConstanteDoFluxometro = value;
+        }
 
         /// <summary>Faixa de erro da dose (%) abaixo da qual o erro não é mostrado na tela.</summary>
         public double FaixaDeErroParaNaoMostrarNaTela { get; set; } = 2;

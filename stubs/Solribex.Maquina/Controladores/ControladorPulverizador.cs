@@ -32,13 +32,13 @@ namespace Solribex.Maquina.Controladores
         public double VazaoMaxima { get; set; } = 120;
 
         /// <summary>Pulsos que o fluxômetro dá por litro que passa (constante física do fluxômetro).</summary>
-        public double PulsosPorLitroDoFluxometro { get; set; } = 650;
+        public double PulsosPorLitroDoFluxometro { get; set; } = 325;
 
         /// <summary>Pressão na vazão máxima (bar): a pressão cresce com o quadrado da vazão.</summary>
         public double PressaoNaVazaoMaxima { get; set; } = 6;
 
-        /// <summary>Vazão atual (L/min).</summary>
-        public double Vazao => Modo == ModoDoComando.Desligado ? 0 : VazaoMaxima * Math.Clamp(AberturaValvula, 0, 100) / 100;
+        /// <summary>Vazão que a válvula deixa passar (L/min); a que o controlador mede é Vazao.</summary>
+        public double VazaoFisica => Modo == ModoDoComando.Desligado ? 0 : VazaoMaxima * Math.Clamp(AberturaValvula, 0, 100) / 100;
 
         /// <summary>Litros que passaram pelo fluxômetro desde o início.</summary>
         public double LitrosPassados { get; private set; }
@@ -47,7 +47,7 @@ namespace Solribex.Maquina.Controladores
         public long PulsosContados => (long)Math.Floor(LitrosPassados * PulsosPorLitroDoFluxometro);
 
         /// <summary>Leitura bruta do sensor de pressão (bar).</summary>
-        public double PressaoBruta => PressaoNaVazaoMaxima * Math.Pow(Vazao / VazaoMaxima, 2);
+        public double PressaoBruta => PressaoNaVazaoMaxima * Math.Pow(VazaoFisica / VazaoMaxima, 2);
 
         /// <summary>Leitura bruta que o sensor toma como zero.</summary>
         public double ZeroDoSensorDePressao { get; private set; }
@@ -77,7 +77,7 @@ namespace Solribex.Maquina.Controladores
         public void Avancar(TimeSpan intervalo)
         {
             double segundos = intervalo.TotalSeconds;
-            double litros = Vazao / 60 * segundos;
+            double litros = VazaoFisica / 60 * segundos;
             LitrosPassados += litros;
             double metros = Velocidade / 3.6 * segundos;
             Aplicar(metros, litros);
