@@ -4,10 +4,12 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Acionamento;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.View.Teste;
 using Solribex.Maquina.Controladores;
 using Solribex.Presentation.View.Layout.XamarinForms.Controls.DataGrid;
 using Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao;
@@ -120,6 +122,38 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(PopUpsTests.Item(PopupNavigation.Instance.PopupStack.Single(), "Confirmar").SendTap());
             await confirmar;
             Assert.Equal(60, controlador.Vazao);
+        }
+
+        [Fact]
+        public async Task ALarguraDasSecoesComecaComADoAparelhoEOQueAtelaGravaOAparelhoUsa()
+        {
+            var (app, root, tela) = await InformacaoTests.AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
+            var controlador = Servico<ControladorPulverizador>(app);
+            Assert.Contains("12,00", InformacaoTests.Textos(tela));
+
+            var aberta = Executando(PopUpsTests.Item(tela, "Largura das seções"));
+            var larguras = Assert.IsType<LarguraDasSecoes>(Atual(app));
+            Assert.Equal(Enumerable.Repeat("1", 12), Entradas(larguras).Select(e => e.Text));
+            Entradas(larguras)[0].Text = "4";
+            Tocar(larguras, "Confirmar");
+            await aberta;
+            Assert.Contains("15,00", InformacaoTests.Textos(tela));
+            Assert.Equal(15, controlador.LargurasDasSecoes.Sum());
+            await InformacaoTests.Voltar(app, root, tela);
+        }
+
+        [Fact]
+        public async Task ADoseRealDoTesteDeCalibracaoEADoAparelhoPelasSecoesAbertas()
+        {
+            var (app, _) = PopUpsTests.Iniciar();
+            Servico<ControladorPulverizador>(app).AlternarSecao(3);
+            var tela = Abrir<TesteDeCalibracaoDoComando, TesteDeCalibracaoDoComandoViewModel>(app, out var saiu);
+            var ligar = Executando(PopUpsTests.Item(tela, "Ligar pulverização"));
+            Assert.True(PopUpsTests.Item(PopupNavigation.Instance.PopupStack.Single(), "Ligar").SendTap());
+            await ligar;
+            Assert.Contains("654.55", InformacaoTests.Textos(tela)); // 60 L/min a 5 km/h nos 11 m das seções abertas
+            Tocar(tela, "Voltar");
+            await saiu;
         }
 
         static List<string> Celulas(Page tela) => tela.Descendants().OfType<DataGrid>().Single().Children.Select(c => ((Label)c).Text).ToList();

@@ -205,7 +205,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var tela = Abrir<ConfigurarProduto, ConfigurarProdutoViewModel>(out var app, out var fim);
             var nome = tela.Descendants().OfType<Entry>().First();
             var numeros = Entradas(tela);
-            Assert.Equal(new[] { "0", "0", "0" }, numeros.Select(e => e.Text));
+            Assert.Equal(new[] { "12", "0", "0" }, numeros.Select(e => e.Text));
             nome.Text = "Glifosato";
             numeros[0].Text = "7";
             numeros[1].Text = "28";
@@ -225,7 +225,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await fim;
             var c = Servico<ConfiguracaoPulverizador>(app);
             bool gravou = botao == "Confirmar";
-            Assert.Equal(gravou ? ("Glifosato", 7.0, 28.0, 1.2) : ("", 0.0, 0.0, 0.0), (c.NomeDoProduto, c.QuantidadeDeSecoes, c.QuantidadeDeBicos, c.VazaoMinima));
+            Assert.Equal(gravou ? ("Glifosato", 7.0, 28.0, 1.2) : ("", 12.0, 0.0, 0.0), (c.NomeDoProduto, c.QuantidadeDeSecoes, c.QuantidadeDeBicos, c.VazaoMinima));
         }
 
         [Theory]
@@ -238,14 +238,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Servico<ConfiguracaoPulverizador>(app).QuantidadeDeSecoes = 3;
             var tela = Abrir<LarguraDasSecoes, LarguraDasSecoesViewModel>(app, out var fim);
             var entradas = Entradas(tela);
-            Assert.Equal(new[] { "0", "0", "0" }, entradas.Select(e => e.Text));
+            Assert.Equal(new[] { "1", "1", "1" }, entradas.Select(e => e.Text));
             entradas[0].Text = "2";
             entradas[1].Text = "3.5";
             entradas[2].Text = "2";
             Assert.Contains(tela.Descendants().OfType<Label>(), l => l.Text == "7.5");
             Tocar(tela, botao);
             await fim;
-            Assert.Equal(botao == "Confirmar" ? new[] { 2, 3.5, 2 } : new double[0], Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes);
+            Assert.Equal(botao == "Confirmar" ? new[] { 2, 3.5, 2 } : Enumerable.Repeat(1.0, 12), Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes);
             Assert.Equal(botao == "Confirmar" ? 7.5 : 12, Servico<Solribex.Maquina.Controladores.ControladorPulverizador>(app).LargurasDasSecoes.Sum());
         }
 

@@ -85,8 +85,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public async Task AsInformacoesDoTesteMostramOGravadoEAbremAsTelasQueOEditam()
         {
             var (app, root, tela) = await AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
-            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
-            Assert.Equal(new[] { "5,00", "250,00", "0,00", "325", "0" }, Valores(tela));
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes[0] = 4;
+            Assert.Equal(new[] { "5,00", "250,00", "12,00", "325", "0" }, Valores(tela));
 
             var aberta = ConfiguracaoTests.Executando(Item(tela, "Velocidade de simulação"));
             var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(ConfiguracaoTests.Atual(app));
@@ -125,7 +125,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var (app, root) = Iniciar();
             var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
-            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
             controlador.AberturaValvula = abertura;
             var tela = ConfiguracaoTests.Abrir<TesteDeCalibracaoDoComando, TesteDeCalibracaoDoComandoViewModel>(app, out var saiu);
             var modelo = tela.ModeloApresentacao;
@@ -142,7 +141,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             if (modelo.Estado == EstadosDoTesteDeCalibracao.ColetandoPulsos)
             {
                 Assert.Contains("Coleta do produto liberada", Textos(tela));
-                Assert.Contains("480.00", Textos(tela));
+                Assert.Contains("600.00", Textos(tela));
                 controlador.Avancar(TimeSpan.FromSeconds(10));
                 await ConfiguracaoTests.Executando(Item(tela, "Desligar pulverização"));
                 Assert.Equal((3250L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));

@@ -1,3 +1,4 @@
+using System.Linq;
 using PropertyChanged;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
@@ -9,6 +10,13 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoPulverizador
     {
+        /// <summary>A barra começa como o controlador a tem: as suas seções, com as larguras com que ele aplica.</summary>
+        public ConfiguracaoPulverizador(Solribex.Maquina.Controladores.ControladorPulverizador controlador)
+        {
+            LargurasDasSecoes = controlador.LargurasDasSecoes.ToList();
+            QuantidadeDeSecoes = LargurasDasSecoes.Count;
+        }
+
         /// <summary>Velocidade de simulação no início (km/h).</summary>
         public double VelocidadeSimulacao { get; set; } = 5;
 
@@ -73,6 +81,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
         public double DoseTeorica { get; set; } = 250;
 
         /// <summary>A largura de cada seção da barra (m), da primeira à última.</summary>
-        public System.Collections.Generic.List<double> LargurasDasSecoes { get; set; } = new System.Collections.Generic.List<double>();
+        public System.Collections.Generic.List<double> LargurasDasSecoes { get; set; }
     }
 }

@@ -42,7 +42,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         {
             foreach (var secao in Secoes) ((INotifyPropertyChanged)secao).PropertyChanged -= LarguraMudou;
             Secoes.Clear();
-            int quantidade = System.Math.Max((int)configuracao.QuantidadeDeSecoes, configuracao.LargurasDasSecoes.Count);
+            int quantidade = (int)configuracao.QuantidadeDeSecoes;
             for (int i = 0; i < quantidade; i++)
             {
                 var secao = new LarguraDaSecao { Numero = i + 1, Largura = i < configuracao.LargurasDasSecoes.Count ? configuracao.LargurasDasSecoes[i] : 0 };

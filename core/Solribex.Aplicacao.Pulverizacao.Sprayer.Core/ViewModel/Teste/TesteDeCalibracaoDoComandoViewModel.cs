@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using PropertyChanged;
@@ -55,7 +54,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
         /// <summary>Vazão que o controlador lê (L/min).</summary>
         public double Vazao { get; private set; }
 
-        /// <summary>Dose real (L/ha): a vazão espalhada na largura da barra à velocidade do veículo.</summary>
+        /// <summary>Dose real (L/ha) que o controlador informa: a vazão espalhada na largura das seções abertas à velocidade do veículo.</summary>
         public double DoseReal { get; private set; }
 
         /// <summary>Dose teórica (L/ha) gravada na configuração.</summary>
@@ -124,8 +123,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Teste
         private void Ler()
         {
             Vazao = controlador.Vazao;
-            double largura = configuracao.LargurasDasSecoes.Sum();
-            DoseReal = largura > 0 && controlador.Velocidade > 0 ? Vazao * 600 / (controlador.Velocidade * largura) : 0;
+            DoseReal = controlador.DoseReal;
             if (Estado != EstadosDoTesteDeCalibracao.EstabilizandoFluxometro) return;
 
             if (leituras++ > 0) estaveis = Vazao > 0 && Math.Abs(Vazao - ultimaVazao) <= Vazao / 100 ? estaveis + 1 : 0;
