@@ -125,7 +125,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public async Task ALarguraDasSecoesComecaComADoAparelhoEOQueAtelaGravaOAparelhoUsa()
+        public async Task ALarguraDasSecoesComecaComADoAparelhoEOQueATelaGravaOAparelhoUsa()
         {
             var (app, root, tela) = await InformacaoTests.AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
             var controlador = Servico<ControladorPulverizador>(app);
