@@ -85,8 +85,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public async Task AsInformacoesDoTesteMostramOGravadoEAbremAsTelasQueOEditam()
         {
             var (app, root, tela) = await AbrirPeloItem<TesteDeCalibracaoDoComandoInformacao>(typeof(ComandoPopUp), "Teste de calibração");
-            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
-            Assert.Equal(new[] { "5,00", "250,00", "0,00", "325", "0" }, Valores(tela));
+            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes[0] = 4;
+            Assert.Equal(new[] { "5,00", "250,00", "12,00", "325", "0" }, Valores(tela));
 
             var aberta = ConfiguracaoTests.Executando(Item(tela, "Velocidade de simulação"));
             var velocidade = Assert.IsType<ConfigurarVelocidadeSimulacaoStart>(ConfiguracaoTests.Atual(app));
@@ -125,7 +125,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var (app, root) = Iniciar();
             var controlador = ConfiguracaoTests.Servico<ControladorPulverizador>(app);
-            ConfiguracaoTests.Servico<ConfiguracaoPulverizador>(app).LargurasDasSecoes.Add(15);
             controlador.AberturaValvula = abertura;
             var tela = ConfiguracaoTests.Abrir<TesteDeCalibracaoDoComando, TesteDeCalibracaoDoComandoViewModel>(app, out var saiu);
             var modelo = tela.ModeloApresentacao;
@@ -142,20 +141,20 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             if (modelo.Estado == EstadosDoTesteDeCalibracao.ColetandoPulsos)
             {
                 Assert.Contains("Coleta do produto liberada", Textos(tela));
-                Assert.Contains("480.00", Textos(tela));
+                Assert.Contains("600.00", Textos(tela));
                 controlador.Avancar(TimeSpan.FromSeconds(10));
                 await ConfiguracaoTests.Executando(Item(tela, "Desligar pulverização"));
-                Assert.Equal((6500L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
+                Assert.Equal((3250L, TimeSpan.FromSeconds(10)), (modelo.PulsosColetados, modelo.TempoDeColeta));
             }
             Assert.Equal(fim, modelo.Estado);
             Assert.Equal(fim == EstadosDoTesteDeCalibracao.CalculandoPulsos, Item(tela, "Calcular pulsos").IsEnabled);
             if (fim == EstadosDoTesteDeCalibracao.CalculandoPulsos)
             {
-                // o cálculo usa a coleta (6500 pulsos em 10 s; o comando já desligou): em 60 s, 39000 pulsos; 60 L coletados
+                // o cálculo usa a coleta (3250 pulsos em 10 s; o comando já desligou): em 60 s, 19500 pulsos; 60 L coletados
                 var calcular = ConfiguracaoTests.Executando(Item(tela, "Calcular pulsos"));
                 var pagina = Assert.IsType<CalcularPulsosFluxometroComando>(ConfiguracaoTests.Atual(app));
                 ConfiguracaoTests.Entradas(pagina).Single().Text = "60";
-                Assert.Equal(new[] { "120,00", "325", "650" }, Valores(pagina));
+                Assert.Equal(new[] { "60,00", "325", "325" }, Valores(pagina));
                 ConfiguracaoTests.Tocar(pagina, "Cancelar");
                 await calcular;
             }
