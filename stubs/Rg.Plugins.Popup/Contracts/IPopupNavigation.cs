@@ -9,20 +9,12 @@ namespace Rg.Plugins.Popup.Contracts
 {
     public interface IPopupNavigation
     {
-        event EventHandler<PopupNavigationEventArgs> Pushing;
-
-        event EventHandler<PopupNavigationEventArgs> Pushed;
-
-        event EventHandler<PopupNavigationEventArgs> Popping;
-
         event EventHandler<PopupNavigationEventArgs> Popped;
 
         /// <summary>The popups on screen over the application's page, the last on top.</summary>
         IReadOnlyList<PopupPage> PopupStack { get; }
 
         Task PushAsync(PopupPage page, bool animate = true);
-
-        Task PopAsync(bool animate = true);
 
         Task PopAllAsync(bool animate = true);
 

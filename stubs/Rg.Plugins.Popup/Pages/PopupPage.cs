@@ -1,5 +1,4 @@
 // Stand-in for Rg.Plugins.Popup: a page shown over the current page (on PopupNavigation's stack), closed by a tap on its background.
-using System;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -23,21 +22,6 @@ namespace Rg.Plugins.Popup.Pages
         public static readonly BindableProperty CloseWhenBackgroundIsClickedProperty =
             BindableProperty.Create(nameof(CloseWhenBackgroundIsClicked), typeof(bool), typeof(PopupPage), true);
 
-        public static readonly BindableProperty HasSystemPaddingProperty =
-            BindableProperty.Create(nameof(HasSystemPadding), typeof(bool), typeof(PopupPage), true);
-
-        public static readonly BindableProperty SystemPaddingProperty =
-            BindableProperty.Create(nameof(SystemPadding), typeof(Thickness), typeof(PopupPage), default(Thickness));
-
-        public static readonly BindableProperty BackgroundInputTransparentProperty =
-            BindableProperty.Create(nameof(BackgroundInputTransparent), typeof(bool), typeof(PopupPage), false);
-
-        public static readonly BindableProperty HasKeyboardOffsetProperty =
-            BindableProperty.Create(nameof(HasKeyboardOffset), typeof(bool), typeof(PopupPage), true);
-
-        public static readonly BindableProperty KeyboardOffsetProperty =
-            BindableProperty.Create(nameof(KeyboardOffset), typeof(double), typeof(PopupPage), 0d);
-
         public static readonly BindableProperty BackgroundClickedCommandProperty =
             BindableProperty.Create(nameof(BackgroundClickedCommand), typeof(ICommand), typeof(PopupPage), null);
 
@@ -50,9 +34,6 @@ namespace Rg.Plugins.Popup.Pages
             Animation = new ScaleAnimation();
         }
 
-        /// <summary>Raised by a tap on the background, before <see cref="OnBackgroundClicked"/>.</summary>
-        public event EventHandler BackgroundClicked;
-
         public IPopupAnimation Animation
         {
             get => (IPopupAnimation)GetValue(AnimationProperty);
@@ -63,36 +44,6 @@ namespace Rg.Plugins.Popup.Pages
         {
             get => (bool)GetValue(CloseWhenBackgroundIsClickedProperty);
             set => SetValue(CloseWhenBackgroundIsClickedProperty, value);
-        }
-
-        public bool HasSystemPadding
-        {
-            get => (bool)GetValue(HasSystemPaddingProperty);
-            set => SetValue(HasSystemPaddingProperty, value);
-        }
-
-        public Thickness SystemPadding
-        {
-            get => (Thickness)GetValue(SystemPaddingProperty);
-            set => SetValue(SystemPaddingProperty, value);
-        }
-
-        public bool BackgroundInputTransparent
-        {
-            get => (bool)GetValue(BackgroundInputTransparentProperty);
-            set => SetValue(BackgroundInputTransparentProperty, value);
-        }
-
-        public bool HasKeyboardOffset
-        {
-            get => (bool)GetValue(HasKeyboardOffsetProperty);
-            set => SetValue(HasKeyboardOffsetProperty, value);
-        }
-
-        public double KeyboardOffset
-        {
-            get => (double)GetValue(KeyboardOffsetProperty);
-            set => SetValue(KeyboardOffsetProperty, value);
         }
 
         public ICommand BackgroundClickedCommand
@@ -114,14 +65,12 @@ namespace Rg.Plugins.Popup.Pages
         protected virtual bool OnBackgroundClicked() => false;
 
         /// <summary>
-        /// What the platform does on a tap outside the content: raises BackgroundClicked, runs BackgroundClickedCommand,
+        /// What the platform does on a tap outside the content: runs BackgroundClickedCommand,
         /// asks <see cref="OnBackgroundClicked"/> and, when the page did not handle it and
         /// <see cref="CloseWhenBackgroundIsClicked"/>, takes the popup off the stack.
         /// </summary>
         public async Task SendBackgroundClick()
         {
-            BackgroundClicked?.Invoke(this, EventArgs.Empty);
-
             ICommand command = BackgroundClickedCommand;
             object parameter = BackgroundClickedCommandParameter;
             if (command != null && command.CanExecute(parameter))

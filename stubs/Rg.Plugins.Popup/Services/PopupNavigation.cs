@@ -1,5 +1,4 @@
 // Stand-in for Rg.Plugins.Popup: the one popup stack of the application (PopupNavigation.Instance).
-using System;
 using Rg.Plugins.Popup.Contracts;
 
 namespace Rg.Plugins.Popup.Services
@@ -9,10 +8,5 @@ namespace Rg.Plugins.Popup.Services
         private static IPopupNavigation instancia;
 
         public static IPopupNavigation Instance => instancia ??= new PopupNavigationImpl();
-
-        public static void SetInstance(IPopupNavigation instance)
-        {
-            instancia = instance ?? throw new ArgumentNullException(nameof(instance));
-        }
     }
 }

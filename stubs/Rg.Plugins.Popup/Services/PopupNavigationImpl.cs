@@ -20,12 +20,6 @@ namespace Rg.Plugins.Popup.Services
     {
         private readonly List<PopupPage> pilha = new List<PopupPage>();
 
-        public event EventHandler<PopupNavigationEventArgs> Pushing;
-
-        public event EventHandler<PopupNavigationEventArgs> Pushed;
-
-        public event EventHandler<PopupNavigationEventArgs> Popping;
-
         public event EventHandler<PopupNavigationEventArgs> Popped;
 
         public IReadOnlyList<PopupPage> PopupStack => pilha.ToList();
@@ -38,7 +32,6 @@ namespace Rg.Plugins.Popup.Services
                 throw new InvalidOperationException("The page has been pushed already. Pop or remove the page before to push it again");
             }
 
-            Pushing?.Invoke(this, new PopupNavigationEventArgs(page, animate));
             IPopupAnimation animacao = animate ? page.Animation : null;
             animacao?.Preparing(page.Content, page);
 
@@ -52,13 +45,6 @@ namespace Rg.Plugins.Popup.Services
             {
                 await animacao.Appearing(page.Content, page).ConfigureAwait(true);
             }
-            Pushed?.Invoke(this, new PopupNavigationEventArgs(page, animate));
-        }
-
-        public Task PopAsync(bool animate = true)
-        {
-            PopupPage topo = pilha.LastOrDefault() ?? throw new InvalidOperationException("PopupStack is empty");
-            return RemovePageAsync(topo, animate);
         }
 
         public async Task PopAllAsync(bool animate = true)
@@ -78,7 +64,6 @@ namespace Rg.Plugins.Popup.Services
                 throw new InvalidOperationException("The page has not been pushed yet or has been removed already");
             }
 
-            Popping?.Invoke(this, new PopupNavigationEventArgs(page, animate));
             IPopupAnimation animacao = animate ? page.Animation : null;
             if (animacao != null)
             {
@@ -89,7 +74,7 @@ namespace Rg.Plugins.Popup.Services
             pilha.Remove(page);
             animacao?.Disposing(page.Content, page);
             page.Parent = null;
-            Popped?.Invoke(this, new PopupNavigationEventArgs(page, animate));
+            Popped?.Invoke(this, new PopupNavigationEventArgs(page));
         }
 
         /// <summary>The popup covers the main page: it gets the main page's size (0 x 0 before that is laid out).</summary>
