@@ -6,12 +6,6 @@ using System.Threading.Tasks;
 
 namespace Xamarin.Forms
 {
-    public class ModalEventArgs : EventArgs
-    {
-        public ModalEventArgs(Page modal) => Modal = modal;
-        public Page Modal { get; }
-    }
-
     public class Application : Element
     {
         static Application current;
@@ -39,14 +33,9 @@ namespace Xamarin.Forms
             }
         }
 
-        public IDictionary<string, object> Properties { get; } = new Dictionary<string, object>();
-        public Task SavePropertiesAsync() => Task.CompletedTask;
-
         /// <summary>Pages shown over the main page, the last on top.</summary>
         public IReadOnlyList<Page> ModalStack => modalStack;
 
-        public event EventHandler<ModalEventArgs> ModalPushed;
-        public event EventHandler<ModalEventArgs> ModalPopped;
         public event EventHandler QuitRequested;
 
         Page TopPage => modalStack.LastOrDefault() ?? mainPage;
@@ -58,7 +47,6 @@ namespace Xamarin.Forms
             modalStack.Add(page);
             AddLogicalChild(page);
             page.SendAppearing();
-            ModalPushed?.Invoke(this, new ModalEventArgs(page));
             return Task.CompletedTask;
         }
 
@@ -70,18 +58,13 @@ namespace Xamarin.Forms
             modalStack.RemoveAt(modalStack.Count - 1);
             RemoveLogicalChild(page);
             TopPage?.SendAppearing();
-            ModalPopped?.Invoke(this, new ModalEventArgs(page));
             return Task.FromResult(page);
         }
 
         protected virtual void OnStart() { }
-        protected virtual void OnSleep() { }
-        protected virtual void OnResume() { }
 
         /// <summary>The host started the application.</summary>
         public void SendStart() => OnStart();
-        public void SendSleep() => OnSleep();
-        public void SendResume() => OnResume();
 
         /// <summary>Asks the host to end the application.</summary>
         public void Quit() => QuitRequested?.Invoke(this, EventArgs.Empty);

@@ -29,8 +29,6 @@ namespace Xamarin.Forms
         object inheritedContext;
 
         public event PropertyChangedEventHandler PropertyChanged;
-        public event PropertyChangingEventHandler PropertyChanging;
-        public event EventHandler BindingContextChanged;
 
         public object BindingContext
         {
@@ -65,17 +63,6 @@ namespace Xamarin.Forms
 
         public void SetValue(BindablePropertyKey propertyKey, object value)
             => SetValueCore((propertyKey ?? throw new ArgumentNullException(nameof(propertyKey))).BindableProperty, value, Layer.Local);
-
-        public void ClearValue(BindableProperty property)
-        {
-            if (property.IsReadOnly) throw new InvalidOperationException($"The BindableProperty \"{property.PropertyName}\" is readonly.");
-            ClearLayer(property, Layer.Local);
-        }
-
-        public void ClearValue(BindablePropertyKey propertyKey) => ClearLayer(propertyKey.BindableProperty, Layer.Local);
-
-        public bool IsSet(BindableProperty property)
-            => slots.TryGetValue(property, out var slot) && (slot.HasLocal || slot.HasStyle);
 
         internal enum Layer { Local, Binding, Style, DynamicLocal }
 
@@ -113,7 +100,6 @@ namespace Xamarin.Forms
             bool same = ReferenceEquals(property, BindingContextProperty) ? ReferenceEquals(old, value) : Equals(old, value);
             if (same) return;
             property.PropertyChanging?.Invoke(this, old, value);
-            OnPropertyChanging(property.PropertyName);
             if (ReferenceEquals(property, BindingContextProperty)) ContextChanged();
             OnPropertyChanged(property.PropertyName);
             property.PropertyChanged?.Invoke(this, old, value);
@@ -158,8 +144,6 @@ namespace Xamarin.Forms
 
         object ContextFor(BindableProperty property) => ReferenceEquals(property, BindingContextProperty) ? inheritedContext : BindingContext;
 
-        public static void SetInheritedBindingContext(BindableObject bindable, object value) => bindable?.SetInheritedContext(value);
-
         internal void SetInheritedContext(object value)
         {
             if (ReferenceEquals(inheritedContext, value)) return;
@@ -179,19 +163,10 @@ namespace Xamarin.Forms
             OnBindingContextChanged();
         }
 
-        protected void ApplyBindings()
-        {
-            foreach (var pair in slots.ToList())
-                pair.Value.Binding?.Apply(ContextFor(pair.Key));
-        }
-
-        protected virtual void OnBindingContextChanged() => BindingContextChanged?.Invoke(this, EventArgs.Empty);
+        protected virtual void OnBindingContextChanged() { }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
-
-        protected virtual void OnPropertyChanging([CallerMemberName] string propertyName = null)
-            => PropertyChanging?.Invoke(this, new PropertyChangingEventArgs(propertyName));
 
         // ---- dynamic resources ----
 
@@ -205,14 +180,6 @@ namespace Xamarin.Forms
             slot.DynamicFromStyle = fromStyle;
             ApplyDynamicResource(property, slot);
         }
-
-        public void RemoveDynamicResource(BindableProperty property)
-        {
-            if (slots.TryGetValue(property, out var slot)) slot.DynamicKey = null;
-        }
-
-        internal bool HasDynamicResource(BindableProperty property, bool fromStyle)
-            => slots.TryGetValue(property, out var slot) && slot.DynamicKey != null && slot.DynamicFromStyle == fromStyle;
 
         internal void ClearStyleDynamicResource(BindableProperty property)
         {
@@ -238,7 +205,5 @@ namespace Xamarin.Forms
             if (value is Style && !typeof(Style).IsAssignableFrom(property.ReturnType)) return;
             SetValueCore(property, value, slot.DynamicFromStyle ? Layer.Style : Layer.DynamicLocal);
         }
-
-        internal IEnumerable<BindableProperty> PropertiesWithValues => slots.Where(p => p.Value.HasLocal || p.Value.HasStyle).Select(p => p.Key);
     }
 }

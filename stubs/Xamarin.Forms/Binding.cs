@@ -101,7 +101,7 @@ namespace Xamarin.Forms
 
         void Push(object value)
         {
-            if (TypeConversion.TryConvert(value, Property.ReturnType, Property, out var converted)) Set(converted, clear: false);
+            if (TypeConversion.TryConvert(value, Property.ReturnType, out var converted)) Set(converted, clear: false);
         }
 
         void Set(object value, bool clear)
@@ -206,20 +206,10 @@ namespace Xamarin.Forms
             var value = Target.GetValue(Property);
             if (binding.Converter != null)
                 value = binding.Converter.ConvertBack(value, property.PropertyType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
-            if (!TypeConversion.TryConvert(value, property.PropertyType, null, out var converted)) return;
+            if (!TypeConversion.TryConvert(value, property.PropertyType, out var converted)) return;
             updatingSource = true;
             try { property.SetValue(owner, converted); }
             finally { updatingSource = false; }
-        }
-
-        /// <summary>Reads a binding's path (and converter) once from <paramref name="source"/>.</summary>
-        internal static bool TryEvaluate(Binding binding, object source, out object value)
-        {
-            var expression = new BindingExpression(binding, null, null);
-            bool found = expression.TryRead(binding.Source ?? source, expression.steps.Length, false, out value);
-            if (found && binding.Converter != null)
-                value = binding.Converter.Convert(value, typeof(object), binding.ConverterParameter, CultureInfo.CurrentUICulture);
-            return found;
         }
 
         static readonly ConcurrentDictionary<(Type, string), PropertyInfo> Properties = new ConcurrentDictionary<(Type, string), PropertyInfo>();

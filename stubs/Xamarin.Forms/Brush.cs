@@ -3,20 +3,15 @@ namespace Xamarin.Forms
 {
     public abstract class Brush : BindableObject
     {
-        public virtual bool IsEmpty => true;
-        public static implicit operator Brush(Color color) => new SolidColorBrush(color);
-        public static Brush Default => new SolidColorBrush(Color.Default);
     }
 
     public class SolidColorBrush : Brush
     {
         public static readonly BindableProperty ColorProperty = BindableProperty.Create(nameof(Color), typeof(Color), typeof(SolidColorBrush), Color.Default);
 
-        public SolidColorBrush() { }
         public SolidColorBrush(Color color) => Color = color;
 
         public Color Color { get => (Color)GetValue(ColorProperty); set => SetValue(ColorProperty, value); }
-        public override bool IsEmpty => Color.IsDefault;
         public override bool Equals(object obj) => obj is SolidColorBrush other && other.Color == Color;
         public override int GetHashCode() => Color.GetHashCode();
         public override string ToString() => Color.ToHex();

@@ -6,7 +6,6 @@ using System.Linq;
 
 namespace Xamarin.Forms
 {
-    [System.ComponentModel.TypeConverter(typeof(ColorTypeConverter))]
     public readonly struct Color : IEquatable<Color>
     {
         readonly bool isDefault;
@@ -16,9 +15,6 @@ namespace Xamarin.Forms
             R = Clamp(r); G = Clamp(g); B = Clamp(b); A = Clamp(a);
             isDefault = false;
         }
-
-        public Color(double r, double g, double b) : this(r, g, b, 1) { }
-        public Color(double value) : this(value, value, value, 1) { }
 
         Color(bool isDefault) { R = G = B = A = -1; this.isDefault = isDefault; }
 
@@ -30,58 +26,7 @@ namespace Xamarin.Forms
         public double A { get; }
         public bool IsDefault => isDefault;
 
-        public double Luminosity
-        {
-            get { ToHsl(out _, out _, out var l); return l; }
-        }
-
-        public double Hue
-        {
-            get { ToHsl(out var h, out _, out _); return h; }
-        }
-
-        public double Saturation
-        {
-            get { ToHsl(out _, out var s, out _); return s; }
-        }
-
-        public Color MultiplyAlpha(double alpha) => new Color(R, G, B, A * alpha);
-        public Color WithLuminosity(double luminosity) { ToHsl(out var h, out var s, out _); return FromHsla(h, s, luminosity, A); }
-        public Color WithHue(double hue) { ToHsl(out _, out var s, out var l); return FromHsla(hue, s, l, A); }
-        public Color WithSaturation(double saturation) { ToHsl(out var h, out _, out var l); return FromHsla(h, saturation, l, A); }
-        public Color AddLuminosity(double delta) => WithLuminosity(Clamp(Luminosity + delta));
-
-        void ToHsl(out double h, out double s, out double l)
-        {
-            double max = Math.Max(R, Math.Max(G, B)), min = Math.Min(R, Math.Min(G, B)), d = max - min;
-            l = (max + min) / 2;
-            if (d <= 0) { h = s = 0; return; }
-            s = l > 0.5 ? d / (2 - max - min) : d / (max + min);
-            if (max == R) h = (G - B) / d + (G < B ? 6 : 0);
-            else if (max == G) h = (B - R) / d + 2;
-            else h = (R - G) / d + 4;
-            h /= 6;
-        }
-
-        public static Color FromHsla(double h, double s, double l, double a = 1)
-        {
-            if (s <= 0) return new Color(l, l, l, a);
-            double q = l < 0.5 ? l * (1 + s) : l + s - l * s, p = 2 * l - q;
-            double Channel(double t)
-            {
-                if (t < 0) t += 1;
-                if (t > 1) t -= 1;
-                if (t < 1.0 / 6) return p + (q - p) * 6 * t;
-                if (t < 0.5) return q;
-                if (t < 2.0 / 3) return p + (q - p) * (2.0 / 3 - t) * 6;
-                return p;
-            }
-            return new Color(Channel(h + 1.0 / 3), Channel(h), Channel(h - 1.0 / 3), a);
-        }
-
-        public static Color FromRgb(double r, double g, double b) => new Color(r, g, b, 1);
         public static Color FromRgb(int r, int g, int b) => FromRgba(r, g, b, 255);
-        public static Color FromRgba(double r, double g, double b, double a) => new Color(r, g, b, a);
         public static Color FromRgba(int r, int g, int b, int a) => new Color(r / 255.0, g / 255.0, b / 255.0, a / 255.0);
         public static Color FromUint(uint argb)
             => FromRgba((int)((argb >> 16) & 0xff), (int)((argb >> 8) & 0xff), (int)(argb & 0xff), (int)(argb >> 24));
@@ -149,32 +94,14 @@ namespace Xamarin.Forms
 
         public static readonly Color Default = new Color(true);
         public static readonly Color Accent = FromRgb(0x34, 0x98, 0xDB);
-        public static readonly Color Transparent = new Color(1, 1, 1, 0);
-        public static readonly Color Aqua = FromUint(0xFF00FFFF);
         public static readonly Color Black = FromUint(0xFF000000);
         public static readonly Color Blue = FromUint(0xFF0000FF);
-        public static readonly Color Brown = FromUint(0xFFA52A2A);
-        public static readonly Color Cyan = FromUint(0xFF00FFFF);
-        public static readonly Color DarkGray = FromUint(0xFFA9A9A9);
-        public static readonly Color Fuchsia = FromUint(0xFFFF00FF);
-        public static readonly Color Gold = FromUint(0xFFFFD700);
         public static readonly Color Gray = FromUint(0xFF808080);
         public static readonly Color Green = FromUint(0xFF008000);
-        public static readonly Color LightGray = FromUint(0xFFD3D3D3);
-        public static readonly Color Lime = FromUint(0xFF00FF00);
-        public static readonly Color Magenta = FromUint(0xFFFF00FF);
-        public static readonly Color Maroon = FromUint(0xFF800000);
-        public static readonly Color Navy = FromUint(0xFF000080);
-        public static readonly Color Olive = FromUint(0xFF808000);
         public static readonly Color Orange = FromUint(0xFFFFA500);
-        public static readonly Color Pink = FromUint(0xFFFFC0CB);
-        public static readonly Color Purple = FromUint(0xFF800080);
         public static readonly Color Red = FromUint(0xFFFF0000);
         public static readonly Color Silver = FromUint(0xFFC0C0C0);
-        public static readonly Color Teal = FromUint(0xFF008080);
         public static readonly Color White = FromUint(0xFFFFFFFF);
-        public static readonly Color WhiteSmoke = FromUint(0xFFF5F5F5);
-        public static readonly Color Yellow = FromUint(0xFFFFFF00);
 
         // The usual web colour names, for the XAML string form.
         static readonly Dictionary<string, uint> Named = (
@@ -202,10 +129,5 @@ namespace Xamarin.Forms
             .Split(' ').Select((w, i) => (w, i)).GroupBy(x => x.i / 2, x => x.w)
             .ToDictionary(g => g.First(), g => { var h = g.Last(); return h.Length == 6 ? 0xFF000000 | uint.Parse(h, NumberStyles.HexNumber) : uint.Parse(h, NumberStyles.HexNumber); },
                 StringComparer.OrdinalIgnoreCase);
-    }
-
-    public sealed class ColorTypeConverter : TypeConverter
-    {
-        public override object ConvertFromInvariantString(string value) => Color.Parse(value);
     }
 }

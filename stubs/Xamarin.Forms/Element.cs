@@ -14,32 +14,14 @@ namespace Xamarin.Forms
         public string Name { get; }
     }
 
-    public class ElementEventArgs : EventArgs
-    {
-        public ElementEventArgs(Element element) => Element = element;
-        public Element Element { get; }
-    }
-
     public abstract class Element : BindableObject
     {
-        public static readonly BindableProperty AutomationIdProperty = BindableProperty.Create(nameof(AutomationId), typeof(string), typeof(Element));
-        public static readonly BindableProperty ClassIdProperty = BindableProperty.Create(nameof(ClassId), typeof(string), typeof(Element));
-
         readonly List<Element> logicalChildren = new List<Element>();
         readonly List<Element> attachedChildren = new List<Element>();
         Element parent;
         ResourceDictionary resources;
 
-        public string AutomationId { get => (string)GetValue(AutomationIdProperty); set => SetValue(AutomationIdProperty, value); }
-        public string ClassId { get => (string)GetValue(ClassIdProperty); set => SetValue(ClassIdProperty, value); }
         public string StyleId { get; set; }
-        public Guid Id { get; } = Guid.NewGuid();
-
-        public event EventHandler<ElementEventArgs> ChildAdded;
-        public event EventHandler<ElementEventArgs> ChildRemoved;
-        public event EventHandler<ElementEventArgs> DescendantAdded;
-        public event EventHandler<ElementEventArgs> DescendantRemoved;
-        public event EventHandler ParentChanged;
 
         public Element Parent
         {
@@ -47,12 +29,10 @@ namespace Xamarin.Forms
             set
             {
                 if (ReferenceEquals(parent, value)) return;
-                OnPropertyChanging(nameof(Parent));
                 parent = value;
                 if (parent != null) SetInheritedContext(parent.BindingContext);
                 OnParentSet();
                 OnPropertyChanged(nameof(Parent));
-                ParentChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -95,15 +75,11 @@ namespace Xamarin.Forms
         protected virtual void OnChildAdded(Element child)
         {
             child.Parent = this;
-            ChildAdded?.Invoke(this, new ElementEventArgs(child));
-            for (var e = this; e != null; e = e.parent) e.DescendantAdded?.Invoke(e, new ElementEventArgs(child));
         }
 
         protected virtual void OnChildRemoved(Element child, int oldLogicalIndex)
         {
             if (ReferenceEquals(child.parent, this)) child.Parent = null;
-            ChildRemoved?.Invoke(this, new ElementEventArgs(child));
-            for (var e = this; e != null; e = e.parent) e.DescendantRemoved?.Invoke(e, new ElementEventArgs(child));
         }
 
         protected virtual void OnParentSet() => OnTreeChanged();
@@ -202,7 +178,6 @@ namespace Xamarin.Forms.Internals
     {
         object FindByName(string name);
         void RegisterName(string name, object scopedElement);
-        void UnregisterName(string name);
     }
 
     public class NameScope : INameScope
@@ -222,10 +197,6 @@ namespace Xamarin.Forms.Internals
             if (names.ContainsKey(name)) throw new ArgumentException($"An element with the name \"{name}\" already exists in this NameScope", nameof(name));
             names[name] = scopedElement;
         }
-
-        public void UnregisterName(string name) => names.Remove(name);
-
-        internal IEnumerable<string> Names => names.Keys;
 
         public static INameScope GetNameScope(BindableObject bindable) => (INameScope)bindable.GetValue(NameScopeProperty);
         public static void SetNameScope(BindableObject bindable, INameScope value)

@@ -73,10 +73,6 @@ namespace Xamarin.Forms
         {
             void Add(View view, int left, int top);
             void Add(View view, int left, int right, int top, int bottom);
-            void AddHorizontal(View view);
-            void AddHorizontal(IEnumerable<View> views);
-            void AddVertical(View view);
-            void AddVertical(IEnumerable<View> views);
         }
 
         sealed class GridChildren : IGridList<View>
@@ -101,11 +97,6 @@ namespace Xamarin.Forms
                 SetRowSpan(view, bottom - top);
                 inner.Add(view);
             }
-
-            public void AddHorizontal(View view) => Add(view, inner.Select(v => GetColumn(v) + GetColumnSpan(v)).DefaultIfEmpty(0).Max(), 0);
-            public void AddHorizontal(IEnumerable<View> views) { foreach (var v in views) AddHorizontal(v); }
-            public void AddVertical(View view) => Add(view, 0, inner.Select(v => GetRow(v) + GetRowSpan(v)).DefaultIfEmpty(0).Max());
-            public void AddVertical(IEnumerable<View> views) { foreach (var v in views) AddVertical(v); }
 
             public View this[int index] { get => inner[index]; set => inner[index] = value; }
             public int Count => inner.Count;

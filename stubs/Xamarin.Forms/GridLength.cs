@@ -8,7 +8,6 @@ namespace Xamarin.Forms
 {
     public enum GridUnitType { Absolute, Star, Auto }
 
-    [System.ComponentModel.TypeConverter(typeof(GridLengthTypeConverter))]
     public struct GridLength : IEquatable<GridLength>
     {
         public static readonly GridLength Auto = new GridLength(1, GridUnitType.Auto);
@@ -29,8 +28,6 @@ namespace Xamarin.Forms
         public bool IsAuto => GridUnitType == GridUnitType.Auto;
         public bool IsStar => GridUnitType == GridUnitType.Star;
 
-        public static implicit operator GridLength(double absoluteValue) => new GridLength(absoluteValue);
-
         /// <summary>"*", "2*", "0.5*", "Auto" or an absolute number such as "85".</summary>
         public static GridLength Parse(string value)
         {
@@ -46,51 +43,35 @@ namespace Xamarin.Forms
         public bool Equals(GridLength other) => Value == other.Value && GridUnitType == other.GridUnitType;
         public override bool Equals(object obj) => obj is GridLength g && Equals(g);
         public override int GetHashCode() => (Value, GridUnitType).GetHashCode();
-        public static bool operator ==(GridLength a, GridLength b) => a.Equals(b);
-        public static bool operator !=(GridLength a, GridLength b) => !a.Equals(b);
 
         public override string ToString() => IsAuto ? "Auto"
             : IsStar ? (Value == 1 ? "*" : Value.ToString(CultureInfo.InvariantCulture) + "*")
             : Value.ToString(CultureInfo.InvariantCulture);
     }
 
-    public sealed class GridLengthTypeConverter : TypeConverter
+    public sealed class RowDefinition : BindableObject
     {
-        public override object ConvertFromInvariantString(string value) => GridLength.Parse(value);
-    }
-
-    public interface IDefinition
-    {
-        event EventHandler SizeChanged;
-    }
-
-    public sealed class RowDefinition : BindableObject, IDefinition
-    {
-        public static readonly BindableProperty HeightProperty = BindableProperty.Create(nameof(Height), typeof(GridLength), typeof(RowDefinition),
-            GridLength.Star, propertyChanged: (b, o, n) => ((RowDefinition)b).SizeChanged?.Invoke(b, EventArgs.Empty));
+        public static readonly BindableProperty HeightProperty = BindableProperty.Create(nameof(Height), typeof(GridLength), typeof(RowDefinition), GridLength.Star);
 
         public RowDefinition() { }
         public RowDefinition(GridLength height) => Height = height;
 
         public GridLength Height { get => (GridLength)GetValue(HeightProperty); set => SetValue(HeightProperty, value); }
-        public event EventHandler SizeChanged;
         public override string ToString() => Height.ToString();
     }
 
-    public sealed class ColumnDefinition : BindableObject, IDefinition
+    public sealed class ColumnDefinition : BindableObject
     {
-        public static readonly BindableProperty WidthProperty = BindableProperty.Create(nameof(Width), typeof(GridLength), typeof(ColumnDefinition),
-            GridLength.Star, propertyChanged: (b, o, n) => ((ColumnDefinition)b).SizeChanged?.Invoke(b, EventArgs.Empty));
+        public static readonly BindableProperty WidthProperty = BindableProperty.Create(nameof(Width), typeof(GridLength), typeof(ColumnDefinition), GridLength.Star);
 
         public ColumnDefinition() { }
         public ColumnDefinition(GridLength width) => Width = width;
 
         public GridLength Width { get => (GridLength)GetValue(WidthProperty); set => SetValue(WidthProperty, value); }
-        public event EventHandler SizeChanged;
         public override string ToString() => Width.ToString();
     }
 
-    public class DefinitionCollection<T> : ObservableCollection<T> where T : IDefinition
+    public class DefinitionCollection<T> : ObservableCollection<T>
     {
         public override string ToString() => string.Join(",", this);
     }

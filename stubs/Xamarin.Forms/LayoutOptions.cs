@@ -5,12 +5,9 @@ namespace Xamarin.Forms
 {
     public enum LayoutAlignment { Start, Center, End, Fill }
 
-    [System.ComponentModel.TypeConverter(typeof(LayoutOptionsConverter))]
     public struct LayoutOptions : IEquatable<LayoutOptions>
     {
-        public static readonly LayoutOptions Start = new LayoutOptions(LayoutAlignment.Start, false);
         public static readonly LayoutOptions Center = new LayoutOptions(LayoutAlignment.Center, false);
-        public static readonly LayoutOptions End = new LayoutOptions(LayoutAlignment.End, false);
         public static readonly LayoutOptions Fill = new LayoutOptions(LayoutAlignment.Fill, false);
         public static readonly LayoutOptions StartAndExpand = new LayoutOptions(LayoutAlignment.Start, true);
         public static readonly LayoutOptions CenterAndExpand = new LayoutOptions(LayoutAlignment.Center, true);
@@ -37,13 +34,6 @@ namespace Xamarin.Forms
         public bool Equals(LayoutOptions other) => Alignment == other.Alignment && Expands == other.Expands;
         public override bool Equals(object obj) => obj is LayoutOptions o && Equals(o);
         public override int GetHashCode() => (Alignment, Expands).GetHashCode();
-        public static bool operator ==(LayoutOptions a, LayoutOptions b) => a.Equals(b);
-        public static bool operator !=(LayoutOptions a, LayoutOptions b) => !a.Equals(b);
         public override string ToString() => Alignment + (Expands ? "AndExpand" : "");
-    }
-
-    public sealed class LayoutOptionsConverter : TypeConverter
-    {
-        public override object ConvertFromInvariantString(string value) => LayoutOptions.Parse(value);
     }
 }

@@ -46,15 +46,9 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Layout), default(Thickness));
         public static readonly BindableProperty IsClippedToBoundsProperty = BindableProperty.Create(nameof(IsClippedToBounds), typeof(bool), typeof(Layout), false);
-        public static readonly BindableProperty CascadeInputTransparentProperty = BindableProperty.Create(nameof(CascadeInputTransparent), typeof(bool), typeof(Layout), true);
 
         public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
         public bool IsClippedToBounds { get => (bool)GetValue(IsClippedToBoundsProperty); set => SetValue(IsClippedToBoundsProperty, value); }
-        public bool CascadeInputTransparent { get => (bool)GetValue(CascadeInputTransparentProperty); set => SetValue(CascadeInputTransparentProperty, value); }
-
-        public IReadOnlyList<Element> Children => LogicalChildren;
-
-        public event EventHandler LayoutChanged;
 
         protected override void OnSizeAllocated(double width, double height)
         {
@@ -66,11 +60,9 @@ namespace Xamarin.Forms
         {
             var p = Padding;
             LayoutChildren(p.Left, p.Top, Math.Max(0, Width - p.HorizontalThickness), Math.Max(0, Height - p.VerticalThickness));
-            LayoutChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public void ForceLayout() { if (Width >= 0 && Height >= 0) UpdateChildrenLayout(); }
-        protected virtual void InvalidateLayout() => ForceLayout();
 
         /// <summary>Places the children in the area given (a plain layout gives each visible child all of it).</summary>
         protected virtual void LayoutChildren(double x, double y, double width, double height)
@@ -104,9 +96,6 @@ namespace Xamarin.Forms
                 default: return start;
             }
         }
-
-        public void RaiseChild(View view) { }
-        public void LowerChild(View view) { }
     }
 
     [ContentProperty(nameof(Children))]
@@ -125,7 +114,7 @@ namespace Xamarin.Forms
             };
         }
 
-        public new IList<T> Children => children;
+        public IList<T> Children => children;
 
         protected virtual void OnAdded(T view) { }
         protected virtual void OnRemoved(T view) { }
@@ -168,33 +157,8 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ScrollView), null,
             propertyChanged: (b, o, n) => { var s = (ScrollView)b; s.RemoveLogicalChild(o as Element); s.AddLogicalChild(n as Element); });
-        public static readonly BindableProperty OrientationProperty = BindableProperty.Create(nameof(Orientation), typeof(ScrollOrientation), typeof(ScrollView), ScrollOrientation.Vertical);
-        static readonly BindablePropertyKey ScrollXPropertyKey = BindableProperty.CreateReadOnly(nameof(ScrollX), typeof(double), typeof(ScrollView), 0.0);
-        static readonly BindablePropertyKey ScrollYPropertyKey = BindableProperty.CreateReadOnly(nameof(ScrollY), typeof(double), typeof(ScrollView), 0.0);
-        public static readonly BindableProperty ScrollXProperty = ScrollXPropertyKey.BindableProperty;
-        public static readonly BindableProperty ScrollYProperty = ScrollYPropertyKey.BindableProperty;
 
         public View Content { get => (View)GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
-        public ScrollOrientation Orientation { get => (ScrollOrientation)GetValue(OrientationProperty); set => SetValue(OrientationProperty, value); }
-        public double ScrollX => (double)GetValue(ScrollXProperty);
-        public double ScrollY => (double)GetValue(ScrollYProperty);
-
-        public event EventHandler<ScrolledEventArgs> Scrolled;
-
-        public System.Threading.Tasks.Task ScrollToAsync(double x, double y, bool animated)
-        {
-            SetValue(ScrollXPropertyKey, x);
-            SetValue(ScrollYPropertyKey, y);
-            Scrolled?.Invoke(this, new ScrolledEventArgs(x, y));
-            return System.Threading.Tasks.Task.CompletedTask;
-        }
-    }
-
-    public class ScrolledEventArgs : EventArgs
-    {
-        public ScrolledEventArgs(double x, double y) { ScrollX = x; ScrollY = y; }
-        public double ScrollX { get; }
-        public double ScrollY { get; }
     }
 
     public class StackLayout : Layout<View>
@@ -227,17 +191,6 @@ namespace Xamarin.Forms
 
     public class FlexLayout : Layout<View>
     {
-        public static readonly BindableProperty DirectionProperty = BindableProperty.Create(nameof(Direction), typeof(FlexDirection), typeof(FlexLayout), FlexDirection.Row);
-        public static readonly BindableProperty WrapProperty = BindableProperty.Create(nameof(Wrap), typeof(FlexWrap), typeof(FlexLayout), FlexWrap.NoWrap);
-        public static readonly BindableProperty JustifyContentProperty = BindableProperty.Create(nameof(JustifyContent), typeof(FlexJustify), typeof(FlexLayout), FlexJustify.Start);
-        public static readonly BindableProperty AlignItemsProperty = BindableProperty.Create(nameof(AlignItems), typeof(FlexAlignItems), typeof(FlexLayout), FlexAlignItems.Stretch);
-        public static readonly BindableProperty AlignContentProperty = BindableProperty.Create(nameof(AlignContent), typeof(FlexAlignContent), typeof(FlexLayout), FlexAlignContent.Stretch);
-
-        public FlexDirection Direction { get => (FlexDirection)GetValue(DirectionProperty); set => SetValue(DirectionProperty, value); }
-        public FlexWrap Wrap { get => (FlexWrap)GetValue(WrapProperty); set => SetValue(WrapProperty, value); }
-        public FlexJustify JustifyContent { get => (FlexJustify)GetValue(JustifyContentProperty); set => SetValue(JustifyContentProperty, value); }
-        public FlexAlignItems AlignItems { get => (FlexAlignItems)GetValue(AlignItemsProperty); set => SetValue(AlignItemsProperty, value); }
-        public FlexAlignContent AlignContent { get => (FlexAlignContent)GetValue(AlignContentProperty); set => SetValue(AlignContentProperty, value); }
     }
 
     public class AbsoluteLayout : Layout<View>
@@ -248,9 +201,7 @@ namespace Xamarin.Forms
         public static readonly BindableProperty LayoutFlagsProperty = BindableProperty.CreateAttached("LayoutFlags", typeof(AbsoluteLayoutFlags), typeof(AbsoluteLayout), AbsoluteLayoutFlags.None);
 
         public static Rectangle GetLayoutBounds(BindableObject bindable) => (Rectangle)bindable.GetValue(LayoutBoundsProperty);
-        public static void SetLayoutBounds(BindableObject bindable, Rectangle bounds) => bindable.SetValue(LayoutBoundsProperty, bounds);
         public static AbsoluteLayoutFlags GetLayoutFlags(BindableObject bindable) => (AbsoluteLayoutFlags)bindable.GetValue(LayoutFlagsProperty);
-        public static void SetLayoutFlags(BindableObject bindable, AbsoluteLayoutFlags flags) => bindable.SetValue(LayoutFlagsProperty, flags);
 
         /// <summary>Each child at its LayoutBounds; the flags say which parts are proportions of the layout's size.</summary>
         protected override void LayoutChildren(double x, double y, double width, double height)

@@ -10,17 +10,10 @@ namespace Xamarin.Forms
     {
         IReadOnlyList<Page> NavigationStack { get; }
         IReadOnlyList<Page> ModalStack { get; }
-        void InsertPageBefore(Page page, Page before);
         Task<Page> PopAsync();
-        Task<Page> PopAsync(bool animated);
         Task<Page> PopModalAsync();
-        Task<Page> PopModalAsync(bool animated);
-        Task PopToRootAsync();
-        Task PopToRootAsync(bool animated);
         Task PushAsync(Page page);
-        Task PushAsync(Page page, bool animated);
         Task PushModalAsync(Page page);
-        Task PushModalAsync(Page page, bool animated);
         void RemovePage(Page page);
     }
 
@@ -33,36 +26,26 @@ namespace Xamarin.Forms
     public class Page : VisualElement
     {
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string), typeof(Page), null);
-        public static readonly BindableProperty IconImageSourceProperty = BindableProperty.Create(nameof(IconImageSource), typeof(ImageSource), typeof(Page), null);
-        public static readonly BindableProperty BackgroundImageSourceProperty = BindableProperty.Create(nameof(BackgroundImageSource), typeof(ImageSource), typeof(Page), null);
-        public static readonly BindableProperty IsBusyProperty = BindableProperty.Create(nameof(IsBusy), typeof(bool), typeof(Page), false);
         public static readonly BindableProperty PaddingProperty = BindableProperty.Create(nameof(Padding), typeof(Thickness), typeof(Page), default(Thickness));
 
         bool appeared;
 
         public string Title { get => (string)GetValue(TitleProperty); set => SetValue(TitleProperty, value); }
-        public ImageSource IconImageSource { get => (ImageSource)GetValue(IconImageSourceProperty); set => SetValue(IconImageSourceProperty, value); }
-        public ImageSource BackgroundImageSource { get => (ImageSource)GetValue(BackgroundImageSourceProperty); set => SetValue(BackgroundImageSourceProperty, value); }
-        public bool IsBusy { get => (bool)GetValue(IsBusyProperty); set => SetValue(IsBusyProperty, value); }
         public Thickness Padding { get => (Thickness)GetValue(PaddingProperty); set => SetValue(PaddingProperty, value); }
 
         /// <summary>Whether the page is on screen now (between Appearing and Disappearing).</summary>
         public bool IsAppeared => appeared;
 
-        public event EventHandler Appearing;
-        public event EventHandler Disappearing;
-
         protected virtual void OnAppearing() { }
         protected virtual void OnDisappearing() { }
         protected virtual bool OnBackButtonPressed() => false;
 
-        /// <summary>The page comes on screen: OnAppearing, then Appearing (once until it disappears).</summary>
+        /// <summary>The page comes on screen: OnAppearing (once until it disappears).</summary>
         public virtual void SendAppearing()
         {
             if (appeared) return;
             appeared = true;
             OnAppearing();
-            Appearing?.Invoke(this, EventArgs.Empty);
         }
 
         public virtual void SendDisappearing()
@@ -70,7 +53,6 @@ namespace Xamarin.Forms
             if (!appeared) return;
             appeared = false;
             OnDisappearing();
-            Disappearing?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>The device's back button: true when the page handled it.</summary>
@@ -83,10 +65,6 @@ namespace Xamarin.Forms
             foreach (var child in LogicalChildren.OfType<VisualElement>())
                 Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(child, new Rectangle(p.Left, p.Top, Math.Max(0, width - p.HorizontalThickness), Math.Max(0, height - p.VerticalThickness)));
         }
-
-        public Task DisplayAlert(string title, string message, string cancel) => Task.CompletedTask;
-        public Task<bool> DisplayAlert(string title, string message, string accept, string cancel) => Task.FromResult(false);
-        public Task<string> DisplayActionSheet(string title, string cancel, string destruction, params string[] buttons) => Task.FromResult(cancel);
 
         public void ForceLayout() { if (Width >= 0) OnSizeAllocated(Width, Height); }
     }
@@ -103,36 +81,20 @@ namespace Xamarin.Forms
     public class NavigationPage : Page
     {
         public static readonly BindableProperty HasNavigationBarProperty = BindableProperty.CreateAttached("HasNavigationBar", typeof(bool), typeof(NavigationPage), true);
-        public static readonly BindableProperty HasBackButtonProperty = BindableProperty.CreateAttached("HasBackButton", typeof(bool), typeof(NavigationPage), true);
-        public static readonly BindableProperty BackButtonTitleProperty = BindableProperty.CreateAttached("BackButtonTitle", typeof(string), typeof(NavigationPage), null);
-        public static readonly BindableProperty BarBackgroundColorProperty = BindableProperty.Create(nameof(BarBackgroundColor), typeof(Color), typeof(NavigationPage), Color.Default);
-        public static readonly BindableProperty BarTextColorProperty = BindableProperty.Create(nameof(BarTextColor), typeof(Color), typeof(NavigationPage), Color.Default);
         static readonly BindablePropertyKey CurrentPagePropertyKey = BindableProperty.CreateReadOnly(nameof(CurrentPage), typeof(Page), typeof(NavigationPage), null);
         public static readonly BindableProperty CurrentPageProperty = CurrentPagePropertyKey.BindableProperty;
 
         readonly List<Page> stack = new List<Page>();
 
-        public NavigationPage() { }
         public NavigationPage(Page root) => Push(root);
 
-        public static bool GetHasNavigationBar(BindableObject page) => (bool)page.GetValue(HasNavigationBarProperty);
         public static void SetHasNavigationBar(BindableObject page, bool value) => page.SetValue(HasNavigationBarProperty, value);
-        public static bool GetHasBackButton(BindableObject page) => (bool)page.GetValue(HasBackButtonProperty);
-        public static void SetHasBackButton(BindableObject page, bool value) => page.SetValue(HasBackButtonProperty, value);
-        public static string GetBackButtonTitle(BindableObject page) => (string)page.GetValue(BackButtonTitleProperty);
-        public static void SetBackButtonTitle(BindableObject page, string value) => page.SetValue(BackButtonTitleProperty, value);
 
-        public Color BarBackgroundColor { get => (Color)GetValue(BarBackgroundColorProperty); set => SetValue(BarBackgroundColorProperty, value); }
-        public Color BarTextColor { get => (Color)GetValue(BarTextColorProperty); set => SetValue(BarTextColorProperty, value); }
         public Page CurrentPage => (Page)GetValue(CurrentPageProperty);
-        public Page RootPage => stack.FirstOrDefault();
         public IReadOnlyList<Page> Pages => stack;
 
         public event EventHandler<NavigationEventArgs> Pushed;
         public event EventHandler<NavigationEventArgs> Popped;
-        public event EventHandler<NavigationEventArgs> PoppedToRoot;
-
-        public Task PushAsync(Page page) => PushAsync(page, true);
 
         public Task PushAsync(Page page, bool animated)
         {
@@ -164,33 +126,12 @@ namespace Xamarin.Forms
             return Task.FromResult(page);
         }
 
-        public Task PopToRootAsync() => PopToRootAsync(true);
-
-        public Task PopToRootAsync(bool animated)
-        {
-            if (stack.Count <= 1) return Task.CompletedTask;
-            var top = CurrentPage;
-            foreach (var page in stack.Skip(1).Reverse().ToList()) Remove(page);
-            if (IsAppeared) { top.SendDisappearing(); CurrentPage.SendAppearing(); }
-            PoppedToRoot?.Invoke(this, new NavigationEventArgs(RootPage));
-            return Task.CompletedTask;
-        }
-
         internal void RemovePage(Page page)
         {
             if (!stack.Contains(page)) throw new ArgumentException("Page to remove must be contained on this Navigation Page", nameof(page));
             bool wasCurrent = page == CurrentPage;
             Remove(page);
             if (wasCurrent && IsAppeared) { page.SendDisappearing(); CurrentPage?.SendAppearing(); }
-        }
-
-        internal void InsertPageBefore(Page page, Page before)
-        {
-            int index = stack.IndexOf(before);
-            if (index < 0) throw new ArgumentException("before must be in the navigation stack", nameof(before));
-            if (stack.Contains(page)) throw new ArgumentException("Cannot insert page which is already in the navigation stack", nameof(page));
-            stack.Insert(index, page);
-            AddLogicalChild(page, index);
         }
 
         void Remove(Page page)
@@ -253,13 +194,10 @@ namespace Xamarin.Forms
 
         public IReadOnlyList<Page> NavigationStack => (IReadOnlyList<Page>)NavigationPage?.Pages ?? new Page[0];
         public IReadOnlyList<Page> ModalStack => (IReadOnlyList<Page>)App?.ModalStack ?? new Page[0];
-        public void InsertPageBefore(Page page, Page before) => Required.InsertPageBefore(page, before);
         public Task<Page> PopAsync() => PopAsync(true);
         public Task<Page> PopAsync(bool animated) => Required.PopAsync(animated);
         public Task<Page> PopModalAsync() => PopModalAsync(true);
         public Task<Page> PopModalAsync(bool animated) => (App ?? throw new InvalidOperationException("No application")).PopModal();
-        public Task PopToRootAsync() => PopToRootAsync(true);
-        public Task PopToRootAsync(bool animated) => Required.PopToRootAsync(animated);
         public Task PushAsync(Page page) => PushAsync(page, true);
         public Task PushAsync(Page page, bool animated) => Required.PushAsync(page, animated);
         public Task PushModalAsync(Page page) => PushModalAsync(page, true);

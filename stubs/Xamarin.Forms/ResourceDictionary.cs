@@ -41,8 +41,6 @@ namespace Xamarin.Forms
         public Uri Source { get; internal set; }
 
         public int Count => values.Count;
-        public ICollection<string> Keys => values.Keys;
-        public ICollection<object> Values => values.Values;
 
         public object this[string index]
         {
@@ -82,19 +80,6 @@ namespace Xamarin.Forms
         }
 
         public void Add(ResourceDictionary mergedResourceDictionary) => merged.Add(mergedResourceDictionary);
-
-        public bool Remove(string key)
-        {
-            if (!values.Remove(key)) return false;
-            OnValuesChanged();
-            return true;
-        }
-
-        public void Clear()
-        {
-            values.Clear();
-            OnValuesChanged();
-        }
 
         /// <summary>Only this dictionary's own keys (not the merged ones), as in Xamarin.Forms.</summary>
         public bool ContainsKey(string key) => values.ContainsKey(key);

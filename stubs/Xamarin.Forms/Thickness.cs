@@ -5,7 +5,6 @@ using System.Linq;
 
 namespace Xamarin.Forms
 {
-    [System.ComponentModel.TypeConverter(typeof(ThicknessTypeConverter))]
     public struct Thickness : IEquatable<Thickness>
     {
         public Thickness(double uniformSize) : this(uniformSize, uniformSize, uniformSize, uniformSize) { }
@@ -18,9 +17,6 @@ namespace Xamarin.Forms
         public double Bottom { get; set; }
         public double HorizontalThickness => Left + Right;
         public double VerticalThickness => Top + Bottom;
-        public bool IsDefault => Left == 0 && Top == 0 && Right == 0 && Bottom == 0;
-
-        public static implicit operator Thickness(double uniformSize) => new Thickness(uniformSize);
 
         /// <summary>"10", "10,5" (horizontal, vertical) or "1,2,3,4" (left, top, right, bottom).</summary>
         public static Thickness Parse(string value)
@@ -38,13 +34,6 @@ namespace Xamarin.Forms
         public bool Equals(Thickness other) => Left == other.Left && Top == other.Top && Right == other.Right && Bottom == other.Bottom;
         public override bool Equals(object obj) => obj is Thickness t && Equals(t);
         public override int GetHashCode() => (Left, Top, Right, Bottom).GetHashCode();
-        public static bool operator ==(Thickness a, Thickness b) => a.Equals(b);
-        public static bool operator !=(Thickness a, Thickness b) => !a.Equals(b);
         public override string ToString() => FormattableString.Invariant($"{Left},{Top},{Right},{Bottom}");
-    }
-
-    public sealed class ThicknessTypeConverter : TypeConverter
-    {
-        public override object ConvertFromInvariantString(string value) => Thickness.Parse(value);
     }
 }

@@ -10,9 +10,7 @@ namespace Xamarin.Forms
 {
     public abstract class TypeConverter
     {
-        public virtual bool CanConvertFrom(Type sourceType) => sourceType == typeof(string);
         public virtual object ConvertFromInvariantString(string value) => throw new NotSupportedException();
-        public virtual string ConvertToInvariantString(object value) => value?.ToString();
     }
 
     /// <summary>How values reach a property's type: strings through the type's string form, numbers and enums by
@@ -25,16 +23,12 @@ namespace Xamarin.Forms
             [typeof(Thickness)] = s => Thickness.Parse(s),
             [typeof(LayoutOptions)] = s => LayoutOptions.Parse(s),
             [typeof(GridLength)] = s => GridLength.Parse(s),
-            [typeof(Brush)] = s => new SolidColorBrush(Color.Parse(s)),
             [typeof(ImageSource)] = s => string.IsNullOrWhiteSpace(s) ? null : ImageSource.FromFile(s.Trim()),
-            [typeof(TimeSpan)] = s => TimeSpan.Parse(s, CultureInfo.InvariantCulture),
-            [typeof(Uri)] = s => new Uri(s, UriKind.RelativeOrAbsolute),
             [typeof(IList<string>)] = s => s.Split(new[] { ',', ' ', '\t', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList(),
-            [typeof(Size)] = s => { var n = Rectangle.Numbers(s, typeof(Size), 2); return new Size(n[0], n[1]); },
         };
 
         /// <summary>Reads a string (from XAML or a setter) as a value of <paramref name="type"/>.</summary>
-        public static object FromString(string value, Type type, string propertyName = null)
+        public static object FromString(string value, Type type)
         {
             if (type == typeof(string) || type == typeof(object)) return value;
             var underlying = Nullable.GetUnderlyingType(type);
@@ -50,8 +44,6 @@ namespace Xamarin.Forms
                 var names = string.Join(",", text.Split(',', '|').Select(p => p.Trim()).Select(p => p.StartsWith(prefix) ? p.Substring(prefix.Length) : p));
                 return Enum.Parse(type, names, true);
             }
-            if (type == typeof(double) && propertyName != null && propertyName.EndsWith("FontSize", StringComparison.Ordinal))
-                return new FontSizeConverter().ConvertFromInvariantString(text);
             if (type == typeof(bool)) return bool.Parse(text);
             if (type == typeof(char)) return text.Length == 0 ? '\0' : value[0];
             if (type.IsPrimitive || type == typeof(decimal))
@@ -73,11 +65,11 @@ namespace Xamarin.Forms
         /// <summary>Converts or throws (used when a value is set on a bindable property).</summary>
         public static object ConvertTo(object value, Type type, BindableProperty property)
         {
-            if (TryConvert(value, type, property, out var result)) return result;
+            if (TryConvert(value, type, out var result)) return result;
             throw new ArgumentException($"Value of type {value?.GetType().ToString() ?? "null"} is an invalid value for {property?.PropertyName ?? type.Name}");
         }
 
-        public static bool TryConvert(object value, Type type, BindableProperty property, out object result)
+        public static bool TryConvert(object value, Type type, out object result)
         {
             result = value;
             if (value == null) return !type.IsValueType || Nullable.GetUnderlyingType(type) != null;
@@ -86,7 +78,7 @@ namespace Xamarin.Forms
             {
                 if (value is string text)
                 {
-                    result = FromString(text, type, property?.PropertyName);
+                    result = FromString(text, type);
                     return true;
                 }
                 if (type == typeof(string))

@@ -1,5 +1,4 @@
 // Stand-in for Xamarin.Forms (written from how this code calls it, no renderer): visual elements and views (state only, no drawing).
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -8,23 +7,6 @@ using System.Threading.Tasks;
 
 namespace Xamarin.Forms
 {
-    public class FocusEventArgs : EventArgs
-    {
-        public FocusEventArgs(VisualElement visualElement, bool isFocused) { VisualElement = visualElement; IsFocused = isFocused; }
-        public VisualElement VisualElement { get; }
-        public bool IsFocused { get; }
-    }
-
-    public struct SizeRequest
-    {
-        public SizeRequest(Size request, Size minimum) { Request = request; Minimum = minimum; }
-        public SizeRequest(Size request) : this(request, request) { }
-        public Size Request { get; set; }
-        public Size Minimum { get; set; }
-    }
-
-    [Flags] public enum MeasureFlags { None = 0, IncludeMargins = 1 }
-
     public partial class VisualElement : Element
     {
         public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(VisualElement), true);
@@ -34,19 +16,10 @@ namespace Xamarin.Forms
         public static readonly BindableProperty BackgroundProperty = BindableProperty.Create(nameof(Background), typeof(Brush), typeof(VisualElement), null);
         public static readonly BindableProperty WidthRequestProperty = BindableProperty.Create(nameof(WidthRequest), typeof(double), typeof(VisualElement), -1.0);
         public static readonly BindableProperty HeightRequestProperty = BindableProperty.Create(nameof(HeightRequest), typeof(double), typeof(VisualElement), -1.0);
-        public static readonly BindableProperty MinimumWidthRequestProperty = BindableProperty.Create(nameof(MinimumWidthRequest), typeof(double), typeof(VisualElement), -1.0);
-        public static readonly BindableProperty MinimumHeightRequestProperty = BindableProperty.Create(nameof(MinimumHeightRequest), typeof(double), typeof(VisualElement), -1.0);
         public static readonly BindableProperty TranslationXProperty = BindableProperty.Create(nameof(TranslationX), typeof(double), typeof(VisualElement), 0.0);
         public static readonly BindableProperty TranslationYProperty = BindableProperty.Create(nameof(TranslationY), typeof(double), typeof(VisualElement), 0.0);
         public static readonly BindableProperty ScaleProperty = BindableProperty.Create(nameof(Scale), typeof(double), typeof(VisualElement), 1.0);
-        public static readonly BindableProperty ScaleXProperty = BindableProperty.Create(nameof(ScaleX), typeof(double), typeof(VisualElement), 1.0);
-        public static readonly BindableProperty ScaleYProperty = BindableProperty.Create(nameof(ScaleY), typeof(double), typeof(VisualElement), 1.0);
         public static readonly BindableProperty RotationProperty = BindableProperty.Create(nameof(Rotation), typeof(double), typeof(VisualElement), 0.0);
-        public static readonly BindableProperty RotationXProperty = BindableProperty.Create(nameof(RotationX), typeof(double), typeof(VisualElement), 0.0);
-        public static readonly BindableProperty RotationYProperty = BindableProperty.Create(nameof(RotationY), typeof(double), typeof(VisualElement), 0.0);
-        public static readonly BindableProperty AnchorXProperty = BindableProperty.Create(nameof(AnchorX), typeof(double), typeof(VisualElement), 0.5);
-        public static readonly BindableProperty AnchorYProperty = BindableProperty.Create(nameof(AnchorY), typeof(double), typeof(VisualElement), 0.5);
-        public static readonly BindableProperty InputTransparentProperty = BindableProperty.Create(nameof(InputTransparent), typeof(bool), typeof(VisualElement), false);
         public static readonly BindableProperty StyleProperty = BindableProperty.Create(nameof(Style), typeof(Style), typeof(VisualElement), null,
             propertyChanged: (b, o, n) => ((VisualElement)b).ApplyStyles());
 
@@ -76,26 +49,16 @@ namespace Xamarin.Forms
         public Brush Background { get => (Brush)GetValue(BackgroundProperty); set => SetValue(BackgroundProperty, value); }
         public double WidthRequest { get => (double)GetValue(WidthRequestProperty); set => SetValue(WidthRequestProperty, value); }
         public double HeightRequest { get => (double)GetValue(HeightRequestProperty); set => SetValue(HeightRequestProperty, value); }
-        public double MinimumWidthRequest { get => (double)GetValue(MinimumWidthRequestProperty); set => SetValue(MinimumWidthRequestProperty, value); }
-        public double MinimumHeightRequest { get => (double)GetValue(MinimumHeightRequestProperty); set => SetValue(MinimumHeightRequestProperty, value); }
         public double TranslationX { get => (double)GetValue(TranslationXProperty); set => SetValue(TranslationXProperty, value); }
         public double TranslationY { get => (double)GetValue(TranslationYProperty); set => SetValue(TranslationYProperty, value); }
         public double Scale { get => (double)GetValue(ScaleProperty); set => SetValue(ScaleProperty, value); }
-        public double ScaleX { get => (double)GetValue(ScaleXProperty); set => SetValue(ScaleXProperty, value); }
-        public double ScaleY { get => (double)GetValue(ScaleYProperty); set => SetValue(ScaleYProperty, value); }
         public double Rotation { get => (double)GetValue(RotationProperty); set => SetValue(RotationProperty, value); }
-        public double RotationX { get => (double)GetValue(RotationXProperty); set => SetValue(RotationXProperty, value); }
-        public double RotationY { get => (double)GetValue(RotationYProperty); set => SetValue(RotationYProperty, value); }
-        public double AnchorX { get => (double)GetValue(AnchorXProperty); set => SetValue(AnchorXProperty, value); }
-        public double AnchorY { get => (double)GetValue(AnchorYProperty); set => SetValue(AnchorYProperty, value); }
-        public bool InputTransparent { get => (bool)GetValue(InputTransparentProperty); set => SetValue(InputTransparentProperty, value); }
         public Style Style { get => (Style)GetValue(StyleProperty); set => SetValue(StyleProperty, value); }
         public bool IsFocused => (bool)GetValue(IsFocusedProperty);
         public double X => (double)GetValue(XProperty);
         public double Y => (double)GetValue(YProperty);
         public double Width => (double)GetValue(WidthProperty);
         public double Height => (double)GetValue(HeightProperty);
-        public Rectangle Bounds => new Rectangle(X, Y, Width, Height);
         public INavigation Navigation { get; }
 
         /// <summary>Names of class styles (Style.Class) that apply to this element; later names win.</summary>
@@ -111,25 +74,12 @@ namespace Xamarin.Forms
             }
         }
 
-        public event EventHandler<FocusEventArgs> Focused;
-        public event EventHandler<FocusEventArgs> Unfocused;
-        public event EventHandler SizeChanged;
-        public event EventHandler MeasureInvalidated;
-
         public bool Focus()
         {
             if (!IsEnabled || !IsVisible) return false;
             if (IsFocused) return true;
             SetValue(IsFocusedPropertyKey, true);
-            Focused?.Invoke(this, new FocusEventArgs(this, true));
             return true;
-        }
-
-        public void Unfocus()
-        {
-            if (!IsFocused) return;
-            SetValue(IsFocusedPropertyKey, false);
-            Unfocused?.Invoke(this, new FocusEventArgs(this, false));
         }
 
         /// <summary>Gives the element its bounds (no layout engine: a host or a parent layout calls this).</summary>
@@ -142,21 +92,9 @@ namespace Xamarin.Forms
             SetValue(HeightPropertyKey, bounds.Height);
             if (!sizeChanged) return;
             OnSizeAllocated(bounds.Width, bounds.Height);
-            SizeChanged?.Invoke(this, EventArgs.Empty);
         }
 
         protected virtual void OnSizeAllocated(double width, double height) { }
-
-        public virtual SizeRequest Measure(double widthConstraint, double heightConstraint, MeasureFlags flags = MeasureFlags.None)
-            => OnMeasure(widthConstraint, heightConstraint);
-
-        protected virtual SizeRequest OnMeasure(double widthConstraint, double heightConstraint)
-            => new SizeRequest(new Size(WidthRequest < 0 ? 0 : WidthRequest, HeightRequest < 0 ? 0 : HeightRequest));
-
-        protected virtual void InvalidateMeasure() => MeasureInvalidated?.Invoke(this, EventArgs.Empty);
-
-        public void BatchBegin() { }
-        public void BatchCommit() { }
 
         /// <summary>This element and all its ancestors are enabled.</summary>
         internal bool IsEnabledUpTheTree()
@@ -201,34 +139,13 @@ namespace Xamarin.Forms
     {
         public static Task<bool> FadeTo(this VisualElement view, double opacity, uint length = 250, Easing easing = null) { view.Opacity = opacity; return Task.FromResult(true); }
         public static Task<bool> ScaleTo(this VisualElement view, double scale, uint length = 250, Easing easing = null) { view.Scale = scale; return Task.FromResult(true); }
-        public static Task<bool> RotateTo(this VisualElement view, double rotation, uint length = 250, Easing easing = null) { view.Rotation = rotation; return Task.FromResult(true); }
-        public static Task<bool> TranslateTo(this VisualElement view, double x, double y, uint length = 250, Easing easing = null)
-        {
-            view.TranslationX = x;
-            view.TranslationY = y;
-            return Task.FromResult(true);
-        }
-        public static Task<bool> LayoutTo(this VisualElement view, Rectangle bounds, uint length = 250, Easing easing = null) { view.Layout(bounds); return Task.FromResult(true); }
-        public static void CancelAnimations(this VisualElement view) { }
     }
 
+    /// <summary>An animation's curve, by name: animations here have no frames, so no curve is ever run.</summary>
     public class Easing
     {
-        readonly Func<double, double> function;
-        public Easing(Func<double, double> easingFunc) => function = easingFunc ?? throw new ArgumentNullException(nameof(easingFunc));
-        public double Ease(double v) => function(v);
-        public static implicit operator Easing(Func<double, double> func) => new Easing(func);
-
-        public static readonly Easing Linear = new Easing(x => x);
-        public static readonly Easing SinOut = new Easing(x => Math.Sin(x * Math.PI * 0.5));
-        public static readonly Easing SinIn = new Easing(x => 1.0 - Math.Cos(x * Math.PI * 0.5));
-        public static readonly Easing SinInOut = new Easing(x => -Math.Cos(Math.PI * x) / 2.0 + 0.5);
-        public static readonly Easing CubicIn = new Easing(x => x * x * x);
-        public static readonly Easing CubicOut = new Easing(x => Math.Pow(x - 1.0, 3.0) + 1.0);
-        public static readonly Easing CubicInOut = new Easing(x => x < 0.5f ? Math.Pow(x * 2.0, 3.0) / 2.0 : (Math.Pow((x - 1) * 2.0, 3.0) + 2.0) / 2.0);
-        public static readonly Easing BounceOut = new Easing(x => x);
-        public static readonly Easing BounceIn = new Easing(x => x);
-        public static readonly Easing SpringIn = new Easing(x => x * x * ((1.70158 + 1) * x - 1.70158));
-        public static readonly Easing SpringOut = new Easing(x => (x - 1) * (x - 1) * ((1.70158 + 1) * (x - 1) + 1.70158) + 1);
+        public static readonly Easing Linear = new Easing();
+        public static readonly Easing SinOut = new Easing();
+        public static readonly Easing SinIn = new Easing();
     }
 }

@@ -1,7 +1,5 @@
 // Stand-in for Xamarin.Forms (written from how this code calls it, no renderer): XAML attributes, services and markup extensions.
 using System;
-using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Xml;
@@ -9,21 +7,19 @@ using Xamarin.Forms.Internals;
 
 namespace Xamarin.Forms.Xaml
 {
-    [Flags] public enum XamlCompilationOptions { Skip = 1 << 0, Compile = 1 << 1 }
+    [Flags] public enum XamlCompilationOptions { Compile = 1 << 1 }
 
     // AllowMultiple: the pieces of one partial class (A.xaml.cs, A.2.xaml.cs) may each carry it; XAML is never compiled here.
     [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class XamlCompilationAttribute : Attribute
     {
-        public XamlCompilationAttribute(XamlCompilationOptions compilationOptions) => XamlCompilationOptions = compilationOptions;
-        public XamlCompilationOptions XamlCompilationOptions { get; set; }
+        public XamlCompilationAttribute(XamlCompilationOptions compilationOptions) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
     public sealed class XamlFilePathAttribute : Attribute
     {
-        public XamlFilePathAttribute(string filePath = "") => FilePath = filePath;
-        public string FilePath { get; }
+        public XamlFilePathAttribute(string filePath = "") { }
     }
 
     public class XamlParseException : Exception
@@ -46,13 +42,6 @@ namespace Xamarin.Forms.Xaml
             XamlLoader.Load(view, callingType);
             return view;
         }
-
-        /// <summary>Builds the given XAML text onto <paramref name="view"/> (clr-namespaces without assembly resolve in the view's assembly).</summary>
-        public static TXaml LoadFromXaml<TXaml>(this TXaml view, string xaml)
-        {
-            XamlLoader.LoadText(view, xaml, view.GetType());
-            return view;
-        }
     }
 
     public interface IMarkupExtension
@@ -62,34 +51,16 @@ namespace Xamarin.Forms.Xaml
 
     public interface IMarkupExtension<out T> : IMarkupExtension
     {
-        new T ProvideValue(IServiceProvider serviceProvider);
-    }
-
-    public interface IProvideValueTarget
-    {
-        object TargetObject { get; }
-        object TargetProperty { get; }
     }
 
     public interface IXamlTypeResolver
     {
         Type Resolve(string qualifiedTypeName, IServiceProvider serviceProvider = null);
-        bool TryResolve(string qualifiedTypeName, out Type type);
     }
 
     public interface IReferenceProvider
     {
         object FindByName(string name);
-    }
-
-    public interface IRootObjectProvider
-    {
-        object RootObject { get; }
-    }
-
-    public interface IXmlLineInfoProvider
-    {
-        IXmlLineInfo XmlLineInfo { get; }
     }
 
     /// <summary>Finds a resource from where the XAML being read stands (its enclosing objects, then the application).</summary>
@@ -193,28 +164,6 @@ namespace Xamarin.Forms.Xaml
             if (string.IsNullOrEmpty(TypeName)) throw new InvalidOperationException("TypeName isn't set.");
             var resolver = serviceProvider.Get<IXamlTypeResolver>() ?? throw new ArgumentException("No IXamlTypeResolver in IServiceProvider");
             return resolver.Resolve(TypeName, serviceProvider);
-        }
-
-        object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
-    }
-
-    public sealed class NullExtension : IMarkupExtension
-    {
-        public object ProvideValue(IServiceProvider serviceProvider) => null;
-    }
-
-    [ContentProperty(nameof(Items))]
-    public sealed class ArrayExtension : IMarkupExtension<Array>
-    {
-        public Type Type { get; set; }
-        public IList Items { get; } = new List<object>();
-
-        public Array ProvideValue(IServiceProvider serviceProvider)
-        {
-            if (Type == null) throw new InvalidOperationException("Type argument mandatory for x:Array extension");
-            var array = Array.CreateInstance(Type, Items.Count);
-            for (int i = 0; i < Items.Count; i++) array.SetValue(Items[i], i);
-            return array;
         }
 
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);

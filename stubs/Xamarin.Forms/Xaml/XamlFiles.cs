@@ -39,8 +39,6 @@ namespace Xamarin.Forms.Xaml
 
         public static XamlFiles Of(Assembly assembly) => Cache.GetOrAdd(assembly, a => new XamlFiles(a));
 
-        public IEnumerable<string> Classes => resourceByClass.Keys;
-
         public string TextOf(string className)
         {
             if (className == null || !resourceByClass.TryGetValue(className, out var resource)) return null;

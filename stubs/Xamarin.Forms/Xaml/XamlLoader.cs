@@ -47,10 +47,6 @@ namespace Xamarin.Forms.Xaml
 
         static readonly Dictionary<string, Type> XTypes = new Dictionary<string, Type>
         {
-            ["String"] = typeof(string), ["Object"] = typeof(object), ["Boolean"] = typeof(bool), ["Byte"] = typeof(byte),
-            ["Int16"] = typeof(short), ["Int32"] = typeof(int), ["Int64"] = typeof(long), ["Single"] = typeof(float),
-            ["Double"] = typeof(double), ["Decimal"] = typeof(decimal), ["Char"] = typeof(char), ["TimeSpan"] = typeof(TimeSpan),
-            ["Uri"] = typeof(Uri), ["DateTime"] = typeof(DateTime), ["Array"] = typeof(ArrayExtension), ["Null"] = typeof(NullExtension),
             ["Static"] = typeof(StaticExtension), ["Reference"] = typeof(ReferenceExtension), ["Type"] = typeof(TypeExtension),
         };
 
@@ -81,13 +77,13 @@ namespace Xamarin.Forms.Xaml
             Fill(root, rootObject);
         }
 
-        /// <summary>Builds one element (and what it holds) that stands alone: template content, x:Arguments.</summary>
-        public object BuildDetached(XElement element, bool ownScope)
+        /// <summary>Builds one element (and what it holds) that stands alone: template content.</summary>
+        public object BuildDetached(XElement element)
         {
             var instance = Create(element);
             CreateChildren(element);
-            if (ownScope && instance is BindableObject bindable) NameScope.SetNameScope(bindable, Scope);
-            return ValueOf(element, null, null);
+            if (instance is BindableObject bindable) NameScope.SetNameScope(bindable, Scope);
+            return ValueOf(element);
         }
 
         // ---- phase 1: create the objects and register their names ----
@@ -97,7 +93,6 @@ namespace Xamarin.Forms.Xaml
             bool isTemplate = instances.TryGetValue(element, out var owner) && owner is ElementTemplate;
             foreach (var child in element.Elements())
             {
-                if (IsDirective(child)) continue;
                 if (IsPropertyElement(child)) { CreateChildren(child); continue; }
                 if (isTemplate) continue;
                 if (!instances.ContainsKey(child)) Create(child);
@@ -134,17 +129,9 @@ namespace Xamarin.Forms.Xaml
                 return LoadSource(source.Value, element);
             }
 
-            var arguments = element.Elements().FirstOrDefault(e => IsX(e.Name) && e.Name.LocalName == "Arguments");
-            var factory = XAttr(element, "FactoryMethod")?.Value;
-            if (arguments != null || factory != null)
-            {
-                var values = arguments?.Elements().Select(a => new XamlBuilder(rootObject, callingType, className, Scope, Parents()).BuildDetached(a, false)).ToArray() ?? new object[0];
-                return factory != null ? CallFactory(type, factory, values) : Construct(type, values);
-            }
-
             var text = TextContent(element);
             if (!element.HasElements && text != null && ContentPropertyOf(type) == null && !IsCollection(type) && !typeof(IMarkupExtension).IsAssignableFrom(type))
-                return type == typeof(string) ? text : ConvertText(text.Trim(), type, null, null, element);
+                return type == typeof(string) ? text : ConvertText(text.Trim(), type, null, element);
             if (type == typeof(string)) return "";
 
             if (type.IsValueType || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
@@ -157,34 +144,11 @@ namespace Xamarin.Forms.Xaml
                 var attributes = parameters.Select(p => element.Attributes().FirstOrDefault(a => !a.IsNamespaceDeclaration && a.Name.Namespace == XNamespace.None
                     && string.Equals(a.Name.LocalName, p.Name, StringComparison.OrdinalIgnoreCase))).ToList();
                 if (attributes.Any(a => a == null)) continue;
-                var values = parameters.Select((p, i) => ConvertText(attributes[i].Value, p.ParameterType, p.Name, null, element)).ToArray();
+                var values = parameters.Select((p, i) => ConvertText(attributes[i].Value, p.ParameterType, null, element)).ToArray();
                 consumed.UnionWith(attributes);
                 return ctor.Invoke(values);
             }
             throw Error($"{type.FullName} has no parameterless constructor", element);
-        }
-
-        static object Construct(Type type, object[] values)
-        {
-            foreach (var ctor in type.GetConstructors())
-                if (TryArguments(ctor.GetParameters(), values, out var converted)) return ctor.Invoke(converted);
-            throw new MissingMethodException($"No constructor of {type.FullName} takes {values.Length} argument(s) of these types");
-        }
-
-        static object CallFactory(Type type, string name, object[] values)
-        {
-            foreach (var method in type.GetMethods(BindingFlags.Public | BindingFlags.Static).Where(m => m.Name == name))
-                if (TryArguments(method.GetParameters(), values, out var converted)) return method.Invoke(null, converted);
-            throw new MissingMethodException($"No factory method {type.FullName}.{name} takes these arguments");
-        }
-
-        static bool TryArguments(ParameterInfo[] parameters, object[] values, out object[] converted)
-        {
-            converted = new object[values.Length];
-            if (parameters.Length != values.Length) return false;
-            for (int i = 0; i < values.Length; i++)
-                if (!TypeConversion.TryConvert(values[i], parameters[i].ParameterType, null, out converted[i])) return false;
-            return true;
         }
 
         /// <summary>&lt;ResourceDictionary Source="../X.xaml"/&gt;: the path is read against this file's original folder, and the
@@ -220,7 +184,6 @@ namespace Xamarin.Forms.Xaml
                 }
                 foreach (var child in element.Elements())
                 {
-                    if (IsDirective(child)) continue;
                     if (IsPropertyElement(child)) SetPropertyElement(instance, child);
                     else if (!(instance is ElementTemplate)) AddContent(element, instance, child);
                 }
@@ -231,18 +194,18 @@ namespace Xamarin.Forms.Xaml
             }
             finally { parents.RemoveAt(parents.Count - 1); }
             if (instance is Setter setter && setter.Value is string value && setter.Property != null)
-                setter.Value = ConvertText(value, setter.Property.ReturnType, setter.Property.PropertyName, ClrPropertyOf(StyleTarget(), setter.Property.PropertyName), element);
+                setter.Value = ConvertText(value, setter.Property.ReturnType, ClrPropertyOf(StyleTarget(), setter.Property.PropertyName), element);
         }
 
         void SetTemplate(XElement element, ElementTemplate template)
         {
-            var content = element.Elements().Where(e => !IsDirective(e) && !IsPropertyElement(e)).ToList();
+            var content = element.Elements().Where(e => !IsPropertyElement(e)).ToList();
             if (content.Count > 1) throw Error("A template holds one element", element);
             if (content.Count == 0) return;
             var outer = Scope;
             var captured = Parents();
             template.LoadTemplate = () =>
-                new XamlBuilder(rootObject, callingType, className, new NameScope { Outer = outer }, new List<object>(captured)).BuildDetached(content[0], true);
+                new XamlBuilder(rootObject, callingType, className, new NameScope { Outer = outer }, new List<object>(captured)).BuildDetached(content[0]);
         }
 
         void SetAttribute(XElement element, object instance, XAttribute attribute)
@@ -264,7 +227,7 @@ namespace Xamarin.Forms.Xaml
                 return;
             }
             var value = MarkupParser.IsMarkup(attribute.Value)
-                ? Evaluate(ParseMarkup(attribute.Value, element), element, instance, member)
+                ? Evaluate(ParseMarkup(attribute.Value, element), element)
                 : MarkupParser.Literal(attribute.Value);
             Assign(instance, member, value, element);
         }
@@ -279,7 +242,7 @@ namespace Xamarin.Forms.Xaml
                 : ResolveType(propertyElement.Name.NamespaceName, local.Substring(0, dot), propertyElement);
             var member = FindMember(owner.IsInstanceOfType(instance) ? instance.GetType() : owner, local.Substring(dot + 1), propertyElement,
                 attached: !owner.IsInstanceOfType(instance));
-            var children = propertyElement.Elements().Where(e => !IsDirective(e)).ToList();
+            var children = propertyElement.Elements().ToList();
             if (children.Count == 0)
             {
                 var text = TextContent(propertyElement);
@@ -296,7 +259,7 @@ namespace Xamarin.Forms.Xaml
             if (instance is ResourceDictionary dictionary) { AddToDictionary(dictionary, child); return; }
             var contentName = ContentPropertyOf(instance.GetType());
             if (contentName != null) { AssignElements(instance, FindMember(instance.GetType(), contentName, element), new List<XElement> { child }); return; }
-            if (IsCollection(instance.GetType())) { AddToCollection(instance, child, ValueOf(child, instance, null)); return; }
+            if (IsCollection(instance.GetType())) { AddToCollection(instance, child, ValueOf(child)); return; }
             throw Error($"{instance.GetType().Name} has no content property for <{child.Name.LocalName}>", child);
         }
 
@@ -306,7 +269,7 @@ namespace Xamarin.Forms.Xaml
         {
             foreach (var child in children)
             {
-                var value = ValueOf(child, instance, member);
+                var value = ValueOf(child);
                 bool assignable = value == null || member.Type.IsInstanceOfType(value) || member.Bindable != null && (value is BindingBase || value is DynamicResource);
                 // several elements (e.g. a keyed resource and a <ResourceDictionary/>) all go into the collection the property holds
                 var current = assignable && member.CanSet && children.Count == 1 || !member.CanGet ? null : member.Get(instance);
@@ -323,12 +286,12 @@ namespace Xamarin.Forms.Xaml
                 .Select(i => (i, i.GetMethod("Add"))).FirstOrDefault();
             if (add.Item2 == null) throw Error($"Cannot add <{child.Name.LocalName}> to {collection.GetType().Name}", child);
             var itemType = add.i.GetGenericArguments()[0];
-            if (!TypeConversion.TryConvert(value, itemType, null, out var converted))
+            if (!TypeConversion.TryConvert(value, itemType, out var converted))
                 throw Error($"Cannot add a {value?.GetType().Name} to a collection of {itemType.Name}", child);
             add.Item2.Invoke(collection, new[] { converted });
         }
 
-        void AddToDictionary(ResourceDictionary dictionary, XElement child) => AddValueToDictionary(dictionary, child, ValueOf(child, dictionary, null));
+        void AddToDictionary(ResourceDictionary dictionary, XElement child) => AddValueToDictionary(dictionary, child, ValueOf(child));
 
         void AddValueToDictionary(ResourceDictionary dictionary, XElement child, object value)
         {
@@ -344,7 +307,7 @@ namespace Xamarin.Forms.Xaml
         }
 
         /// <summary>The value an object element stands for: its instance filled in, or what its markup extension provides.</summary>
-        object ValueOf(XElement element, object target, Member member)
+        object ValueOf(XElement element)
         {
             if (!instances.TryGetValue(element, out var instance))
             {
@@ -353,7 +316,7 @@ namespace Xamarin.Forms.Xaml
             }
             Fill(element, instance);
             if (instance is IMarkupExtension extension)
-                return ProvideValue(extension, element, target, member);
+                return ProvideValue(extension, element);
             return instance;
         }
 
@@ -364,7 +327,7 @@ namespace Xamarin.Forms.Xaml
             try
             {
                 if (value is string text && !(member.Type == typeof(object) || member.Type == typeof(string)))
-                    value = ConvertText(text, member.Type, member.Name, member.Clr, element);
+                    value = ConvertText(text, member.Type, member.Clr, element);
                 switch (value)
                 {
                     case BindingBase binding when member.Bindable != null && !typeof(BindingBase).IsAssignableFrom(member.Type):
@@ -388,7 +351,7 @@ namespace Xamarin.Forms.Xaml
             }
         }
 
-        object ConvertText(string text, Type type, string name, PropertyInfo clr, XElement element)
+        object ConvertText(string text, Type type, PropertyInfo clr, XElement element)
         {
             try
             {
@@ -401,7 +364,7 @@ namespace Xamarin.Forms.Xaml
                     if (converter is TypeConverter forms) return forms.ConvertFromInvariantString(text);
                     if (converter is System.ComponentModel.TypeConverter system) return system.ConvertFromInvariantString(text);
                 }
-                return TypeConversion.FromString(text, type, name);
+                return TypeConversion.FromString(text, type);
             }
             catch (XamlParseException) { throw; }
             catch (Exception e) { throw Error($"Cannot convert \"{text}\" into {type.Name}: {Inner(e).Message}", element, e); }
@@ -516,7 +479,7 @@ namespace Xamarin.Forms.Xaml
             catch (FormatException e) { throw Error(e.Message, element, e); }
         }
 
-        object Evaluate(MarkupNode node, XElement element, object target, Member member)
+        object Evaluate(MarkupNode node, XElement element)
         {
             var type = ResolveMarkupType(node.TypeName, element);
             var extension = Activator.CreateInstance(type, true);
@@ -527,15 +490,15 @@ namespace Xamarin.Forms.Xaml
             foreach (var pair in assignments)
             {
                 var property = FindMember(type, pair.Key, element);
-                var value = pair.Value is MarkupNode nested ? Evaluate(nested, element, extension, property) : pair.Value;
+                var value = pair.Value is MarkupNode nested ? Evaluate(nested, element) : pair.Value;
                 Assign(extension, property, value, element);
             }
-            return extension is IMarkupExtension markup ? ProvideValue(markup, element, target, member) : extension;
+            return extension is IMarkupExtension markup ? ProvideValue(markup, element) : extension;
         }
 
-        object ProvideValue(IMarkupExtension extension, XElement element, object target, Member member)
+        object ProvideValue(IMarkupExtension extension, XElement element)
         {
-            try { return extension.ProvideValue(new Services(this, element, target, member)); }
+            try { return extension.ProvideValue(new Services(this, element)); }
             catch (XamlParseException e) when (e.XmlInfo == null) { throw Error(e.Message, element, e); }
             catch (XamlParseException) { throw; }
             catch (Exception e) { throw Error($"{extension.GetType().Name}: {Inner(e).Message}", element, e); }
@@ -568,36 +531,22 @@ namespace Xamarin.Forms.Xaml
 
         List<object> Parents() => new List<object>(parents);
 
-        sealed class Services : IServiceProvider, IProvideValueTarget, IXamlTypeResolver, IReferenceProvider, IRootObjectProvider, IXmlLineInfoProvider, IResourceLookup
+        sealed class Services : IServiceProvider, IXamlTypeResolver, IReferenceProvider, IResourceLookup
         {
             readonly XamlBuilder builder;
             readonly XElement element;
-            readonly Member member;
 
-            public Services(XamlBuilder builder, XElement element, object target, Member member)
+            public Services(XamlBuilder builder, XElement element)
             {
                 this.builder = builder;
                 this.element = element;
-                this.member = member;
-                TargetObject = target;
             }
 
             public object GetService(Type serviceType) => serviceType.IsInstanceOfType(this) ? this : null;
-            public object TargetObject { get; }
-            public object TargetProperty => (object)member?.Bindable ?? member?.Clr;
-            public object RootObject => builder.rootObject;
-            public IXmlLineInfo XmlLineInfo => element;
             public object FindByName(string name) => builder.FindByName(name);
             public bool TryFind(string key, out object value) => builder.Lookup(key, out value);
 
             public Type Resolve(string qualifiedTypeName, IServiceProvider serviceProvider = null) => builder.ResolveTypeName(qualifiedTypeName, element);
-
-            public bool TryResolve(string qualifiedTypeName, out Type type)
-            {
-                builder.SplitPrefix(qualifiedTypeName, element, out var ns, out var name);
-                type = builder.TryResolveType(ns, name, element);
-                return type != null;
-            }
         }
 
         // ---- types ----
@@ -661,10 +610,8 @@ namespace Xamarin.Forms.Xaml
         // ---- helpers ----
 
         static bool IsX(XNamespace ns) => ns.NamespaceName == XamlFiles.XamlNamespace2009 || ns.NamespaceName == XamlFiles.XamlNamespace2006;
-        static bool IsX(XName name) => IsX(name.Namespace);
         static XAttribute XAttr(XElement element, string name)
             => element.Attribute(XName.Get(name, XamlFiles.XamlNamespace2009)) ?? element.Attribute(XName.Get(name, XamlFiles.XamlNamespace2006));
-        static bool IsDirective(XElement element) => IsX(element.Name) && element.Name.LocalName == "Arguments";
         static bool IsPropertyElement(XElement element) => element.Name.LocalName.Contains(".");
 
         static string TextContent(XElement element)
