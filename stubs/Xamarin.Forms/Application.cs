@@ -14,7 +14,7 @@ namespace Xamarin.Forms
 
         public Application() => current = this;
 
-        public static Application Current { get => current; set => current = value; }
+        public static Application Current => current;
 
         /// <summary>The page on screen: setting it takes the old one off (Disappearing) and shows the new one (Appearing).</summary>
         public Page MainPage

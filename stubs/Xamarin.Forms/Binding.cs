@@ -27,8 +27,6 @@ namespace Xamarin.Forms
     {
         public BindingMode Mode { get; set; }
         public string StringFormat { get; set; }
-        public object TargetNullValue { get; set; }
-        public object FallbackValue { get; set; }
 
         internal abstract BindingExpressionBase CreateExpression(BindableObject target, BindableProperty property);
     }
@@ -84,18 +82,16 @@ namespace Xamarin.Forms
         /// <summary>The target property changed by other means than this binding: TwoWay/OneWayToSource write it back.</summary>
         public abstract void TargetChanged();
 
-        /// <summary>Puts a source value (already through the converter) on the target, or falls back when it could not be read.</summary>
+        /// <summary>Puts a source value (already through the converter) on the target, or clears it when it could not be read.</summary>
         protected void SetTarget(bool found, object value, bool format = true)
         {
             if (Target == null) return;
             if (!found || ReferenceEquals(value, BindableProperty.UnsetValue))
             {
-                if (Binding.FallbackValue != null) Push(Binding.FallbackValue);
-                else Set(null, clear: true);
+                Set(null, clear: true);
                 return;
             }
-            if (value == null && Binding.TargetNullValue != null) value = Binding.TargetNullValue;
-            else if (value != null && format && Binding.StringFormat != null) value = string.Format(CultureInfo.CurrentCulture, Binding.StringFormat, value);
+            if (value != null && format && Binding.StringFormat != null) value = string.Format(CultureInfo.CurrentCulture, Binding.StringFormat, value);
             Push(value);
         }
 

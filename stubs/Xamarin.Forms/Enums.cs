@@ -8,10 +8,6 @@ namespace Xamarin.Forms
     public enum LineBreakMode { NoWrap, WordWrap }
     public enum StackOrientation { Vertical, Horizontal }
     public enum Aspect { AspectFit }
-    [Flags] public enum AbsoluteLayoutFlags
-    {
-        None = 0, XProportional = 1, YProportional = 2, WidthProportional = 4, HeightProportional = 8
-    }
 
     /// <summary>The kind of on-screen keyboard an entry asks for; "Numeric", "Text", ... in XAML.</summary>
     [System.ComponentModel.TypeConverter(typeof(KeyboardTypeConverter))]

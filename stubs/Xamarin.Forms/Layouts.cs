@@ -192,30 +192,4 @@ namespace Xamarin.Forms
     public class FlexLayout : Layout<View>
     {
     }
-
-    public class AbsoluteLayout : Layout<View>
-    {
-        public const double AutoSize = -1;
-
-        public static readonly BindableProperty LayoutBoundsProperty = BindableProperty.CreateAttached("LayoutBounds", typeof(Rectangle), typeof(AbsoluteLayout), new Rectangle(0, 0, AutoSize, AutoSize));
-        public static readonly BindableProperty LayoutFlagsProperty = BindableProperty.CreateAttached("LayoutFlags", typeof(AbsoluteLayoutFlags), typeof(AbsoluteLayout), AbsoluteLayoutFlags.None);
-
-        public static Rectangle GetLayoutBounds(BindableObject bindable) => (Rectangle)bindable.GetValue(LayoutBoundsProperty);
-        public static AbsoluteLayoutFlags GetLayoutFlags(BindableObject bindable) => (AbsoluteLayoutFlags)bindable.GetValue(LayoutFlagsProperty);
-
-        /// <summary>Each child at its LayoutBounds; the flags say which parts are proportions of the layout's size.</summary>
-        protected override void LayoutChildren(double x, double y, double width, double height)
-        {
-            foreach (var view in Children.Where(v => v.IsVisible))
-            {
-                var b = GetLayoutBounds(view);
-                var f = GetLayoutFlags(view);
-                double w = b.Width == AutoSize ? Math.Max(0, view.WidthRequest) : f.HasFlag(AbsoluteLayoutFlags.WidthProportional) ? b.Width * width : b.Width;
-                double h = b.Height == AutoSize ? Math.Max(0, view.HeightRequest) : f.HasFlag(AbsoluteLayoutFlags.HeightProportional) ? b.Height * height : b.Height;
-                double left = f.HasFlag(AbsoluteLayoutFlags.XProportional) ? (width - w) * b.X : b.X;
-                double top = f.HasFlag(AbsoluteLayoutFlags.YProportional) ? (height - h) * b.Y : b.Y;
-                view.Layout(new Rectangle(x + left, y + top, w, h));
-            }
-        }
-    }
 }

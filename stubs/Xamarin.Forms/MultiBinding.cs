@@ -11,7 +11,6 @@ namespace Xamarin.Forms
     {
         public IList<BindingBase> Bindings { get; set; } = new List<BindingBase>();
         public IMultiValueConverter Converter { get; set; }
-        public object ConverterParameter { get; set; }
 
         internal override BindingExpressionBase CreateExpression(BindableObject target, BindableProperty property)
             => new MultiBindingExpression(this, target, property);
@@ -53,7 +52,7 @@ namespace Xamarin.Forms
             object value;
             bool formatted = false;
             if (multi.Converter != null) // a source not reached yet reaches the converter as null, as in Xamarin.Forms
-                value = multi.Converter.Convert(values.Select(v => ReferenceEquals(v, BindableProperty.UnsetValue) ? null : v).ToArray(), Property.ReturnType, multi.ConverterParameter, CultureInfo.CurrentUICulture);
+                value = multi.Converter.Convert(values.Select(v => ReferenceEquals(v, BindableProperty.UnsetValue) ? null : v).ToArray(), Property.ReturnType, null, CultureInfo.CurrentUICulture);
             else if (values.Any(v => ReferenceEquals(v, BindableProperty.UnsetValue)))
                 value = BindableProperty.UnsetValue;
             else if (multi.StringFormat != null)

@@ -49,11 +49,6 @@ namespace Xamarin.Forms
                 if (TryGetValue(index, out var value)) return value;
                 throw new KeyNotFoundException($"The resource '{index}' is not present in the dictionary.");
             }
-            set
-            {
-                values[index] = value;
-                OnValuesChanged();
-            }
         }
 
         public void Add(string key, object value)

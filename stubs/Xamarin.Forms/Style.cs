@@ -13,21 +13,8 @@ namespace Xamarin.Forms
 
         public Type TargetType { get; }
         public IList<Setter> Setters { get; } = new List<Setter>();
-        public Style BasedOn { get; set; }
-        /// <summary>Key of a style to base this one on, looked up from the element it applies to.</summary>
-        public string BaseResourceKey { get; set; }
         public bool ApplyToDerivedTypes { get; set; }
         public string Class { get; set; }
-        public bool CanCascade { get; set; }
-
-        /// <summary>Setters from the base styles first, then this style's own.</summary>
-        internal IEnumerable<Setter> AllSetters(Element target)
-        {
-            var baseStyle = BasedOn;
-            if (baseStyle == null && BaseResourceKey != null && target != null && target.TryFindResource(BaseResourceKey, out var found)) baseStyle = found as Style;
-            var inherited = baseStyle != null && !ReferenceEquals(baseStyle, this) ? baseStyle.AllSetters(target) : Enumerable.Empty<Setter>();
-            return inherited.Concat(Setters);
-        }
 
         internal bool AppliesTo(Type type) => TargetType == type || (ApplyToDerivedTypes && TargetType.IsAssignableFrom(type));
 
@@ -78,7 +65,7 @@ namespace Xamarin.Forms
             var styles = new List<Style>();
             var dictionaries = ResourcesUpTheTree().ToList();
             var style = Style;
-            if (style == null || style.CanCascade)
+            if (style == null)
             {
                 var implicitStyle = FindImplicitStyle(dictionaries);
                 if (implicitStyle != null) styles.Add(implicitStyle);
@@ -91,7 +78,7 @@ namespace Xamarin.Forms
             if (style != null) styles.Add(style);
 
             var setters = new Dictionary<BindableProperty, Setter>();
-            foreach (var setter in styles.SelectMany(s => s.AllSetters(this)))
+            foreach (var setter in styles.SelectMany(s => s.Setters))
                 if (setter.Property != null) setters[setter.Property] = setter;
 
             foreach (var old in appliedSetters)

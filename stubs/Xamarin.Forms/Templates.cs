@@ -1,7 +1,6 @@
 // Stand-in for Xamarin.Forms (written from how this code calls it, no renderer): templates, item views and bindable layouts.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 
@@ -26,20 +25,6 @@ namespace Xamarin.Forms
     {
         public DataTemplate() { }
         public DataTemplate(Func<object> loadTemplate) : base(loadTemplate) { }
-
-        public IDictionary<BindableProperty, BindingBase> Bindings { get; } = new Dictionary<BindableProperty, BindingBase>();
-        public IDictionary<BindableProperty, object> Values { get; } = new Dictionary<BindableProperty, object>();
-
-        public override object CreateContent()
-        {
-            var content = base.CreateContent();
-            if (content is BindableObject bindable)
-            {
-                foreach (var pair in Values) bindable.SetValue(pair.Key, pair.Value);
-                foreach (var pair in Bindings) bindable.SetBinding(pair.Key, pair.Value);
-            }
-            return content;
-        }
     }
 
     public abstract class DataTemplateSelector : DataTemplate
@@ -56,20 +41,19 @@ namespace Xamarin.Forms
 
     internal static class ItemViewFactory
     {
-        /// <summary>The view for one item: from the selector's or the template's content (a cell gives its view), or a label
+        /// <summary>The view for one item: from the selector's or the template's content, or a label
         /// showing the item; its binding context is the item.</summary>
         public static View Create(object item, DataTemplate template, BindableObject container)
         {
             if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, container);
-            var content = template?.CreateContent();
-            var view = content is ViewCell cell ? cell.View : content as View;
+            var view = template?.CreateContent() as View;
             if (view == null) view = new Label { Text = item?.ToString() };
             view.BindingContext = item;
             return view;
         }
     }
 
-    /// <summary>Fills a layout with one child per item of ItemsSource, built from ItemTemplate (or ItemTemplateSelector),
+    /// <summary>Fills a layout with one child per item of ItemsSource, built from ItemTemplate,
     /// and keeps it in step when the source is an INotifyCollectionChanged.</summary>
     public static class BindableLayout
     {
@@ -77,16 +61,10 @@ namespace Xamarin.Forms
             propertyChanged: (b, o, n) => Controller(b).SetSource(o as IEnumerable, n as IEnumerable));
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.CreateAttached("ItemTemplate", typeof(DataTemplate), typeof(BindableLayout), null,
             propertyChanged: (b, o, n) => Controller(b).Rebuild());
-        public static readonly BindableProperty ItemTemplateSelectorProperty = BindableProperty.CreateAttached("ItemTemplateSelector", typeof(DataTemplateSelector), typeof(BindableLayout), null,
-            propertyChanged: (b, o, n) => Controller(b).Rebuild());
-        public static readonly BindableProperty EmptyViewProperty = BindableProperty.CreateAttached("EmptyView", typeof(object), typeof(BindableLayout), null,
-            propertyChanged: (b, o, n) => Controller(b).Rebuild());
         static readonly BindableProperty ControllerProperty = BindableProperty.CreateAttached("Controller", typeof(LayoutController), typeof(BindableLayout), null);
 
         public static DataTemplate GetItemTemplate(BindableObject b) => (DataTemplate)b.GetValue(ItemTemplateProperty);
         public static void SetItemTemplate(BindableObject b, DataTemplate value) => b.SetValue(ItemTemplateProperty, value);
-        public static DataTemplateSelector GetItemTemplateSelector(BindableObject b) => (DataTemplateSelector)b.GetValue(ItemTemplateSelectorProperty);
-        public static object GetEmptyView(BindableObject b) => b.GetValue(EmptyViewProperty);
 
         static LayoutController Controller(BindableObject layout)
         {
@@ -117,27 +95,9 @@ namespace Xamarin.Forms
                 if (!(owner is Layout<View> layout)) return;
                 layout.Children.Clear();
                 if (source == null) return;
-                var template = (DataTemplate)GetItemTemplateSelector(owner) ?? GetItemTemplate(owner);
-                var items = source.Cast<object>().ToList();
-                foreach (var item in items) layout.Children.Add(ItemViewFactory.Create(item, template, layout));
-                if (items.Count == 0 && GetEmptyView(owner) is object empty)
-                    layout.Children.Add(empty as View ?? new Label { Text = empty.ToString() });
+                var template = GetItemTemplate(owner);
+                foreach (var item in source.Cast<object>().ToList()) layout.Children.Add(ItemViewFactory.Create(item, template, layout));
             }
-        }
-    }
-
-    public abstract class Cell : Element
-    {
-    }
-
-    [ContentProperty(nameof(View))]
-    public class ViewCell : Cell
-    {
-        View view;
-        public View View
-        {
-            get => view;
-            set { RemoveLogicalChild(view); view = value; AddLogicalChild(view); }
         }
     }
 }

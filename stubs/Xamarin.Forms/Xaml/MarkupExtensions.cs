@@ -108,11 +108,9 @@ namespace Xamarin.Forms.Xaml
         public object ConverterParameter { get; set; }
         public string StringFormat { get; set; }
         public object Source { get; set; }
-        public object FallbackValue { get; set; }
-        public object TargetNullValue { get; set; }
 
         public BindingBase ProvideValue(IServiceProvider serviceProvider)
-            => new Binding(Path, Mode, Converter, ConverterParameter, StringFormat, Source) { FallbackValue = FallbackValue, TargetNullValue = TargetNullValue };
+            => new Binding(Path, Mode, Converter, ConverterParameter, StringFormat, Source);
 
         object IMarkupExtension.ProvideValue(IServiceProvider serviceProvider) => ProvideValue(serviceProvider);
     }
