@@ -7,13 +7,13 @@ namespace Xamarin.Forms
     public class Command : ICommand
     {
         readonly Action<object> execute;
-        readonly Func<object, bool> canExecute;
 
         public Command(Action<object> execute) => this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
         public Command(Action execute) : this(execute == null ? (Action<object>)null : o => execute()) { }
 
         public event EventHandler CanExecuteChanged;
-        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+        /// <summary>A command made without a condition can always run.</summary>
+        public bool CanExecute(object parameter) => true;
         public void Execute(object parameter) => execute(parameter);
     }
 
