@@ -27,8 +27,6 @@ namespace Xamarin.Forms
     {
         public BindingMode Mode { get; set; }
         public string StringFormat { get; set; }
-        public object TargetNullValue { get; set; }
-        public object FallbackValue { get; set; }
 
         internal abstract BindingExpressionBase CreateExpression(BindableObject target, BindableProperty property);
     }
@@ -84,24 +82,22 @@ namespace Xamarin.Forms
         /// <summary>The target property changed by other means than this binding: TwoWay/OneWayToSource write it back.</summary>
         public abstract void TargetChanged();
 
-        /// <summary>Puts a source value (already through the converter) on the target, or falls back when it could not be read.</summary>
+        /// <summary>Puts a source value (already through the converter) on the target, or clears it when it could not be read.</summary>
         protected void SetTarget(bool found, object value, bool format = true)
         {
             if (Target == null) return;
             if (!found || ReferenceEquals(value, BindableProperty.UnsetValue))
             {
-                if (Binding.FallbackValue != null) Push(Binding.FallbackValue);
-                else Set(null, clear: true);
+                Set(null, clear: true);
                 return;
             }
-            if (value == null && Binding.TargetNullValue != null) value = Binding.TargetNullValue;
-            else if (value != null && format && Binding.StringFormat != null) value = string.Format(CultureInfo.CurrentCulture, Binding.StringFormat, value);
+            if (value != null && format && Binding.StringFormat != null) value = string.Format(CultureInfo.CurrentCulture, Binding.StringFormat, value);
             Push(value);
         }
 
         void Push(object value)
         {
-            if (TypeConversion.TryConvert(value, Property.ReturnType, Property, out var converted)) Set(converted, clear: false);
+            if (TypeConversion.TryConvert(value, Property.ReturnType, out var converted)) Set(converted, clear: false);
         }
 
         void Set(object value, bool clear)
@@ -206,20 +202,10 @@ namespace Xamarin.Forms
             var value = Target.GetValue(Property);
             if (binding.Converter != null)
                 value = binding.Converter.ConvertBack(value, property.PropertyType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
-            if (!TypeConversion.TryConvert(value, property.PropertyType, null, out var converted)) return;
+            if (!TypeConversion.TryConvert(value, property.PropertyType, out var converted)) return;
             updatingSource = true;
             try { property.SetValue(owner, converted); }
             finally { updatingSource = false; }
-        }
-
-        /// <summary>Reads a binding's path (and converter) once from <paramref name="source"/>.</summary>
-        internal static bool TryEvaluate(Binding binding, object source, out object value)
-        {
-            var expression = new BindingExpression(binding, null, null);
-            bool found = expression.TryRead(binding.Source ?? source, expression.steps.Length, false, out value);
-            if (found && binding.Converter != null)
-                value = binding.Converter.Convert(value, typeof(object), binding.ConverterParameter, CultureInfo.CurrentUICulture);
-            return found;
         }
 
         static readonly ConcurrentDictionary<(Type, string), PropertyInfo> Properties = new ConcurrentDictionary<(Type, string), PropertyInfo>();
