@@ -34,7 +34,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             controlador.Modo = ModoDoComando.Ligado;
             controlador.AlternarSecao(3);
             controlador.Avancar(TimeSpan.FromSeconds(1));
-            Assert.Equal(Enumerable.Range(1, 12).Select(n => n == 3 ? Color.Transparent : Color.FromHex("#789720")),
+            Assert.Equal(Enumerable.Range(1, 12).Select(n => n == 3 ? Color.FromHex("#00FFFFFF") : Color.FromHex("#789720")),
                 Atuadores(tela).Select(a => a.Descendants().OfType<Frame>().Single().BackgroundColor));
             await InformacaoTests.Voltar(app, root, tela);
         }
