@@ -51,8 +51,8 @@ namespace Solribex.Maquina.Controladores
         /// </summary>
         public IReadOnlyList<ComponenteEletronico> Eletronica { get; } = CriarEletronica();
 
-        /// <summary>Altitude da antena do GPS (m).</summary>
-        public double Altitude { get; set; } = 935;
+        /// <summary>Altitude da antena do GPS (m): a do terreno onde o veículo está, que aqui é plano (como a latitude e a longitude iniciais, um valor posto no aparelho).</summary>
+        public double Altitude { get; } = 935;
 
         /// <summary>Data e hora (UTC) do relógio do GPS.</summary>
         public DateTime DataHora => ligadoEm + TempoDeFuncionamento;
