@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.AplicativoSprayer;
+using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoPonteH;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoIsoBus;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral.ConteudoTransistor;
 using Solribex.Aplicacao.Pulverizacao.Sprayer.View;
@@ -84,6 +85,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [InlineData("Válvula 3 fios", "Relatorio", typeof(ConteudoCentralRelatorioTransistorViewModel), "Trabalho")]
         [InlineData("Pulverizacao iso Bus", "Operação", typeof(ConteudoCentralOperacaoIsoBusViewModel), null)]
         [InlineData("Pulverizacao iso Bus", "Navegação", typeof(ConteudoCentralNavegacaoIsoBusViewModel), null)]
+        [InlineData("Pulverizacao Ponte H", "Operação", typeof(ConteudoCentralOperacaoPonteHViewModel), null)]
         public void ABarraEsquerdaTrocaOConteudo(string controlador, string tela, Type conteudo, string primeiroBotaoDireita)
         {
             var pagina = AbrirPagina(controlador, out _);
@@ -91,6 +93,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 
             TocarBotao(pagina, tela);
             Assert.IsType(conteudo, seletor.ConteudoAtual);
+            // o centro da página mostra a view que o conversor da página constrói para o conteúdo
+            var centro = ((ContentView)pagina.Descendants().First(e => e.StyleId == "conteudoCentral")).Content;
+            Assert.StartsWith(centro.GetType().Name, conteudo.Name);
             Assert.Equal(primeiroBotaoDireita, seletor.BarraTelas?.BotoesInterativos.First(b => b != null).Titulo);
             TocarBotao(pagina, "Configuração");
             Assert.Same(seletor.ConteudosPrincipais[0], seletor.ConteudoAtual);

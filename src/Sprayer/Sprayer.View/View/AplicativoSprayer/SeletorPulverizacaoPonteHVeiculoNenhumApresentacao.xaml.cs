@@ -9,7 +9,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [AddINotifyPropertyChangedInterface]
-    public partial class SeletorPulverizacaoPonteHVeiculoNenhumApresentacao
+    public partial class SeletorPulverizacaoPonteHVeiculoNenhumApresentacao : SeletorConfiguracaoApresentacaoSprayer<SeletorPulverizacaoPonteHVeiculoNenhum>
     {
         public SeletorPulverizacaoPonteHVeiculoNenhumApresentacao(SeletorPulverizacaoPonteHVeiculoNenhum modeloApresentacao, SynchronizationContext synchronizationContext) : base(modeloApresentacao, synchronizationContext)
         {
