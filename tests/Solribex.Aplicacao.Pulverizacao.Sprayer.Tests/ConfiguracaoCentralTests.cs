@@ -138,6 +138,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             return (app, Atual(app));
         }
 
+        /// <summary>Na página do controlador, toca <paramref name="tela"/> na barra esquerda e dá a view que o centro do Seletor mostra.</summary>
+        internal static (App, ContentView) AbrirConteudo(string controlador, string tela)
+        {
+            var (app, pagina) = AbrirPagina(controlador);
+            Assert.True(pagina.Descendants().OfType<BotaoInterativoBase>().Single(b => Textos(b).Contains(tela)).SendTap());
+            return (app, (ContentView)pagina.Descendants().OfType<ContentView>().Single(c => c.StyleId == "conteudoCentral").Content);
+        }
+
         /// <summary>Toca o elemento de nome ou texto <paramref name="chave"/>, subindo até quem aceita o toque (como o host).</summary>
         static void TocarModulo(Element raiz, string chave)
         {

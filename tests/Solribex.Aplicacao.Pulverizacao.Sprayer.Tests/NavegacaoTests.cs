@@ -16,18 +16,18 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.InformacaoTests;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
-    /// <summary>Os mapas de navegação, feitos pelo contêiner do App com os seus modelos de apresentação (como os conversores
-    /// das páginas os fazem): o menu de vista age no mapa, os índices e o tanque seguem o controlador, os atuadores abrem e
+    /// <summary>Os mapas de navegação, cada um no centro da página do controlador que o mostra (os dois que nenhuma página
+    /// mostra, pelo contêiner do App): o menu de vista age no mapa, os índices e o tanque seguem o controlador, os atuadores abrem e
     /// fecham as seções dele; nos mapas com guia, a bússola, o realinhamento e as bandeiras chegam à guia.</summary>
     public class NavegacaoTests
     {
         [Theory]
-        [InlineData(typeof(ConteudoCentralNavegacao))]
-        [InlineData(typeof(ConteudoCentralNavegacaoIsoBus))]
-        [InlineData(typeof(ConteudoCentralNavegacao2))]
-        public void MapaComTanqueIndicesEAtuadoresDoControlador(Type tipo)
+        [InlineData(typeof(ConteudoCentralNavegacao), null)]
+        [InlineData(typeof(ConteudoCentralNavegacaoIsoBus), "Pulverizacao iso Bus")]
+        [InlineData(typeof(ConteudoCentralNavegacao2), null)]
+        public void MapaComTanqueIndicesEAtuadoresDoControlador(Type tipo, string pagina)
         {
-            var (app, conteudo, mapa) = Abrir(tipo);
+            var (app, conteudo, mapa) = Abrir(tipo, pagina);
             var controlador = Servico<ControladorPulverizador>(app);
             Servico<Tanque>(app).Quantidade = 500;
             Assert.Contains("500 L", Textos(conteudo));
@@ -59,11 +59,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Theory]
-        [InlineData(typeof(ConteudoCentralNavegacaoTransistor))]
-        [InlineData(typeof(ConteudoCentralNavegacaoPonteH))]
-        public void MapaComGuiaAgeNaGuiaENoMapa(Type tipo)
+        [InlineData(typeof(ConteudoCentralNavegacaoTransistor), "Válvula 3 fios")]
+        [InlineData(typeof(ConteudoCentralNavegacaoPonteH), "Ponte H")]
+        public void MapaComGuiaAgeNaGuiaENoMapa(Type tipo, string pagina)
         {
-            var (app, conteudo, mapa) = Abrir(tipo);
+            var (app, conteudo, mapa) = Abrir(tipo, pagina);
             var guia = Servico<ModeloAplicacaoControladorVeiculoGuia>(app);
 
             Tocar(conteudo, "Vista");
@@ -99,11 +99,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal((true, true), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
         }
 
-        /// <summary>O conteúdo como o App o faz (o contêiner, com o modelo de apresentação dele) e o seu mapa.</summary>
-        static (App, ContentView, MapaShapeMaquinaUI) Abrir(Type tipo)
+        /// <summary>O conteúdo que o centro da <paramref name="pagina"/> mostra na Navegação (sem página, o do contêiner do App) e o seu mapa.</summary>
+        static (App, ContentView, MapaShapeMaquinaUI) Abrir(Type tipo, string pagina)
         {
-            var (app, _) = RootTests.Iniciar();
-            var conteudo = (ContentView)app.Servicos.GetService(tipo);
+            var (app, conteudo) = pagina == null ? (RootTests.Iniciar().Item1, null) : ConfiguracaoCentralTests.AbrirConteudo(pagina, "Navegação");
+            conteudo ??= (ContentView)app.Servicos.GetService(tipo);
+            Assert.IsType(tipo, conteudo);
             return (app, conteudo, conteudo.Descendants().OfType<MapaShapeMaquinaUI>().Single());
         }
 

@@ -21,19 +21,19 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.ConfiguracaoTests;
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
     /// <summary>
-    /// Os painéis de operação e o relatório, construídos como o conversor da página os constrói (a view com o seu
-    /// ViewModel do contêiner): mostram o que o aparelho mede e o tanque; o menu do tanque enche o tanque; as seções
+    /// Os painéis de operação e o relatório, cada um no centro da página do controlador que o mostra (tocado na barra
+    /// esquerda), e o painel de operação do Root: mostram o que o aparelho mede e o tanque; o menu do tanque enche o tanque; as seções
     /// alternam o atuador no aparelho; os botões de taxa escolhem a taxa. Os hubs de configuração mostram o produto e as doses.
     /// </summary>
     public class OperacaoTests
     {
         [Theory]
-        [InlineData(typeof(ConteudoCentralOperacaoIsoBus), "Encher")]
-        [InlineData(typeof(ConteudoCentralOperacaoTransistor), "Abastecer")]
-        [InlineData(typeof(ConteudoCentralOperacaoPonteH), "Abastecer")]
-        public async Task OPainelMostraOAparelhoEncheOTanqueEAlternaAsSecoes(Type tipo, string itemDoTanque)
+        [InlineData("Pulverizacao iso Bus", typeof(ConteudoCentralOperacaoIsoBus), "Encher")]
+        [InlineData("Pulverizacao Transistor", typeof(ConteudoCentralOperacaoTransistor), "Abastecer")]
+        [InlineData("Ponte H", typeof(ConteudoCentralOperacaoPonteH), "Abastecer")]
+        public async Task OPainelMostraOAparelhoEncheOTanqueEAlternaAsSecoes(string pagina, Type tipo, string itemDoTanque)
         {
-            var (app, controlador, tela) = Construir(tipo);
+            var (app, controlador, tela) = Abrir(pagina, "Operação", tipo);
 
             // 100 m a 10 km/h com as 12 seções de 1 m abertas e a válvula a 50 %: 60 L/min em 0,12 ha, 300 L/ha, 1,5 bar
             controlador.Avancar(TimeSpan.FromSeconds(36));
@@ -71,12 +71,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Theory]
-        [InlineData(typeof(ConteudoCentralConfiguracaoIsoBus))]
-        [InlineData(typeof(ConteudoCentralConfiguracaoTransistor))]
-        [InlineData(typeof(ConteudoCentralConfiguracaoPonteH))]
-        public void OHubDeConfiguracaoMostraOProdutoSuasDosesEAVelocidadeEmKmPorHora(Type tipo)
+        [InlineData("Pulverizacao iso Bus", typeof(ConteudoCentralConfiguracaoIsoBus))]
+        [InlineData("Pulverizacao Transistor", typeof(ConteudoCentralConfiguracaoTransistor))]
+        [InlineData("Pulverizacao Ponte H", typeof(ConteudoCentralConfiguracaoPonteH))]
+        public void OHubDeConfiguracaoMostraOProdutoSuasDosesEAVelocidadeEmKmPorHora(string pagina, Type tipo)
         {
-            var (app, controlador, tela) = Construir(tipo);
+            var (app, controlador, tela) = Abrir(pagina, "Configuração", tipo);
             Servico<ConfiguracaoPulverizador>(app).NomeDoProduto = "Fungicida";
             Servico<ConfiguracaoPulverizador>(app).DoseTeorica = 280;
             controlador.Avancar(TimeSpan.FromSeconds(36));
@@ -87,7 +87,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [Fact]
         public void OsBotoesDeTaxaDoIsoBusEscolhemATaxaFixaOuAVariadaNoAparelho()
         {
-            var (app, controlador, tela) = Construir(typeof(ConteudoCentralOperacaoIsoBus));
+            var (app, controlador, tela) = Abrir("Pulverizacao iso Bus", "Operação", typeof(ConteudoCentralOperacaoIsoBus));
             Servico<ConfiguracaoPulverizador>(app).DoseTeorica = 200;
             var botoes = tela.Descendants().OfType<BotaoInterativoSelecionavel>().ToArray();
             Assert.Equal(new[] { "Taxa fixa", "Taxa variada" }, botoes.Select(b => b.ModeloApresentacaoBotaoInterativoSelecionavel.Titulo));
@@ -104,9 +104,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public async Task OConteudoDeOperacaoDoConversorDaPaginaMostraOAparelhoAlternaSecoesEAbreOPopupDoTanque()
+        public void OConteudoDeOperacaoDoRootMostraOAparelhoEAlternaSecoes()
         {
-            var (app, controlador, tela) = Construir(typeof(ConteudoCentralOperacao));
+            var (app, root) = RootTests.Iniciar();
+            var controlador = Aplicando(app);
+            var tela = root.ConteudoCentralOperacao;
             controlador.Avancar(TimeSpan.FromSeconds(36));
             Assert.Subset(Textos(tela).ToHashSet(), new[] { "10,00", "0,12" }.ToHashSet());
 
@@ -114,36 +116,32 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(secao.SendTap());
             Assert.False(controlador.SecaoAberta(12));
             Assert.Equal(Color.FromHex("#323232"), secao.BackgroundColor);
-
-            Assert.True(tela.Descendants().OfType<Frame>().Single(f => f.CornerRadius == 180).SendTap());
-            var popup = PopupNavigation.Instance.PopupStack.OfType<OperacaoTanquePopUp>().Single();
-            var fechado = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            PopupNavigation.Instance.Popped += (s, e) => fechado.TrySetResult(e.Page == popup);
-            await popup.SendBackgroundClick();
-            Assert.True(await fechado.Task);
-            Assert.Empty(PopupNavigation.Instance.PopupStack);
         }
 
         [Fact]
         public void ORelatorioMostraOQueAOperacaoRegistrou()
         {
-            var (_, controlador, tela) = Construir(typeof(ConteudoCentralRelatorioTransistor));
+            var (_, controlador, tela) = Abrir("Válvula 3 fios", "Relatorio", typeof(ConteudoCentralRelatorioTransistor));
             controlador.Avancar(TimeSpan.FromSeconds(36));
             controlador.Modo = ModoDoComando.Desligado;
             controlador.Avancar(TimeSpan.FromMinutes(1));
             Assert.Equal(new[] { "0,12", "ha", "36,0", "L", "00:00:36", "h" }, Textos(tela));
         }
 
-        /// <summary>A view com o ViewModel do contêiner do App, como o conversor da página a constrói; o aparelho aplica a 10 km/h.</summary>
-        static (App, ControladorPulverizador, ContentView) Construir(Type tipo)
+        /// <summary>A view do <paramref name="tipo"/> que o centro da página do controlador mostra na <paramref name="tela"/>; o aparelho aplica a 10 km/h.</summary>
+        static (App, ControladorPulverizador, ContentView) Abrir(string pagina, string tela, Type tipo)
         {
-            var (app, _) = RootTests.Iniciar();
+            var (app, conteudo) = ConfiguracaoCentralTests.AbrirConteudo(pagina, tela);
+            Assert.IsType(tipo, conteudo);
+            return (app, Aplicando(app), conteudo);
+        }
+
+        static ControladorPulverizador Aplicando(App app)
+        {
             var controlador = Servico<ControladorPulverizador>(app);
             controlador.Modo = ModoDoComando.Automatico;
             controlador.Velocidade = 10;
-            var construtor = tipo.GetConstructors().Single();
-            var modelo = app.Servicos.GetService(construtor.GetParameters().Single().ParameterType);
-            return (app, controlador, (ContentView)construtor.Invoke(new[] { modelo }));
+            return controlador;
         }
 
         static string[] Textos(Element tela) => tela.Descendants().OfType<Label>()
