@@ -99,9 +99,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal((true, true), (mapa.ImagensVisiveis, outroMapa.ImagensVisiveis));
         }
 
-        /// <summary>O conteúdo que o centro da <paramref name="pagina"/> mostra na Navegação (sem página, o do contêiner do App) e o seu mapa.</summary>
+        /// <summary>O conteúdo que o centro da <paramref name="pagina"/> mostra na Navegação (ConteudoCentralNavegacao: o do Root; sem página, o do contêiner do App) e o seu mapa.</summary>
         static (App, ContentView, MapaShapeMaquinaUI) Abrir(Type tipo, string pagina)
         {
+            if (tipo == typeof(ConteudoCentralNavegacao))
+            {
+                // o centro do Root na Navegação
+                var (appRoot, root) = RootTests.Iniciar();
+                Assert.True(((Xamarin.Forms.View)root.FindByName("btnNavegacao")).SendTap());
+                var doRoot = root.Descendants().OfType<ConteudoCentralNavegacao>().Single();
+                return (appRoot, doRoot, doRoot.Descendants().OfType<MapaShapeMaquinaUI>().Single());
+            }
             var (app, conteudo) = pagina == null ? (RootTests.Iniciar().Item1, null) : ConfiguracaoCentralTests.AbrirConteudo(pagina, "Navegação");
             conteudo ??= (ContentView)app.Servicos.GetService(tipo);
             Assert.IsType(tipo, conteudo);

@@ -38,7 +38,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var outro = botao == "btnNavegacao" ? "bntTelaConfiguracao" : "btnNavegacao";
             Assert.EndsWith("branc" + (outro == "btnNavegacao" ? "o.png" : "a.png"), ((ResourceImageSource)Imagem(root, outro).Source).ResourceId);
             var conteudo = Centro(root).Content;
-            Assert.Equal(tela == EnumTelaRoot.Navegacao, conteudo is Frame);
+            Assert.Equal(tela == EnumTelaRoot.Navegacao, conteudo.Descendants().OfType<View.ConteudosCentral.ConteudoCentralNavegacao>().Any());
             Assert.Equal(tela == EnumTelaRoot.Configuracao, (conteudo as ContentView)?.Content is View.ConteudosCentral.ConteudoCentralConfiguracao);
         }
 
@@ -47,7 +47,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         {
             var (_, root) = Iniciar();
             Tocar(root, "btnNavegacao");
-            var frame = (Frame)Centro(root).Content;
+            var frame = (Frame)((StackLayout)Centro(root).Content).Children[1];
             var atuador = (Atuador)frame.BindingContext;
             Assert.Equal("1", frame.Descendants().OfType<Label>().Single().Text);
 

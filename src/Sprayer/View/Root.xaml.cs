@@ -14,7 +14,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 {
     public partial class Root : ContentPage, PresenterBase<RootViewModel, (SessaoUsuario SessaoUsuario, bool Simulacao), Void>, LifecycleStep<(SessaoUsuario SessaoUsuario, bool Simulacao), Void>, IDisposable, PresenterHandle
     {
-        public Root(RootViewModel viewModel, ConteudoCentralConfiguracao conteudoCentralConfiguracao, ConteudoCentralOperacao conteudoCentralOperacao)
+        public Root(RootViewModel viewModel, ConteudoCentralConfiguracao conteudoCentralConfiguracao, ConteudoCentralOperacao conteudoCentralOperacao, ConteudoCentralNavegacao conteudoCentralNavegacao)
         {
             BindingContext = ModeloApresentacao = viewModel;
             // o conteúdo de configuração do centro (template Configuracao): o toque num módulo põe o popup do módulo junto a ele
@@ -30,6 +30,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
             // o de operação (template Operacao): o toque no tanque põe o popup do tanque junto a ele
             ConteudoCentralOperacao = conteudoCentralOperacao;
             conteudoCentralOperacao.TapFrameTanque += TapFrameTanque;
+            // e o de navegação (template Navegacao)
+            ConteudoCentralNavegacao = conteudoCentralNavegacao;
             InitializeComponent();
         }
 
@@ -38,6 +40,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
         public ConteudoCentralConfiguracao ConteudoCentralConfiguracao { get; }
 
         public ConteudoCentralOperacao ConteudoCentralOperacao { get; }
+
+        public ConteudoCentralNavegacao ConteudoCentralNavegacao { get; }
 
         /// <summary>Formato do id das imagens embutidas: string.Format(Root.ImagePrefix, "x.png").</summary>
         public const string ImagePrefix = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.{0}";
