@@ -18,9 +18,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             Factory<PresenterBase<FaixaDeErroDoComandoViewModel, Void, Void>> fabricaFaixaDeErro)
         {
             this.configuracao = configuracao;
-            BtnConfigurarTanque = new SynchronizedCommand(() => Abrir(fabricaConfigurarTanque.Create()), SynchronizationBehavior.Ignore, true);
-            BtnConfigurarSecoes = new SynchronizedCommand(() => Abrir(fabricaConfigurarSecoes.Create()), SynchronizationBehavior.Ignore, true);
-            BtnFaixaDeErro = new SynchronizedCommand(() => Abrir(fabricaFaixaDeErro.Create()), SynchronizationBehavior.Ignore, true);
+            BtnConfigurarTanque = Comando(() => Abrir(fabricaConfigurarTanque.Create()));
+            BtnConfigurarSecoes = Comando(() => Abrir(fabricaConfigurarSecoes.Create()));
+            BtnFaixaDeErro = Comando(() => Abrir(fabricaFaixaDeErro.Create()));
             Carregar();
         }
 
