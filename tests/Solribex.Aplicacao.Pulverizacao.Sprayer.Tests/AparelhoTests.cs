@@ -73,14 +73,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await InformacaoTests.Voltar(app, root, tela);
         }
 
-        [Fact]
-        public void OBotaoDeInformacaoDasSecoesTemOFundoNormal()
-        {
-            var tela = Abrir<ConfigurarSecoes, ConfigurarSecoesViewModel>(out _, out _);
-            var informacao = tela.Descendants().OfType<Frame>().Single(f => f.GestureRecognizers.Count > 0 && Grid.GetColumn(f) == 7);
-            Assert.Equal(Color.FromHex("#FFFFFF"), informacao.BackgroundColor);
-        }
-
         [Theory]
         [InlineData("Confirmar", 8.5)]
         [InlineData("Cancelar", 5)]

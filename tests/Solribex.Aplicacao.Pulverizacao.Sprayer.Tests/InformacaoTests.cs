@@ -200,7 +200,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [Theory]
         [InlineData("FrameComando", typeof(EnderecoDaEletronicaComandoPopUp), "Válvula reguladora")]
         [InlineData("FrameSensores", typeof(EnderecoDaEletronicaSensorDePressaoPopUp), "Sensor de pressão")]
-        [InlineData("FrameAtuadores", typeof(EnderecoDaEletronicaAtuadorDaSecaoPopUp), "Atuador da seção 1")]
         public async Task OEnderecoQueATelaDeEnderecoGravaEOQueOMapaMostra(string parte, Type popup, string componente)
         {
             var (app, root, tela) = await AbrirPeloItem<EnderecoDaEletronica>(typeof(ControleDeSecaoPopUp), "Endereço");

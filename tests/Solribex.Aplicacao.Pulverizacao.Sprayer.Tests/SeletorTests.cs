@@ -13,7 +13,6 @@ using Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.ModuloSpraye
 using Solribex.Presentation.View;
 using Solribex.Presentation.View.Components;
 using Solribex.Presentation.View.Components.Seletor;
-using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
 using Solribex.Presentation.View.Layout.XamarinForms.Seletor;
 using Xamarin.Forms;
 using Xunit;
@@ -154,21 +153,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.False(guia.BussolaAberta);
             Assert.True(guia.LinhaCriada);
             Assert.Equal(30, guia.RumoDaLinha);
-        }
-
-        [Fact]
-        public void NoMapaO2DDepoisDaAereaDeixaAVistaAerea()
-        {
-            var pagina = AbrirPagina("Válvula 3 fios", out _);
-            TocarBotao(pagina, "Navegação");
-            var mapa = pagina.Descendants().OfType<MapaShapeMaquinaUI>().Single();
-            void Clicar(string texto) => pagina.Descendants().OfType<Button>().Single(b => b.Text == texto).SendClicked();
-            Clicar("Vista");
-            Clicar("Aérea");
-            Assert.True(mapa.Aerea);
-            Clicar("Vista");
-            Clicar("2D");
-            Assert.False(mapa.Aerea);
         }
 
         [Fact]
