@@ -1,12 +1,14 @@
 // The host's part and no more: starts App on the stand-in platform (no renderer), prints what the current page
 // shows as an indented tree, and reads simple lines from standard input:
-//   toque <nome ou texto>    tap an element (toque2: double tap)
-//   digite <nome> <texto>    type text into an entry
+//   toque <nome ou texto>    tap an element (toque2: double tap); @n: the element numbered n in the last print
+//   digite <nome> [texto]    type text into an entry (no text: empty it)
 //   fundo                    tap outside the popup on top
 //   voltar                   the back button
 //   arquivo <caminho>        the file that answers the next file picker (none given: the picker is cancelled)
+// It runs in the tablet's culture, pt-BR.
 // End of input ends it.
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -19,6 +21,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
         public static int Main(string[] args)
         {
             Console.OutputEncoding = Encoding.UTF8;
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("pt-BR");
             var laco = new LacoPrincipal();
             SynchronizationContext.SetSynchronizationContext(laco);
             var app = new App(args.FirstOrDefault(a => !a.StartsWith("--")) ?? "operador", args.Contains("--simulacao"));

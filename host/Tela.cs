@@ -1,13 +1,15 @@
-// Prints a page (and the popups on top of it) as text (a machine map with its zoom, modes and rotation), and runs the
-// host's commands on it.
+// Prints a page (and the popups on top of it) as text (a machine map with its zoom, modes and rotation; each element a
+// line can act on numbered, [n]), and runs the host's commands on it.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Solribex.Presentation.View.Components.XamarinForms.Maquina.Components;
+using Solribex.Presentation.View.Layout.XamarinForms.Controls.Figma.BotoesPower;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Visao = Xamarin.Forms.View;
@@ -18,6 +20,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
     {
         /// <summary>The files that answer the next file pickers (`arquivo` lines), the first one first.</summary>
         static readonly Queue<string> arquivos = new Queue<string>();
+
+        /// <summary>The elements a line can act on, in the order the last print numbered them ([1], [2], ...).</summary>
+        static readonly List<Visao> numerados = new List<Visao>();
 
         /// <summary>The platform's file picker: the next file given with `arquivo`; none left, null (as a user who cancels).</summary>
         public static Task<FileResult> Escolher(PickOptions opcoes)
@@ -43,6 +48,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
         public static string Imprimir(Application app)
         {
             var texto = new StringBuilder();
+            numerados.Clear();
             Escrever(texto, PaginaAtual(app), 0);
             foreach (var popup in Popups(app))
             {
@@ -67,29 +73,34 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
                     for (var e = alvo; e != null; e = e.Parent as Visao)
                     {
                         if (e is Button botao) { botao.SendClicked(); return "ok"; }
+                        if (e is CheckBox caixa) { caixa.IsChecked = !caixa.IsChecked; return "ok"; }
                         if (e.SendTap(toques)) return "ok";
                     }
                     return "nada a tocar em " + Nome(alvo);
-                case "digite" when partes.Length == 3:
-                    if (Achar(topo, partes[1]) is InputView entrada) { entrada.Text = partes[2]; return "ok"; }
+                case "digite" when partes.Length > 1:
+                    if (Achar(topo, partes[1]) is InputView entrada) { entrada.Text = partes.Length == 3 ? partes[2] : ""; return "ok"; }
                     return "não achei a entrada " + partes[1];
                 case "fundo":
                     if (topo is not PopupPage popup) return "não há popup";
                     _ = popup.SendBackgroundClick();
                     return "ok";
                 case "arquivo" when partes.Length > 1:
-                    arquivos.Enqueue(linha.Substring(linha.IndexOf(' ')).Trim());
+                    string caminho = linha.Substring(linha.IndexOf(' ')).Trim();
+                    if (!File.Exists(caminho)) return "não existe o arquivo " + caminho;
+                    arquivos.Enqueue(caminho);
                     return "ok";
                 case "voltar":
-                    if (!topo.SendBackButtonPressed()) topo.Navigation.PopAsync();
+                    // o botão voltar vai primeiro ao popup de cima; se ele não o trata, o popup fecha
+                    if (!topo.SendBackButtonPressed()) _ = topo is PopupPage aberto ? PopupNavigation.Instance.RemovePageAsync(aberto) : topo.Navigation.PopAsync();
                     return "ok";
                 default:
-                    return "comandos: toque <nome|texto>, toque2 <nome|texto>, digite <nome> <texto>, fundo, voltar, arquivo <caminho>";
+                    return "comandos: toque <nome|texto|@n>, toque2 <nome|texto|@n>, digite <nome|@n> [texto], fundo, voltar, arquivo <caminho>";
             }
         }
 
-        static Visao Achar(Element raiz, string chave) =>
-            raiz.Descendants().OfType<Visao>().Where(v => v.IsVisible).FirstOrDefault(v => v.StyleId == chave || Texto(v) == chave);
+        static Visao Achar(Element raiz, string chave) => chave.StartsWith('@') && int.TryParse(chave.Substring(1), out int n)
+            ? numerados.ElementAtOrDefault(n - 1) is Visao numerado && raiz.Descendants().Contains(numerado) ? numerado : null
+            : raiz.Descendants().OfType<Visao>().Where(v => v.IsVisible).FirstOrDefault(v => v.StyleId == chave || Texto(v) == chave);
 
         static string Nome(Element e) => e.GetType().Name + (string.IsNullOrEmpty(e.StyleId) ? "" : " #" + e.StyleId);
 
@@ -106,12 +117,19 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
         {
             if (e == null || (e is VisualElement v && !v.IsVisible)) return;
             texto.Append(' ', nivel * 2).Append(Nome(e));
+            if (e is Button or InputView or CheckBox || (e is Visao tocavel && tocavel.GestureRecognizers.OfType<TapGestureRecognizer>().Any()))
+            {
+                numerados.Add((Visao)e);
+                texto.Append(" [").Append(numerados.Count).Append(']');
+            }
             if (e is Page p && !string.IsNullOrEmpty(p.Title)) texto.Append(" \"").Append(p.Title).Append('"');
             var t = Texto(e);
             if (!string.IsNullOrEmpty(t)) texto.Append(" \"").Append(t).Append('"');
             if (e is Image img && img.Source != null) texto.Append(" [").Append(img.Source).Append(']');
             if (e is MapaShapeMaquinaUI m)
                 texto.Append($" [zoom {m.Zoom}, navegação {m.NavigationMode}, perspectiva {m.PerspectiveMode}, aérea {m.Aerea}, imagens {m.ImagensVisiveis}, rotação {m.Rotation}°]");
+            if (e is CheckBox marca) texto.Append(marca.IsChecked ? " (marcado)" : " (desmarcado)");
+            if (e is BotaoPower power) texto.Append(power.Ligado ? " (ligado)" : " (desligado)");
             if (e is VisualElement ve)
             {
                 if (ve.BackgroundColor != Color.Default) texto.Append(" fundo=").Append(ve.BackgroundColor.ToHex());

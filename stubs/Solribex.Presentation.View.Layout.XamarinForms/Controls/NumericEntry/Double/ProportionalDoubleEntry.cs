@@ -6,7 +6,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.D
 {
     /// <summary>
     /// An Entry whose <see cref="Number"/> (TwoWay by default) follows the typed Text ("2,5" and "2.5" both read 2.5;
-    /// text that is no number leaves Number as it was), and whose Text shows Number when Number is set.
+    /// text that is no number leaves Number as it was), and whose Text shows Number, in the current culture, when Number is set.
     /// </summary>
     public class ProportionalDoubleEntry : Entry
     {
@@ -34,7 +34,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Controls.NumericEntry.D
             if (!Ler(Text, out double atual) || atual != numero) Text = Formatar(numero);
         }
 
-        private static string Formatar(double numero) => numero.ToString(CultureInfo.InvariantCulture);
+        private static string Formatar(double numero) => numero.ToString(CultureInfo.CurrentCulture);
 
         private static bool Ler(string texto, out double numero) =>
             double.TryParse((texto ?? string.Empty).Trim().Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out numero);
