@@ -117,7 +117,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
         {
             if (e == null || (e is VisualElement v && !v.IsVisible)) return;
             texto.Append(' ', nivel * 2).Append(Nome(e));
-            if (e is Button or InputView or CheckBox || (e is Visao tocavel && tocavel.GestureRecognizers.OfType<TapGestureRecognizer>().Any()))
+            bool tocavel = e is Visao view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+            if (e is Button or InputView or CheckBox || tocavel)
             {
                 numerados.Add((Visao)e);
                 texto.Append(" [").Append(numerados.Count).Append(']');
@@ -135,7 +136,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Host
                 if (ve.BackgroundColor != Color.Default) texto.Append(" fundo=").Append(ve.BackgroundColor.ToHex());
                 if (!ve.IsEnabled) texto.Append(" (desabilitado)");
             }
-            if (e is Visao view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) texto.Append(" (tocável)");
+            if (tocavel) texto.Append(" (tocável)");
             texto.AppendLine();
             foreach (var filho in e.LogicalChildren) Escrever(texto, filho, nivel + 1);
         }

@@ -19,14 +19,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         public async Task ACaixaTocadaPeloNumeroFicaMarcadaEVoltaMarcadaAoReabrir()
         {
             Abrir<ConfiguracaoDeInstalacao, ConfiguracaoDeInstalacaoViewModel>(out var app, out var fim);
-            string caixa = "@" + Numero(Tela.Imprimir(app), "CheckBox");
-            Assert.Equal("ok", Tela.Executar(app, "toque " + caixa));
-            Assert.Contains("CheckBox [" + caixa.Substring(1) + "] (marcado)", Tela.Imprimir(app));
+            string caixa = Numero(Tela.Imprimir(app), "CheckBox");
+            Assert.Equal("ok", Tela.Executar(app, "toque @" + caixa));
+            Assert.Contains("CheckBox [" + caixa + "] (marcado)", Tela.Imprimir(app));
             Tela.Executar(app, "toque Confirmar");
             await fim;
 
             Abrir<ConfiguracaoDeInstalacao, ConfiguracaoDeInstalacaoViewModel>(app, out _);
-            Assert.Contains("CheckBox [" + caixa.Substring(1) + "] (marcado)", Tela.Imprimir(app));
+            Assert.Contains("CheckBox [" + caixa + "] (marcado)", Tela.Imprimir(app));
         }
 
         [Fact]
