@@ -105,6 +105,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var conversor = new ConversorMultiploQuantidadeAtualTanque();
             Assert.Equal(50.0, conversor.Convert(new object[] { 2000.0, 500.0, 200.0 }, typeof(double), null, null));
             Assert.Equal(0.0, conversor.Convert(new object[] { null, null, 200.0 }, typeof(double), null, null));
+            Assert.Equal(0.0, conversor.Convert(new object[] { 2000.0, 500.0, null }, typeof(double), null, null)); // a altura ainda não resolvida
+            Assert.Equal(50.0, conversor.Convert(new object[] { 2000, 500, 200.0 }, typeof(double), null, null));
             Assert.Equal(0, conversor.Convert(new object[] { 2000.0 }, typeof(double), null, null));
         }
 

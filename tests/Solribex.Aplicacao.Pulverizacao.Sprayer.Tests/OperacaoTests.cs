@@ -21,7 +21,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
     /// <summary>
     /// Os painéis de operação e o relatório, cada um no centro da página do controlador que o mostra (tocado na barra
     /// esquerda), e o painel de operação do Root: mostram o que o aparelho mede e o tanque; o menu do tanque enche o tanque; as seções
-    /// alternam o atuador no aparelho; os botões de taxa escolhem a taxa. Os hubs de configuração mostram o produto e as doses.
+    /// alternam o atuador no aparelho; os botões de dose ou taxa escolhem a dose ou a taxa. Os hubs de configuração mostram o produto e as doses.
     /// </summary>
     public class OperacaoTests
     {
@@ -83,11 +83,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public void OsBotoesDeTaxaDoIsoBusEscolhemATaxaFixaOuAVariadaNoAparelho()
+        public void OsBotoesDoIsoBusEscolhemADoseOuComTaxaVariadaInstaladaATaxaNoAparelho()
         {
             var (app, controlador, tela) = Abrir("Pulverizacao iso Bus", "Operação", typeof(ConteudoCentralOperacaoIsoBus));
             Servico<ConfiguracaoPulverizador>(app).DoseTeorica = 200;
             var botoes = tela.Descendants().OfType<BotaoInterativoSelecionavel>().ToArray();
+            Assert.Equal(new[] { "Dose 1", "Dose 2" }, botoes.Select(b => b.ModeloApresentacaoBotaoInterativoSelecionavel.Titulo));
+            Assert.True(botoes[1].SendTap());
+            Assert.Equal(2, controlador.DoseSelecionada);
+            Assert.Equal(new[] { Color.White, Color.FromHex("#F6A500") }, botoes.Select(Fundo));
+
+            Servico<Instalacao>(app).ControleTaxaVariadaMapas = true;
             Assert.Equal(new[] { "Taxa fixa", "Taxa variada" }, botoes.Select(b => b.ModeloApresentacaoBotaoInterativoSelecionavel.Titulo));
 
             Assert.True(botoes[1].SendTap());
@@ -97,7 +103,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 
             Assert.True(botoes[0].SendTap());
             Assert.Equal(ModoDeTaxa.Fixa, controlador.ModoDeTaxa);
-            Assert.Contains("300,00", Textos(tela));
+            Assert.Contains("450,00", Textos(tela)); // na dose 2 escolhida antes: a válvula a 75 %
             Assert.Equal(new[] { Color.FromHex("#F6A500"), Color.White }, botoes.Select(Fundo));
         }
 

@@ -66,8 +66,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var tela = Assert.IsType<TelaControladores>(Atual(app));
 
             var aberta = Escolher(tela, "Válvula 3 fios");
+            var pagina = Atual(app);
             Assert.True(app.MainPage.SendBackButtonPressed());
             await aberta;
+            Servico<ControladorPulverizador>(app).Modo = ModoDoComando.Automatico; // a página terminada não acompanha mais o aparelho
+            Assert.False(Power(pagina).Selecionado);
             aberta = Escolher(tela, "Ponte H");
             Assert.IsType<SeletorPulverizacaoPonteHVeiculoGuiaApresentacao>(Atual(app));
             Assert.True(app.MainPage.SendBackButtonPressed());
@@ -251,6 +254,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var pagina = AbrirPagina(controlador, out app);
             TocarBotao(pagina, "Navegação");
             TocarBotao(pagina, "Tipo de Linha");
+            Assert.True(Servico<ModeloAplicacaoControladorVeiculoGuia>(app).ExibindoTiposDeLinha);
             TocarBotao(pagina, tipo);
             return pagina;
         }

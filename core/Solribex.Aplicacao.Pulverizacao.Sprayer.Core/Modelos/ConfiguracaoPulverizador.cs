@@ -62,6 +62,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
         /// <summary>GPS do veículo: baudrate da porta.</summary>
         public int GpsBaudrate { get; set; } = 115200;
 
+        /// <summary>GPS do veículo: endereço (ID) da antena, um dos módulos da eletrônica.</summary>
+        public int GpsEnderecoDaAntena { get; set; } = 1;
+
         /// <summary>Produto: nome.</summary>
         public string NomeDoProduto { get; set; } = string.Empty;
 

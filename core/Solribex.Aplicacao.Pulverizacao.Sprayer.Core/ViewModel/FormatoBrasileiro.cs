@@ -13,11 +13,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
         /// <summary>Uma coordenada em graus, minutos e segundos, com o hemisfério (<paramref name="positivo"/> ou <paramref name="negativo"/>).</summary>
         public static string Coordenada(double graus, char positivo, char negativo)
         {
-            double absoluto = Math.Abs(graus);
-            int inteiros = (int)absoluto;
-            double minutos = (absoluto - inteiros) * 60;
-            int minutosInteiros = (int)minutos;
-            double segundos = (minutos - minutosInteiros) * 60;
+            long decimos = (long)Math.Round(Math.Abs(graus) * 36000); // em décimos de segundo, arredondada como a tela a mostra
+            long inteiros = decimos / 36000;
+            long minutosInteiros = decimos / 600 % 60;
+            double segundos = decimos % 600 / 10.0;
             return string.Format(CultureInfo.InvariantCulture, "{0}°{1:00}'{2:00.0}'{3}", inteiros, minutosInteiros, segundos, graus < 0 ? negativo : positivo);
         }
     }

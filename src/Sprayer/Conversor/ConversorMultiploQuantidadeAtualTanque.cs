@@ -16,9 +16,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
                 originalValues[1] = values[1] == null ? 0.0 : values[1];
                 originalValues[2] = values[2];
 
-                double? volAtual = (double)originalValues[0];
-                double? cont = (double)originalValues[1];
-                double? minutosPorHora = (double)originalValues[2];
+                double? volAtual = System.Convert.ToDouble(originalValues[0], culture);
+                double? cont = System.Convert.ToDouble(originalValues[1], culture);
+                double? minutosPorHora = System.Convert.ToDouble(originalValues[2], culture);
 
 
                 return ((cont / volAtual) * minutosPorHora);

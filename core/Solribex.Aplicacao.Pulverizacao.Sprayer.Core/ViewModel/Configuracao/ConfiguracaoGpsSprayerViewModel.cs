@@ -5,7 +5,7 @@ using Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 {
-    /// <summary>O GPS do veículo: tipo de antena, porta serial e baudrate, escolhidos em listas.</summary>
+    /// <summary>O GPS do veículo: tipo de antena, porta serial e baudrate, escolhidos em listas, e o endereço da antena.</summary>
     [AddINotifyPropertyChangedInterface]
     public class ConfiguracaoGpsSprayerViewModel : ConfiguracaoViewModelBase
     {
@@ -42,6 +42,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             TipoAntenaSelecionado = configuracao.GpsTipoAntena;
             ParametroNomeDaPortaSerial = configuracao.GpsPortaSerial;
             BaundrateSelecionado = configuracao.GpsBaudrate;
+            TipoSimulacaoType = configuracao.GpsEnderecoDaAntena;
         }
 
         protected override Task<bool> Gravar()
@@ -49,6 +50,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             configuracao.GpsTipoAntena = TipoAntenaSelecionado;
             configuracao.GpsPortaSerial = ParametroNomeDaPortaSerial;
             configuracao.GpsBaudrate = BaundrateSelecionado;
+            configuracao.GpsEnderecoDaAntena = (int)TipoSimulacaoType;
             return Task.FromResult(true);
         }
     }

@@ -20,7 +20,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
     /// O comum dos painéis de operação: o que o aparelho mede (velocidade, área trabalhada, dose real, vazão, pressão), a
     /// dose teórica e o produto configurados, o tanque (capacidade e quantidade presente) e as seções da barra, cada uma
     /// no estado do seu atuador no aparelho. O menu do tanque abre EncherTanque; os botões de dose e taxa escolhem como o
-    /// aparelho controla a dose.
+    /// aparelho controla a dose (os de dose 1 e 2, ou os de taxa fixa e variada com o controle de taxa variada por mapas instalado).
     /// </summary>
     [AddINotifyPropertyChangedInterface]
     public abstract class ConteudoCentralOperacaoViewModelBase : IModeloApresentacaoConteudoPrincipal
@@ -28,14 +28,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
         private readonly ControladorPulverizador controlador;
         private readonly Tanque tanque;
         private readonly ConfiguracaoPulverizador configuracao;
+        private readonly Instalacao instalacao;
         private readonly List<Action> acompanhamentos = new List<Action>();
 
-        protected ConteudoCentralOperacaoViewModelBase(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao,
+        protected ConteudoCentralOperacaoViewModelBase(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao, Instalacao instalacao,
             NavigationController navegacao, Factory<PresenterBase<EncherTanqueViewModel, Void, Void>> fabricaEncherTanque)
         {
             this.controlador = controlador;
             this.tanque = tanque;
             this.configuracao = configuracao;
+            this.instalacao = instalacao;
             ComandoEncherTanque = new SynchronizedCommand(() => navegacao.PushAsync(fabricaEncherTanque.Create()), SynchronizationBehavior.Ignore, true);
             ComandoDoseReal1 = Comando(() => SelecionarDose(1));
             ComandoDoseReal2 = Comando(() => SelecionarDose(2));
@@ -47,6 +49,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
             ((INotifyPropertyChanged)controlador).PropertyChanged += (s, e) => Atualizar();
             ((INotifyPropertyChanged)tanque).PropertyChanged += (s, e) => Atualizar();
             ((INotifyPropertyChanged)configuracao).PropertyChanged += (s, e) => Atualizar();
+            ((INotifyPropertyChanged)instalacao).PropertyChanged += (s, e) => Atualizar();
             Atualizar();
         }
 
@@ -106,11 +109,27 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
             resumo.Dados[1].Valor = AreaTrabalhada;
         });
 
-        /// <summary>Mantém selecionado o botão da taxa com que o aparelho controla a dose: fixa ou variada.</summary>
-        public void MostrarTaxaNosBotoes(ModeloApresentacaoBotaoInterativoSelecionavel fixa, ModeloApresentacaoBotaoInterativoSelecionavel variada) => Acompanhar(() =>
+        /// <summary>
+        /// Põe nos botões os de dose 1 e 2 (<paramref name="criarDoses"/>) ou, com o controle de taxa variada por mapas instalado,
+        /// os de taxa fixa e variada (<paramref name="criarTaxas"/>), e os troca quando a instalação muda.
+        /// </summary>
+        public void CriarBotoesDaInstalacao(Action criarDoses, Action criarTaxas)
         {
-            fixa.Selecionado = controlador.ModoDeTaxa == ModoDeTaxa.Fixa;
-            variada.Selecionado = controlador.ModoDeTaxa == ModoDeTaxa.Variada;
+            bool? taxas = null;
+            Acompanhar(() =>
+            {
+                if (taxas == instalacao.ControleTaxaVariadaMapas) return;
+                taxas = instalacao.ControleTaxaVariadaMapas;
+                (instalacao.ControleTaxaVariadaMapas ? criarTaxas : criarDoses)();
+            });
+        }
+
+        /// <summary>Mantém selecionado o botão da dose ou da taxa com que o aparelho controla a dose: dose 1 ou 2 da taxa fixa, ou taxa variada.</summary>
+        public void MostrarTaxaNosBotoes(Func<ModeloApresentacaoBotaoInterativoSelecionavel> botao1, Func<ModeloApresentacaoBotaoInterativoSelecionavel> botao2) => Acompanhar(() =>
+        {
+            foreach (var botao in new[] { botao1(), botao2() })
+                botao.Selecionado = botao.Comando == ComandoTaxaVariada ? controlador.ModoDeTaxa == ModoDeTaxa.Variada
+                    : controlador.ModoDeTaxa == ModoDeTaxa.Fixa && (botao.Comando == ComandoTaxaFixa || botao.Comando == (controlador.DoseSelecionada == 1 ? ComandoDoseReal1 : ComandoDoseReal2));
         });
 
         private void Acompanhar(Action mostrar)

@@ -35,7 +35,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
         public ModeloApresentacaoPrincipal ModeloApresentacao { get; }
 
-        public string Title { get; }
+        string PresenterHandle.Title => base.Title;
 
         public void Dispose() => ModeloApresentacao.Dispose();
 

@@ -37,7 +37,7 @@ public partial class ConteudoCentralOperacao : ContentView
         modeloApresentacao.MostrarNoResumo(ResumoOperacao);
         BotaoDose1OrTaxaFixa = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaFixa) { Titulo = ListaTextos.RootOperacaoTaxaFixa };
         BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaVariada) { Titulo = ListaTextos.RootOperacaoTaxaVariada };
-        modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
+        modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
         InitializeComponent();
     }
 

@@ -37,9 +37,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                 }
             ComandoMenuContexto = new SynchronizedCommand(TaskPopUpMenuContexto, SynchronizationBehavior.Free, true);
             CriarConteudoCentralOperacaoIsoBusViewModel();
-            CriarBotoesInterativoSelecionavelDoseTeorica();
-            CriarBotoesInterativoSelecionavelDoseReal();
-            modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
+            modeloApresentacao.CriarBotoesDaInstalacao(CriarBotoesInterativoSelecionavelDoseTeorica, CriarBotoesInterativoSelecionavelDoseReal);
+            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
             InitializeComponent();
             CriarPopUpTanque();
             }
@@ -142,6 +141,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         public void Dispose()
             {
             comandoBtnOperacaoAtuadores.Dispose();
+            (ComandoMenuContexto as IDisposable)?.Dispose();
             }
         }
     }

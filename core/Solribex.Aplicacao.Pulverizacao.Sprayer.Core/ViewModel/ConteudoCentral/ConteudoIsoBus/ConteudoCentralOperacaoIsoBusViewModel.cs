@@ -13,10 +13,10 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
     [AddINotifyPropertyChangedInterface]
     public class ConteudoCentralOperacaoIsoBusViewModel : ConteudoCentralOperacaoViewModelBase, IModeloApresentacaoConteudoPrincipal
     {
-        public ConteudoCentralOperacaoIsoBusViewModel(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao,
+        public ConteudoCentralOperacaoIsoBusViewModel(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao, Instalacao instalacao,
             NavigationController navegacao, Factory<PresenterBase<EncherTanqueViewModel, Void, Void>> fabricaEncherTanque,
             Factory<PresenterBase<OperacaoTanquePopUpViewModel, Void, Void>> fabricaOperacaoTanquePopUp)
-            : base(controlador, tanque, configuracao, navegacao, fabricaEncherTanque)
+            : base(controlador, tanque, configuracao, instalacao, navegacao, fabricaEncherTanque)
         {
             BtnPopUpOperacaoTanque = new SynchronizedCommand(() => navegacao.PushAsync(fabricaOperacaoTanquePopUp.Create()), SynchronizationBehavior.Ignore, true);
         }

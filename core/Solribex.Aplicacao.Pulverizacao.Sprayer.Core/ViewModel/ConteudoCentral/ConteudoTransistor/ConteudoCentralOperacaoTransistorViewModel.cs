@@ -12,9 +12,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
     [AddINotifyPropertyChangedInterface]
     public class ConteudoCentralOperacaoTransistorViewModel : ConteudoCentralOperacaoViewModelBase, IModeloApresentacaoConteudoPrincipal
     {
-        public ConteudoCentralOperacaoTransistorViewModel(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao,
+        public ConteudoCentralOperacaoTransistorViewModel(ControladorPulverizador controlador, Tanque tanque, ConfiguracaoPulverizador configuracao, Instalacao instalacao,
             NavigationController navegacao, Factory<PresenterBase<EncherTanqueViewModel, Void, Void>> fabricaEncherTanque)
-            : base(controlador, tanque, configuracao, navegacao, fabricaEncherTanque)
+            : base(controlador, tanque, configuracao, instalacao, navegacao, fabricaEncherTanque)
         {
         }
     }

@@ -44,7 +44,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Informacao
                     HorizontalOptions = LayoutOptions.FillAndExpand,
                     Content = texto
                 };
-                canal.SetBinding(BackgroundColorProperty, new Binding("ModeloApresentacao.EstadoBotaoSensor", converter: (IValueConverter)ObterRecurso("ConverterNodo"), source: this));
+                canal.SetBinding(BackgroundColorProperty, new Binding("ModeloApresentacao.EstadoBotaoAtuador", converter: (IValueConverter)ObterRecurso("ConverterNodo"), source: this));
 
                 CanaisDataTemplate.Children.Add(canal);
             }

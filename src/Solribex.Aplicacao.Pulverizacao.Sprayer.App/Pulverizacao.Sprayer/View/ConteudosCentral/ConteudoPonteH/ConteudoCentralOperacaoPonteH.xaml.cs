@@ -41,9 +41,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
              ComandoMenuContexto=new SynchronizedCommand(TaskPopUpMenuContexto, SynchronizationBehavior.Skip, true);
 
              CriarConteudoCentralOperacaoPonteHViewModel();
-             CriarBotoesInterativoSelecionavelDoseTeorica();
-             CriarBotoesInterativoSelecionavelDoseReal();
-             modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
+             modeloApresentacao.CriarBotoesDaInstalacao(CriarBotoesInterativoSelecionavelDoseTeorica, CriarBotoesInterativoSelecionavelDoseReal);
+             modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
 
              InitializeComponent();
              CriarPopUpTanque();
@@ -170,6 +169,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         public void Dispose()
         {
             comandoBtnOperacaoAtuadores.Dispose();
+            (ComandoMenuContexto as IDisposable)?.Dispose();
         }
     }
 }

@@ -46,9 +46,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.ComandoMenuContexto = new SynchronizedCommand(this.TaskPopUpMenuContexto);
 
             this.CriarConteudoCentralOperacaoTransistorViewModel();
-            this.CriarBotoesInterativoSelecionavelDoseTeorica();
-            this.CriarBotoesInterativoSelecionavelDoseReal();
-            modeloApresentacao.MostrarTaxaNosBotoes(BotaoDose1OrTaxaFixa, BotaoDose2OrTaxaVarida);
+            modeloApresentacao.CriarBotoesDaInstalacao(this.CriarBotoesInterativoSelecionavelDoseTeorica, this.CriarBotoesInterativoSelecionavelDoseReal);
+            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
             
 
             InitializeComponent();
@@ -168,6 +167,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         public void Dispose()
         {
             this.comandoBtnOperacaoAtuadores.Dispose();
+            (this.ComandoMenuContexto as IDisposable)?.Dispose();
         }
 
         #endregion

@@ -137,6 +137,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             this.informacaoDoSistemaViewModel?.Dispose();
             this.pulsosFluxometroDoComandoViewModel?.Dispose();
             this.acionamentoManualDoComandoViewModel?.Dispose();
+            this.configurarGpsSprayer?.Dispose();
+            this.configuracaoImplementoVeiculo?.Dispose();
+            this.deslocamentoAntenaVeiculo?.Dispose();
+            this.configuracaoSecaoVeiculo?.Dispose();
+            this.configuracaoBarraDeLuzVeiculo?.Dispose();
         }
 
         readonly NavigationController navigationController;

@@ -153,18 +153,21 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
         public void Dispose()
         {
+            ModuloFinalizar();
             botaoPowerSprayer?.Dispose();
         }
 
         public Task<bool> Finish(Void result)
         {
             ModeloApresentacao.PropertyChanged -= ConteudoAtualOnPropertyChanged;
+            ModuloFinalizar();
             return ModeloApresentacao.Finish(result);
         }
 
         public Task<bool> FinishWithError(Exception exception)
         {
             ModeloApresentacao.PropertyChanged -= ConteudoAtualOnPropertyChanged;
+            ModuloFinalizar();
             return ModeloApresentacao.FinishWithError(exception);
         }
 
@@ -180,7 +183,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         {
             if (ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador != null)
             {
-                foreach (var origem in new object[] { ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador, ModeloApresentacao.Seletor.Guia }.OfType<INotifyPropertyChanged>())
+                foreach (var origem in OrigensDoModulo)
                 {
                     origem.PropertyChanged -= ModuloOnPropertyChanged;
                     origem.PropertyChanged += ModuloOnPropertyChanged;
@@ -188,6 +191,16 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 ModuloOnPropertyChanged(this, null);
             }
         }
+
+        /// <summary>Deixa de acompanhar o aparelho e o guia, até a página rodar de novo.</summary>
+        private void ModuloFinalizar()
+        {
+            foreach (var origem in OrigensDoModulo)
+                origem.PropertyChanged -= ModuloOnPropertyChanged;
+        }
+
+        private IEnumerable<INotifyPropertyChanged> OrigensDoModulo =>
+            new object[] { ModeloApresentacao.ModeloAplicacaoControladorPulverizacao.Controlador, ModeloApresentacao.Seletor.Guia }.OfType<INotifyPropertyChanged>();
 
         /// <summary>A barra de status, o Power e os botões do guia mostram o estado do aparelho e do guia.</summary>
         private void ModuloOnPropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -866,7 +879,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia)
             {
 
-                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhas), null, true)
+                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhasPónte), null, true)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture,
                         ImagePrefix,
@@ -1114,6 +1127,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 botaoRetaAb,
                 botaoCurvaAb,
                 botaoCurvaLivre,
+                new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_bussola.png")) { Titulo = "Tiro Reto" },
                 botaoVoltar,
                 botaoPowerSprayer,
             };
