@@ -48,6 +48,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         private ModeloApresentacaoBotaoInterativoBiFasico botaoAlinharTiroReto;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoCurvaAb;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoCurvaLivre;
+        private ModeloApresentacaoBotaoInterativoBiFasico botaoTiroReto;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoPontoA;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoTesoura;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoMargemBordadura;
@@ -594,6 +595,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 Titulo = "Bordadura"
             };
 
+            botaoTiroReto = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), null, true)
+            {
+                Imagem = string.Format(CultureInfo.CurrentCulture,
+                    ImagePrefix,
+                    "icone_bussola.png"),
+                Titulo = "Tiro Reto"
+            };
+
             botaoSair = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.Sair, null, true)
             {
                 Imagem = string.Format(CultureInfo.CurrentCulture,
@@ -1096,7 +1105,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 botaoRetaAb,
                 botaoCurvaAb,
                 botaoCurvaLivre,
-                new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_bussola.png")) { Titulo = "Tiro Reto" },
+                botaoTiroReto,
                 botaoVoltar,
                 botaoPowerSprayer,
             };
@@ -1127,7 +1136,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                 botaoRetaAb,
                 botaoCurvaAb,
                 botaoCurvaLivre,
-                new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTiroReto), string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_bussola.png")) { Titulo = "Tiro Reto" },
+                botaoTiroReto,
                 botaoVoltar,
                 botaoPowerSprayer,
             };
