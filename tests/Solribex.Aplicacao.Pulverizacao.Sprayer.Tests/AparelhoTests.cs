@@ -48,8 +48,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await menu;
             var endereco = Assert.IsType<ConfiguracaoDeEnderecoAtuador>(Atual(app));
             var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
-            Configuracao2Tests.Escolher(listas[0], "12");
-            Configuracao2Tests.Escolher(listas[1], "3");
+            ComandoEInstalacaoTests.Escolher(listas[0], "12");
+            ComandoEInstalacaoTests.Escolher(listas[1], "3");
             Tocar(endereco, "Confirmar");
             await aberta;
 
@@ -98,7 +98,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         [Fact]
         public async Task AConstanteDoFluxometroConfirmadaMedeAVazaoDoAparelhoECalibrarACorrige()
         {
-            var (app, root, tela) = await Configuracao2Tests.AbrirPeloMenu(typeof(ComandoPopUp), "Pulsos do fluxômetro");
+            var (app, root, tela) = await ComandoEInstalacaoTests.AbrirPeloMenu(typeof(ComandoPopUp), "Pulsos do fluxômetro");
             var controlador = Servico<ControladorPulverizador>(app);
             controlador.Modo = ModoDoComando.Ligado; // a válvula a 50 % deixa passar 60 L/min; o fluxômetro dá 325 pulsos por litro
             Assert.Equal(60, controlador.Vazao);
@@ -110,7 +110,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             _ = PopUpsTests.Navegacao(app).PushAsync(calcular);
             Entradas(calcular).Single().Text = "60"; // em 60 s passaram 60 L
             Assert.Equal("30,00", calcular.Descendants().OfType<Label>().First(l => l.FontAttributes == FontAttributes.Bold).Text);
-            var confirmar = Configuracao2Tests.ExecutandoParte(calcular, "Confirmar");
+            var confirmar = ComandoEInstalacaoTests.ExecutandoParte(calcular, "Confirmar");
             Assert.True(PopUpsTests.Item(PopupNavigation.Instance.PopupStack.Single(), "Confirmar").SendTap());
             await confirmar;
             Assert.Equal(60, controlador.Vazao);

@@ -207,8 +207,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await menu;
             var endereco = ConfiguracaoTests.Atual(app);
             var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
-            Configuracao2Tests.Escolher(listas[0], "12");
-            Configuracao2Tests.Escolher(listas[1], "3");
+            ComandoEInstalacaoTests.Escolher(listas[0], "12");
+            ComandoEInstalacaoTests.Escolher(listas[1], "3");
             ConfiguracaoTests.Tocar(endereco, "Confirmar");
             await aberta;
 
@@ -232,7 +232,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         /// <summary>Abre o popup sobre o Root e toca o item: a tela que ele nomeia abre e o popup fecha.</summary>
         internal static async Task<(App, Root, T)> AbrirPeloItem<T>(Type popup, string item) where T : Page
         {
-            var (app, root, tela) = await Configuracao2Tests.AbrirPeloMenu(popup, item);
+            var (app, root, tela) = await ComandoEInstalacaoTests.AbrirPeloMenu(popup, item);
             return (app, root, Assert.IsType<T>(tela));
         }
 

@@ -19,7 +19,7 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.PopUpsTests;
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
     /// <summary>As telas do comando de válvulas, do sensor de pressão, da botoeira e da instalação, abertas pelos itens dos menus.</summary>
-    public class Configuracao2Tests
+    public class ComandoEInstalacaoTests
     {
         public static TheoryData<Type, string, Type, string[], string[], Func<ConfiguracaoDoComando, double[]>> TelasNumericas => new()
         {
