@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
-    /// <summary>Os conversores do primeiro commit que as telas usam, cada ramo uma vez.</summary>
+    /// <summary>Os conversores que as telas usam, cada ramo uma vez.</summary>
     public class ConversoresTests
     {
         static readonly Color Branco = Color.White, Laranja = Color.FromHex("#F6A500");

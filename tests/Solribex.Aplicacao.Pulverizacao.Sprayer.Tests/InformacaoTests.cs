@@ -22,7 +22,7 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.PopUpsTests;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
-    /// <summary>As telas da issue 7 (informação, endereço da eletrônica, teste de calibração, acionamento manual), abertas
+    /// <summary>As telas da informação, do endereço da eletrônica, do teste de calibração e do acionamento manual, abertas
     /// pelos itens dos popups como o programa as abre, com o que o controlador (stand-in) informa.</summary>
     public class InformacaoTests
     {

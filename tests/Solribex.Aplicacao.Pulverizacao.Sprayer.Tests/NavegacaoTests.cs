@@ -16,8 +16,8 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.InformacaoTests;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
-    /// <summary>Os mapas de navegação, cada um no centro da página do controlador que o mostra (os dois que nenhuma página
-    /// mostra, pelo contêiner do App): o menu de vista age no mapa, os índices e o tanque seguem o controlador, os atuadores abrem e
+    /// <summary>Os mapas de navegação, cada um no centro da página do controlador que o mostra (o do Root, no Root; o que nenhuma
+    /// página mostra, pelo contêiner do App): o menu de vista age no mapa, os índices e o tanque seguem o controlador, os atuadores abrem e
     /// fecham as seções dele; nos mapas com guia, a bússola, o realinhamento e as bandeiras chegam à guia.</summary>
     public class NavegacaoTests
     {
