@@ -277,7 +277,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         }
 
         [Fact]
-        public async Task ConfigurarSecoesCanceladaNaoGravaADeslocamento()
+        public async Task ConfigurarSecoesCanceladaNaoGravaODeslocamento()
         {
             var tela = Abrir<ConfigurarSecoes, ConfigurarSecoesViewModel>(out var app, out var fim);
             tela.Descendants().OfType<CheckBox>().Single().IsChecked = true;
