@@ -96,7 +96,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             var aberto = Executando(Item(menu, item));
             Assert.False(menu.ModeloApresentacao.UILivre);
             await Saiu(app, menu);
-            var submenu = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            var submenu = PopupNavigation.Instance.PopupStack.Single();
             Assert.IsType(tipo, submenu);
             Assert.Equal(textos, Textos(submenu));
             if (juntoAoModulo) AssertJuntoDe(comando, submenu); // o Root posiciona só o ComandoAvancadoPopUp, com o ComandoPopUp
@@ -114,7 +114,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         static async Task TocarEFecharPopup(App app, Root root, Xamarin.Forms.View tocado, Type tipo, params string[] textos)
         {
             Assert.True(tocado.SendTap());
-            var popup = (PopupPage)PopupNavigation.Instance.PopupStack.Single();
+            var popup = PopupNavigation.Instance.PopupStack.Single();
             Assert.IsType(tipo, popup);
             Assert.Same(root, Atual(app));
             Assert.Equal(textos, Textos(popup));

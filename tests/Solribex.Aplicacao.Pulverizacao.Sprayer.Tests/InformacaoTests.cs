@@ -222,7 +222,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         static (Task Menu, Task Aberta) AbrirDoMapa(Page tela, string parte, Type popup, string item)
         {
             var menu = ConfiguracaoTests.Executando((Xamarin.Forms.View)tela.FindByName(parte));
-            var aberto = (Page)PopupNavigation.Instance.PopupStack.Single();
+            var aberto = PopupNavigation.Instance.PopupStack.Single();
             Assert.IsType(popup, aberto);
             return (menu, ConfiguracaoTests.Executando(Item(aberto, item)));
         }
