@@ -22,7 +22,7 @@ using static Solribex.Aplicacao.Pulverizacao.Sprayer.Tests.PopUpsTests;
 
 namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
 {
-    /// <summary>As telas da issue 7 (informação, endereço da eletrônica, teste de calibração, acionamento manual), abertas
+    /// <summary>As telas da informação, do endereço da eletrônica, do teste de calibração e do acionamento manual, abertas
     /// pelos itens dos popups como o programa as abre, com o que o controlador (stand-in) informa.</summary>
     public class InformacaoTests
     {
@@ -207,8 +207,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             await menu;
             var endereco = ConfiguracaoTests.Atual(app);
             var listas = endereco.Descendants().OfType<ListaSelecaoBorda>().ToArray();
-            Configuracao2Tests.Escolher(listas[0], "12");
-            Configuracao2Tests.Escolher(listas[1], "3");
+            ComandoEInstalacaoTests.Escolher(listas[0], "12");
+            ComandoEInstalacaoTests.Escolher(listas[1], "3");
             ConfiguracaoTests.Tocar(endereco, "Confirmar");
             await aberta;
 
@@ -222,7 +222,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         static (Task Menu, Task Aberta) AbrirDoMapa(Page tela, string parte, Type popup, string item)
         {
             var menu = ConfiguracaoTests.Executando((Xamarin.Forms.View)tela.FindByName(parte));
-            var aberto = (Page)PopupNavigation.Instance.PopupStack.Single();
+            var aberto = PopupNavigation.Instance.PopupStack.Single();
             Assert.IsType(popup, aberto);
             return (menu, ConfiguracaoTests.Executando(Item(aberto, item)));
         }
@@ -232,7 +232,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
         /// <summary>Abre o popup sobre o Root e toca o item: a tela que ele nomeia abre e o popup fecha.</summary>
         internal static async Task<(App, Root, T)> AbrirPeloItem<T>(Type popup, string item) where T : Page
         {
-            var (app, root, tela) = await Configuracao2Tests.AbrirPeloMenu(popup, item);
+            var (app, root, tela) = await ComandoEInstalacaoTests.AbrirPeloMenu(popup, item);
             return (app, root, Assert.IsType<T>(tela));
         }
 
