@@ -91,7 +91,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.Equal("engrenagem_chumbo.png", IdDaImagem(imagem.Convert(EnumTelaRoot.Configuracao, typeof(ImageSource), EnumTelaRoot.Configuracao, null)));
             Assert.Equal("engrenagem_branca.png", IdDaImagem(imagem.Convert(EnumTelaRoot.Operacao, typeof(ImageSource), EnumTelaRoot.Configuracao, null)));
             Assert.Equal("icone_navegacao_branco.png", IdDaImagem(imagem.Convert(EnumTelaRoot.Operacao, typeof(ImageSource), EnumTelaRoot.Navegacao, null)));
-            Assert.IsNotType<ImageSource>(imagem.Convert(EnumTelaRoot.Operacao, typeof(ImageSource), "Conf", null));
+            Assert.IsNotAssignableFrom<ImageSource>(imagem.Convert(EnumTelaRoot.Operacao, typeof(ImageSource), "Conf", null));
 
             var cor = new EstadoTelaRootColorConverter { CorOperacaoTrue = "White", CorOperacaoFalse = "#323232" };
             Assert.Equal("White", cor.Convert(EnumTelaRoot.Operacao, typeof(Color), EnumTelaRoot.Operacao, null));
