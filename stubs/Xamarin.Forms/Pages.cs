@@ -192,8 +192,8 @@ namespace Xamarin.Forms
 
         NavigationPage Required => NavigationPage ?? throw new InvalidOperationException("PushAsync is not supported globally, please use a NavigationPage.");
 
-        public IReadOnlyList<Page> NavigationStack => (IReadOnlyList<Page>)NavigationPage?.Pages ?? new Page[0];
-        public IReadOnlyList<Page> ModalStack => (IReadOnlyList<Page>)App?.ModalStack ?? new Page[0];
+        public IReadOnlyList<Page> NavigationStack => NavigationPage?.Pages ?? new Page[0];
+        public IReadOnlyList<Page> ModalStack => App?.ModalStack ?? new Page[0];
         public Task<Page> PopAsync() => PopAsync(true);
         public Task<Page> PopAsync(bool animated) => Required.PopAsync(animated);
         public Task<Page> PopModalAsync() => PopModalAsync(true);

@@ -92,7 +92,7 @@ namespace Xamarin.Forms
         internal IEnumerable<Style> ClassStyles(string name)
         {
             if (values.TryGetValue(StyleClassPrefix + name, out var list) && list is IEnumerable<Style> styles)
-                foreach (var style in ((IEnumerable<Style>)styles).Reverse()) yield return style;
+                foreach (var style in styles.Reverse()) yield return style;
             foreach (var dictionary in merged.Reverse())
                 foreach (var style in dictionary.ClassStyles(name)) yield return style;
         }

@@ -148,7 +148,7 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Seletor
                 botoes = botoes.Where(b => b != null).Concat(botoes.Where(b => b == null));
             foreach (var botao in botoes)
             {
-                barra.Children.Add(botao == null ? new ContentView() : (Xamarin.Forms.View)lado.Botao(botao));
+                barra.Children.Add(botao == null ? new ContentView() : lado.Botao(botao));
             }
         }
 
