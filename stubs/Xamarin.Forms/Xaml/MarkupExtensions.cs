@@ -69,7 +69,7 @@ namespace Xamarin.Forms.Xaml
         bool TryFind(string key, out object value);
     }
 
-    static class Services
+    static class ServiceProviderExtensions
     {
         public static T Get<T>(this IServiceProvider provider) where T : class => provider?.GetService(typeof(T)) as T;
     }

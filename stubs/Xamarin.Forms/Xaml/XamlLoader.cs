@@ -117,7 +117,7 @@ namespace Xamarin.Forms.Xaml
             if (name == null) return;
             try { Scope.RegisterName(name, instance); }
             catch (ArgumentException e) { throw Error(e.Message, element); }
-            if (instance is Element e2 && e2.StyleId == null) e2.StyleId = name;
+            if (instance is Element named && named.StyleId == null) named.StyleId = name;
         }
 
         object Instantiate(XElement element)
@@ -283,12 +283,12 @@ namespace Xamarin.Forms.Xaml
             if (collection is ResourceDictionary dictionary) { AddValueToDictionary(dictionary, child, value); return; }
             if (collection is IList list) { list.Add(value); return; }
             var add = collection.GetType().GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(ICollection<>))
-                .Select(i => (i, i.GetMethod("Add"))).FirstOrDefault();
-            if (add.Item2 == null) throw Error($"Cannot add <{child.Name.LocalName}> to {collection.GetType().Name}", child);
-            var itemType = add.i.GetGenericArguments()[0];
+                .Select(i => (Interface: i, Method: i.GetMethod("Add"))).FirstOrDefault();
+            if (add.Method == null) throw Error($"Cannot add <{child.Name.LocalName}> to {collection.GetType().Name}", child);
+            var itemType = add.Interface.GetGenericArguments()[0];
             if (!TypeConversion.TryConvert(value, itemType, out var converted))
                 throw Error($"Cannot add a {value?.GetType().Name} to a collection of {itemType.Name}", child);
-            add.Item2.Invoke(collection, new[] { converted });
+            add.Method.Invoke(collection, new[] { converted });
         }
 
         void AddToDictionary(ResourceDictionary dictionary, XElement child) => AddValueToDictionary(dictionary, child, ValueOf(child));
