@@ -58,13 +58,12 @@ namespace Solribex.Presentation.View.Layout.XamarinForms.Pages.ListaSelecao
             if (ListaItens == null) return;
             foreach (object item in ListaItens)
             {
-                object escolhido = item;
                 var rotulo = new Label
                 {
                     Text = item?.ToString(),
                     StyleId = Equals(item, ItemSelecionado) ? "Selecionado" : null,
                 };
-                rotulo.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => ItemSelecionado = escolhido) });
+                rotulo.GestureRecognizers.Add(new TapGestureRecognizer { Command = new Command(() => ItemSelecionado = item) });
                 itens.Children.Add(rotulo);
             }
         }
