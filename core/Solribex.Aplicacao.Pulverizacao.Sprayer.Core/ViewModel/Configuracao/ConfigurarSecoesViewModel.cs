@@ -39,7 +39,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         public EstadosDoBotao EstadoBtnInerciaDoCoroteDeSecao { get; private set; } = EstadosDoBotao.Normal;
         public EstadosDoBotao EstadoBtnDeslocamentoDaSecaoCentral { get; private set; } = EstadosDoBotao.Normal;
 
-        /// <summary>O botão de informação: o primeiro commit não nomeia aviso para ele, então fica Normal e sem comando.</summary>
+        /// <summary>O botão de informação não tem aviso: fica Normal e sem comando.</summary>
         public EstadosDoBotao EstadoBtnAviso => EstadosDoBotao.Normal;
         public SynchronizedCommand BtnAviso => null;
 

@@ -12,8 +12,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.ConteudoCentral
 {
     /// <summary>
     /// O comum dos conteúdos centrais de configuração (IsoBus, Transistor, Ponte H): os comandos que abrem as telas de
-    /// configuração, teste e informação (os de <see cref="ConteudoCentralConfiguracaoPonteHVeiculoNenhum"/>, onde o primeiro
-    /// commit os escreveu), as leituras do controlador que os botões de módulo mostram, refeitas a cada passo dele, e o
+    /// configuração, teste e informação (os de <see cref="ConteudoCentralConfiguracaoPonteHVeiculoNenhum"/>), as leituras
+    /// do controlador que os botões de módulo mostram, refeitas a cada passo dele, e o
     /// produto com as suas doses (a teórica configurada e a real do controlador), como os painéis de operação.
     /// </summary>
     [AddINotifyPropertyChangedInterface]
