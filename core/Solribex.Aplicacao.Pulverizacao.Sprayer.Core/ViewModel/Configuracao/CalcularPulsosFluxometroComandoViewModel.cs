@@ -82,7 +82,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             PulsosAtuaisDoFluxometro = pulsosPorLitro.ToString("0.##", Portugues);
             double volume = VolumeColetadoPorBico * Math.Max(1, configuracao.QuantidadeDeBicos);
             long pulsos = PulsosNoPeriodo(TimeSpan.FromSeconds(Convert.ToDouble(TempoUtilizadoColeta ?? 0)));
-            NovoValorPulsosFluxometro = volume > 0 ? (int)Math.Round(pulsos / volume) : (int?)null;
+            NovoValorPulsosFluxometro = volume > 0 ? (int)Math.Round(pulsos / volume) : null;
         }
 
         /// <summary>Os pulsos que o fluxômetro conta no período: no ritmo da coleta do teste, se há, ou à vazão atual do aparelho.</summary>
