@@ -17,9 +17,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
         {
             if (targetType == typeof(Color) && value is EstadosDoTesteDeCalibracao)
             {
-               EstadosDoTesteDeCalibracao estadoDotesteCalibracao = (EstadosDoTesteDeCalibracao)value;
+               EstadosDoTesteDeCalibracao estadoDoTesteDeCalibracao = (EstadosDoTesteDeCalibracao)value;
 
-                switch (estadoDotesteCalibracao)
+                switch (estadoDoTesteDeCalibracao)
                 {
                     case EstadosDoTesteDeCalibracao.ParadoTempoDoTeste:
                         return EstadoParado;

@@ -55,7 +55,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         private ModeloApresentacaoBotaoInterativoBiFasico botaoReajustar;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoPontoB;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoRealinharBordadura;
-        private ModeloApresentacaoBotaoInterativoBiFasico botaoGravarCurvarLivre;
+        private ModeloApresentacaoBotaoInterativoBiFasico botaoGravarCurvaLivre;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoBordadura;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoOcultarBandeira;
         private ModeloApresentacaoBotaoInterativoBiFasico botaoOcultarBordadura;
@@ -109,7 +109,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
         public IModeloApresentacaoConteudoPrincipal ConteudoAtual => this.ModeloApresentacao.ConteudoAtual;
 
-        public bool ValorBoleano { get; set; }
+        public bool ValorBooleano { get; set; }
 
         public bool BarrasLateraisVisiveis { get; set; }
 
@@ -218,7 +218,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             botaoOcultarBordadura.Selecionado = !guia.BordaduraVisivel;
             botaoMargemBordadura.Selecionado = guia.MargemBordaduraVisivel;
             botaoRealinharBordadura.Habilitado = guia.BordaduraCriada;
-            botaoGravarCurvarLivre.Selecionado = guia.GravandoCurva;
+            botaoGravarCurvaLivre.Selecionado = guia.GravandoCurva;
             botaoOcultarBandeira.Selecionado = !guia.BandeirasVisiveis;
         }
 
@@ -311,8 +311,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         }
         private void AlterarImagem_Clicked(object sender, EventArgs e)
         {
-            ValorBoleano = !ValorBoleano;
-            OnPropertyChanged("ValorBoleano");
+            ValorBooleano = !ValorBooleano;
+            OnPropertyChanged("ValorBooleano");
         }
         private void CriarBarraStatus()
         {
@@ -471,7 +471,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
 
             List<ModeloApresentacaoBotaoInterativo> botaoMenuCurvaLivre = new List<ModeloApresentacaoBotaoInterativo>()
             {   
-                botaoGravarCurvarLivre, 
+                botaoGravarCurvaLivre, 
                 null,
                 null,
                 null,
@@ -779,7 +779,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     Titulo = "Alinhar"
                 };
 
-                botaoGravarCurvarLivre = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoGravarCurvaLivre, null, true)
+                botaoGravarCurvaLivre = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoGravarCurvaLivre, null, true)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_gravar_curva.png"),
                     Titulo = "Gravar"
@@ -888,7 +888,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia)
             {
 
-                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhasPónte), null, true)
+                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhasPonteH), null, true)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture,
                         ImagePrefix,
@@ -986,7 +986,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
                     Titulo = "Alinhar"
                 };
 
-                botaoGravarCurvarLivre = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoGravarCurvaLivre, null, true)
+                botaoGravarCurvaLivre = new ModeloApresentacaoBotaoInterativoBiFasico(ModeloApresentacao.BotaoGravarCurvaLivre, null, true)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture, ImagePrefix, "icone_gravar_curva.png"),
                     Titulo = "Gravar"
@@ -1120,7 +1120,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             }
         }
 
-        private void ExibirMenuTipoDeLinhasPónte()
+        private void ExibirMenuTipoDeLinhasPonteH()
         {
             if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia avancado)
             {

@@ -104,7 +104,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
 
             comandoBtnOperacaoAtuadores = new SynchronizedCommand(TaskBtnOperacaoAtuadores);
 
-            CriarConponentes(singlePrecisionScreenFactory);
+            CriarComponentes(singlePrecisionScreenFactory);
             ConteudoCentralNavegacaoViewModel.AcompanharIndices(AreaTrabalhadaIndice.Dado, RendimentoIndice.Dado, VelocimetroComponent);
             CriarBotoes();
 
@@ -316,7 +316,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
             return Task.CompletedTask;
         }
 
-        private Task CriarConponentes(SinglePrecisionScreenFactory singlePrecisionScreenFactory)
+        private Task CriarComponentes(SinglePrecisionScreenFactory singlePrecisionScreenFactory)
         {
             AreaTrabalhadaIndice = new ModeloApresentacaoIndiceMetaOperacao(
                 "Area Trabalhada",

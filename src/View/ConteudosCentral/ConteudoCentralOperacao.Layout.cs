@@ -437,7 +437,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
             Grid.SetColumnSpan(botaoDose1OrTaxaFixa, 5);
             gradePressao.Children.Add(botaoDose1OrTaxaFixa);
 
-            var botaoDose2OrTaxaVariada = CriarBotaoDose(corChumbo, corLaranja, "BotaoDose2OrTaxaVarida");
+            var botaoDose2OrTaxaVariada = CriarBotaoDose(corChumbo, corLaranja, "BotaoDose2OrTaxaVariada");
             Grid.SetRow(botaoDose2OrTaxaVariada, 5);
             Grid.SetColumnSpan(botaoDose2OrTaxaVariada, 5);
             gradePressao.Children.Add(botaoDose2OrTaxaVariada);

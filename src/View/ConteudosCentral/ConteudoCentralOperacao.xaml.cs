@@ -36,8 +36,8 @@ public partial class ConteudoCentralOperacao : ContentView
         });
         modeloApresentacao.MostrarNoResumo(ResumoOperacao);
         BotaoDose1OrTaxaFixa = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaFixa) { Titulo = ListaTextos.RootOperacaoTaxaFixa };
-        BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaVariada) { Titulo = ListaTextos.RootOperacaoTaxaVariada };
-        modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
+        BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel(modeloApresentacao.ComandoTaxaVariada) { Titulo = ListaTextos.RootOperacaoTaxaVariada };
+        modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVariada);
         InitializeComponent();
     }
 
@@ -51,7 +51,7 @@ public partial class ConteudoCentralOperacao : ContentView
     public IReadOnlyList<Atuador> Atuadores { get; }
     public IModeloApresentacaoResumoOperacao ResumoOperacao { get; }
     public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose1OrTaxaFixa { get; }
-    public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVarida { get; }
+    public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVariada { get; }
 
     private static void OnConteudoCentralOperacaoViewModelChanged(BindableObject bindable, object oldValue, object newValue)
     {

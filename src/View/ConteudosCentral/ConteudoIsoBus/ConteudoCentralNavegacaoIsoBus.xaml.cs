@@ -94,7 +94,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
             this.comandoBtnOperacaoAtuadores = new SynchronizedCommand(TaskBtnOperacaoAtuadores, SynchronizationBehavior.Enqueue); ;
 
-            CriarConponentes(singlePrecisionScreenFactory);
+            CriarComponentes(singlePrecisionScreenFactory);
             ConteudoCentralNavegacaoIsoBusViewModel.AcompanharIndices(AreaTrabalhadaIndice.Dado, RendimentoIndice.Dado, VelocimetroComponent);
 
             CriarBotoes();
@@ -422,9 +422,9 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         }
 
         /// <summary>
-        /// CriarConponentes
+        /// CriarComponentes
         /// </summary>
-        private Task CriarConponentes(SinglePrecisionScreenFactory singlePrecisionScreenFactory)
+        private Task CriarComponentes(SinglePrecisionScreenFactory singlePrecisionScreenFactory)
         {
             this.AreaTrabalhadaIndice = new ModeloApresentacaoIndiceMetaOperacao(
                 "Area Trabalhada",

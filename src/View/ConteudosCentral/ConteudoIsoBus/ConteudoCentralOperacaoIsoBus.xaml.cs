@@ -38,7 +38,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
             ComandoMenuContexto = new SynchronizedCommand(TaskPopUpMenuContexto, SynchronizationBehavior.Free, true);
             CriarConteudoCentralOperacaoIsoBusViewModel();
             modeloApresentacao.CriarBotoesDaInstalacao(CriarBotoesInterativoSelecionavelDoseTeorica, CriarBotoesInterativoSelecionavelDoseReal);
-            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
+            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVariada);
             InitializeComponent();
             CriarPopUpTanque();
             }
@@ -52,7 +52,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         public ObservableCollection<Atuador> Atuadores { get; }
         public EstadosDoBotao OperacaoEstadoAtuadores { get; set; }
         public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose1OrTaxaFixa { get; set; }
-        public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVarida { get; set; }
+        public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVariada { get; set; }
 
         private async Task  TaskPopUpMenuContexto()
             {
@@ -96,7 +96,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                 {
                 Titulo = ListaTextos.RootOperacaoDose1
                 };
-            BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(ConteudoCentralOperacaoIsoBusViewModel.ComandoDoseReal2, null, true)
+            BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel(ConteudoCentralOperacaoIsoBusViewModel.ComandoDoseReal2, null, true)
                 {
                 Titulo = ListaTextos.RootOperacaoDose2
                 };
@@ -108,7 +108,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                 {
                 Titulo = ListaTextos.RootOperacaoTaxaFixa
                 };
-            BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(ConteudoCentralOperacaoIsoBusViewModel.ComandoTaxaVariada, null, true)
+            BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel(ConteudoCentralOperacaoIsoBusViewModel.ComandoTaxaVariada, null, true)
                 {
                 Titulo = ListaTextos.RootOperacaoTaxaVariada
                 };

@@ -42,7 +42,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
              CriarConteudoCentralOperacaoPonteHViewModel();
              modeloApresentacao.CriarBotoesDaInstalacao(CriarBotoesInterativoSelecionavelDoseTeorica, CriarBotoesInterativoSelecionavelDoseReal);
-             modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
+             modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVariada);
 
              InitializeComponent();
              CriarPopUpTanque();
@@ -60,7 +60,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
          public EstadosDoBotao OperacaoEstadoAtuadores { get; set; }
 
          public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose1OrTaxaFixa { get; set; }
-         public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVarida { get; set; }
+         public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVariada { get; set; }
 
          internal void AbrirMenuContexto(object sender, EventArgs e)
          {
@@ -110,7 +110,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                  Titulo = ListaTextos.RootOperacaoDose1
              };
 
-             BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(
+             BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel(
                  ConteudoCentralOperacaoPonteHViewModel.ComandoDoseReal2,
                  selecionado: true)
              {
@@ -127,7 +127,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                  Titulo = ListaTextos.RootOperacaoTaxaFixa
              };
 
-             BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel(
+             BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel(
                  ConteudoCentralOperacaoPonteHViewModel.ComandoTaxaVariada,
                  selecionado: true)
              {

@@ -47,7 +47,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
 
             this.CriarConteudoCentralOperacaoTransistorViewModel();
             modeloApresentacao.CriarBotoesDaInstalacao(this.CriarBotoesInterativoSelecionavelDoseTeorica, this.CriarBotoesInterativoSelecionavelDoseReal);
-            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVarida);
+            modeloApresentacao.MostrarTaxaNosBotoes(() => BotaoDose1OrTaxaFixa, () => BotaoDose2OrTaxaVariada);
             
 
             InitializeComponent();
@@ -61,7 +61,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         public ObservableCollection<Atuador> Atuadores { get; }
         public EstadosDoBotao OperacaoEstadoAtuadores { get; set; }
         public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose1OrTaxaFixa { get; set; }
-        public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVarida { get; set; }
+        public ModeloApresentacaoBotaoInterativoSelecionavel BotaoDose2OrTaxaVariada { get; set; }
 
         internal void AbrirMenuContexto(object sender, EventArgs e)
         {
@@ -119,7 +119,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                             (ConteudoCentralOperacaoTransistorViewModel.ComandoDoseReal1)
             { Titulo = txt.RootOperacaoDose1 };
 
-            BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel
+            BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel
                 (ConteudoCentralOperacaoTransistorViewModel.ComandoDoseReal2)
             { Titulo = txt.RootOperacaoDose2 };
 
@@ -132,7 +132,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
                   (ConteudoCentralOperacaoTransistorViewModel.ComandoTaxaFixa)
             { Titulo = txt.RootOperacaoTaxaFixa };
 
-            BotaoDose2OrTaxaVarida = new ModeloApresentacaoBotaoInterativoSelecionavel
+            BotaoDose2OrTaxaVariada = new ModeloApresentacaoBotaoInterativoSelecionavel
                 (ConteudoCentralOperacaoTransistorViewModel.ComandoTaxaVariada)
             { Titulo = txt.RootOperacaoTaxaVariada };
 
