@@ -14,7 +14,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
     public partial class ConteudoCentralOperacao : ContentView
     {
         private ConteudoCentralOperacao conteudoCentralOperacaoView;
-        private EstadoTelaRootImageConverter ConverterIMagemBarraEsquerda;
+        private EstadoTelaRootImageConverter ConverterImagemBarraEsquerda;
         private EstadoTelaRootColorConverter ConverterCorBackGroundBarraEsquerda;
         private EstadoTelaRootColorConverter ConverterCorTextoBarraEsquerda;
         private ProportionalFrame frameTanque;
@@ -79,7 +79,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
             var templateDosAtuadores = CriarTemplateAtuador();
             Resources.Add("templateDosAtuadores", templateDosAtuadores);
 
-            ConverterIMagemBarraEsquerda = new EstadoTelaRootImageConverter
+            ConverterImagemBarraEsquerda = new EstadoTelaRootImageConverter
             {
                 ImagemConfiguracaoFalse = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.engrenagem_branca.png",
                 ImagemConfiguracaoTrue = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.engrenagem_chumbo.png",
@@ -88,7 +88,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral
                 ImagemOperacaoFalse = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.operario_branco.png",
                 ImagemOperacaoTrue = "Solribex.Aplicacao.Pulverizacao.Sprayer.Imagens.operario_chumbo.png"
             };
-            Resources.Add("ConverterImagemBarraEsquerda", ConverterIMagemBarraEsquerda);
+            Resources.Add("ConverterImagemBarraEsquerda", ConverterImagemBarraEsquerda);
 
             ConverterCorBackGroundBarraEsquerda = new EstadoTelaRootColorConverter
             {
