@@ -13,8 +13,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
         {
             if(value is KilometrePerHour)
             {
-                var K = (KilometrePerHour) value;
-                return K.Value;
+                return ((KilometrePerHour) value).Value;
             }
             return "Erro";
         }

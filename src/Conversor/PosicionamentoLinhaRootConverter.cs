@@ -14,8 +14,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
         {
             if (targetType == typeof(int) && value is int)
             {
-                int indiceDa = (int)value;
-                return indiceDa == Condicao ? RetornoSeVerdadeiro : RetornoSeFalso;
+                return (int)value == Condicao ? RetornoSeVerdadeiro : RetornoSeFalso;
             }
 
             return value;

@@ -10,8 +10,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
         {
             if (targetType == typeof(bool) && value is int)
             {
-                int indiceDa = (int)value;
-                return indiceDa == 3 ? true : false;
+                return (int)value == 3;
             }
 
             return value;
