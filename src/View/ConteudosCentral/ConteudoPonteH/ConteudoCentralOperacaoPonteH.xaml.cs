@@ -87,12 +87,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.ConteudosCentral.Conteudo
         {
             var listaItensMenu = new ObservableCollection<IModeloApresentacaoItemMenu>();
             listaItensMenu.Add(new ModeloApresentacaoItemMenu(ConteudoCentralOperacaoPonteHViewModel.ComandoEncherTanque, "Abastecer", ""));
-            var mem = new ModeloApresentacaoMenuContexto(
+            var modeloMenu = new ModeloApresentacaoMenuContexto(
                 listaItensMenu,
                 ListaTextos.OperacaoTanquePopUpTitulo,
                 "");
 
-            menuContexto = new MenuContexto(mem, frameTanque, PosicaoMenuContexto.TopCenter);
+            menuContexto = new MenuContexto(modeloMenu, frameTanque, PosicaoMenuContexto.TopCenter);
             menuContexto.AlinhamentoTitulo = AlinhamentoTexto.Center;
             menuContexto.TamanhoFonteTitulo = 24;
             menuContexto.TamanhoFonteItem = 28;
