@@ -22,15 +22,15 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Conversor
                 originalValues[1] = values[1] == null ? EstadosDasSecoes.NaoSelecionada : (EstadosDasSecoes)values[1];
                 originalValues[2] = values[2] == null ? EstadosDasSecoes.NaoSelecionada : (EstadosDasSecoes)values[2];
 
-                if ((EstadosDasSecoes)originalValues[0] == (EstadosDasSecoes)EstadosDasSecoes.Selecionada)
+                if ((EstadosDasSecoes)originalValues[0] == EstadosDasSecoes.Selecionada)
                 {
                     return PathImageSecaoUm;
                 }
-                else if ((EstadosDasSecoes)originalValues[1] == (EstadosDasSecoes)EstadosDasSecoes.Selecionada)
+                else if ((EstadosDasSecoes)originalValues[1] == EstadosDasSecoes.Selecionada)
                 {
                     return PathImageSecaoDois;
                 }
-                else if ((EstadosDasSecoes)originalValues[2] == (EstadosDasSecoes)EstadosDasSecoes.Selecionada)
+                else if ((EstadosDasSecoes)originalValues[2] == EstadosDasSecoes.Selecionada)
                 {
                     return PathImageSecaoTres;
                 }

@@ -57,17 +57,17 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View
 
         public async Task<Void> RunAsync((SessaoUsuario SessaoUsuario, bool Simulacao) input, PresentationExecutionContext context, CancellationToken cancellationToken = default)
         {
-            return await ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).RunAsync(input, context, cancellationToken).WithSync();
+            return await ModeloApresentacao.RunAsync(input, context, cancellationToken).WithSync();
         }
 
         public Task<bool> Finish(Void result)
         {
-            return ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).Finish(result);
+            return ModeloApresentacao.Finish(result);
         }
 
         public Task<bool> FinishWithError(Exception exception)
         {
-            return ((PresentationModelBase<(SessaoUsuario, bool), Void>)ModeloApresentacao).FinishWithError(exception);
+            return ModeloApresentacao.FinishWithError(exception);
         }
 
 

@@ -1093,7 +1093,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         {
             if (ModeloApresentacao is SeletorPulverizacaoTransistorVeiculoGuia avancado)
             {
-                ((PulverizacaoTransistorVeiculoGuia)avancado).ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
+                avancado.ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
             }
             if (botaoVoltar != null)
             {
@@ -1124,7 +1124,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         {
             if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia avancado)
             {
-                ((PulverizacaoPonteHVeiculoGuia)avancado).ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
+                avancado.ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
             }
             if (botaoVoltar != null)
             {

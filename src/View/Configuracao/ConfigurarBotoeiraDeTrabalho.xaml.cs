@@ -45,7 +45,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
 
         private void TapGestureRecognizer_Tapped(object sender, System.EventArgs e)
         {
-            ((PopUpPosicionavel)(object)ModeloApresentacao.AvisoInverterLeituraDoSensorPopUp).AtualizarPosicao(FrameAvisoInverterLeituraDoSensorPopUp);
+            ((PopUpPosicionavel)ModeloApresentacao.AvisoInverterLeituraDoSensorPopUp).AtualizarPosicao(FrameAvisoInverterLeituraDoSensorPopUp);
         }
     }
 }

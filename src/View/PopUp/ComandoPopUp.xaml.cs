@@ -20,11 +20,11 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.PopUp
             get;
         }
 
-        public System.Threading.Tasks.Task<Void> RunAsync (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario input, Solribex.Presentation.View.PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken)) => ((Solribex.Presentation.View.UseCase.PresentationModelBase<Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, Void>)ModeloApresentacao).RunAsync (input, context, cancellationToken);
+        public System.Threading.Tasks.Task<Void> RunAsync (Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario input, Solribex.Presentation.View.PresentationExecutionContext context, System.Threading.CancellationToken cancellationToken = default(System.Threading.CancellationToken)) => ModeloApresentacao.RunAsync (input, context, cancellationToken);
 
-        public System.Threading.Tasks.Task<bool> Finish (Void result) => ((Solribex.Presentation.View.UseCase.PresentationModelBase<Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, Void>)ModeloApresentacao).Finish (result);
+        public System.Threading.Tasks.Task<bool> Finish (Void result) => ModeloApresentacao.Finish (result);
 
-        public System.Threading.Tasks.Task<bool> FinishWithError (global::System.Exception exception) => ((Solribex.Presentation.View.UseCase.PresentationModelBase<Solribex.Aplicacao.Login.Aplicacao.Login.SessaoUsuario, Void>)ModeloApresentacao).FinishWithError (exception);
+        public System.Threading.Tasks.Task<bool> FinishWithError (global::System.Exception exception) => ModeloApresentacao.FinishWithError (exception);
 
         protected override bool OnBackButtonPressed ()
         {
