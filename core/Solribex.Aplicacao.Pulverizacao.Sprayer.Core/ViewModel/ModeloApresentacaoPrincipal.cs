@@ -25,31 +25,31 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel
                                            Factory<PresenterBase<SeletorPulverizacaoTransistorVeiculoGuia, SessaoDoDispositivo, Void>> fabricaTransistorComGuia)
         {
             this.controlador = controlador;
-            ComandoConfiguracao0 = Abrir(fabricaPonteH);
-            ComandoConfiguracao1 = Abrir(fabricaIsoBus);
-            ComandoConfiguracao2 = Abrir(fabricaTransistor);
-            ComandoConfiguracao4 = Abrir(fabricaPonteHComGuia);
-            ComandoConfiguracao5 = Abrir(fabricaIsoBusComGuia);
-            ComandoConfiguracao6 = Abrir(fabricaTransistorComGuia);
+            ComandoConfiguracaoPonteH = Abrir(fabricaPonteH);
+            ComandoConfiguracaoIsoBus = Abrir(fabricaIsoBus);
+            ComandoConfiguracaoTransistor = Abrir(fabricaTransistor);
+            ComandoConfiguracaoPonteHComGuia = Abrir(fabricaPonteHComGuia);
+            ComandoConfiguracaoIsoBusComGuia = Abrir(fabricaIsoBusComGuia);
+            ComandoConfiguracaoTransistorComGuia = Abrir(fabricaTransistorComGuia);
         }
 
         /// <summary>Ponte H (sem veículo).</summary>
-        public SynchronizedCommand ComandoConfiguracao0 { get; }
+        public SynchronizedCommand ComandoConfiguracaoPonteH { get; }
 
         /// <summary>IsoBus.</summary>
-        public SynchronizedCommand ComandoConfiguracao1 { get; }
+        public SynchronizedCommand ComandoConfiguracaoIsoBus { get; }
 
         /// <summary>Transistor.</summary>
-        public SynchronizedCommand ComandoConfiguracao2 { get; }
+        public SynchronizedCommand ComandoConfiguracaoTransistor { get; }
 
         /// <summary>Ponte H com o guia do veículo.</summary>
-        public SynchronizedCommand ComandoConfiguracao4 { get; }
+        public SynchronizedCommand ComandoConfiguracaoPonteHComGuia { get; }
 
         /// <summary>IsoBus com o guia do veículo.</summary>
-        public SynchronizedCommand ComandoConfiguracao5 { get; }
+        public SynchronizedCommand ComandoConfiguracaoIsoBusComGuia { get; }
 
         /// <summary>Transistor (válvula de 3 fios) com o guia do veículo.</summary>
-        public SynchronizedCommand ComandoConfiguracao6 { get; }
+        public SynchronizedCommand ComandoConfiguracaoTransistorComGuia { get; }
 
         /// <summary>Abre a página, sobre esta, com uma sessão aberta agora no controlador; termina quando ela sai.</summary>
         private SynchronizedCommand Abrir<TConfig>(Factory<PresenterBase<TConfig, SessaoDoDispositivo, Void>> fabrica) =>

@@ -24,12 +24,12 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         public TelaControladores(ModeloApresentacaoPrincipal modeloApresentacao)
         {
             BindingContext = ModeloApresentacao = modeloApresentacao;
-            BotaoControladorPonteH = new(ModeloApresentacao.ComandoConfiguracao0, null, "Pulverizacao Ponte H");
-            BotaoControladorIsoBus = new(ModeloApresentacao.ComandoConfiguracao1, null, "Pulverizacao iso Bus");
-            BotaoControladorTransistor = new(ModeloApresentacao.ComandoConfiguracao2, null, "Pulverizacao Transistor");
-            BotaoControladorPonteHComGuia = new(ModeloApresentacao.ComandoConfiguracao4, string.Format(CultureInfo.CurrentCulture, $"Solribex.{nameof(Aplicacao)}.{nameof(Pulverizacao)}.{nameof(Sprayer)}.{nameof(Imagens)}.img_comando_de_valvula.png"), "Ponte H");
-            BotaoControladorIsoBusComGuia = new(ModeloApresentacao.ComandoConfiguracao5, null, "Pulverizacao iso Bus Com Guia");
-            BotaoControladorTransistorComGuia = new(ModeloApresentacao.ComandoConfiguracao6, string.Format(CultureInfo.CurrentCulture, $"Solribex.{nameof(Aplicacao)}.{nameof(Pulverizacao)}.{nameof(Sprayer)}.{nameof(Imagens)}.Pulverização.png"), "Válvula 3 fios");
+            BotaoControladorPonteH = new(ModeloApresentacao.ComandoConfiguracaoPonteH, null, "Pulverizacao Ponte H");
+            BotaoControladorIsoBus = new(ModeloApresentacao.ComandoConfiguracaoIsoBus, null, "Pulverizacao iso Bus");
+            BotaoControladorTransistor = new(ModeloApresentacao.ComandoConfiguracaoTransistor, null, "Pulverizacao Transistor");
+            BotaoControladorPonteHComGuia = new(ModeloApresentacao.ComandoConfiguracaoPonteHComGuia, string.Format(CultureInfo.CurrentCulture, $"Solribex.{nameof(Aplicacao)}.{nameof(Pulverizacao)}.{nameof(Sprayer)}.{nameof(Imagens)}.img_comando_de_valvula.png"), "Ponte H");
+            BotaoControladorIsoBusComGuia = new(ModeloApresentacao.ComandoConfiguracaoIsoBusComGuia, null, "Pulverizacao iso Bus Com Guia");
+            BotaoControladorTransistorComGuia = new(ModeloApresentacao.ComandoConfiguracaoTransistorComGuia, string.Format(CultureInfo.CurrentCulture, $"Solribex.{nameof(Aplicacao)}.{nameof(Pulverizacao)}.{nameof(Sprayer)}.{nameof(Imagens)}.Pulverização.png"), "Válvula 3 fios");
             InitializeComponent();
         }
 

@@ -175,7 +175,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.Configuracao
 
             var linhaInercia = CriarLinha(3, colunasLinha);
             linhaInercia.Children.Add(CriarDescricao(ListaTextos.ConfigurarSecoesInerciaDoCortedeSecao, 1));
-            var botaoInercia = CriarBotao("EstadoBtnInerciaDoCoroteDeSecao", "UILivre", "BtnInerciaDoCorteDeSecao", 3, CriarTextoBotao(LayoutOptions.FillAndExpand));
+            var botaoInercia = CriarBotao("EstadoBtnInerciaDoCorteDeSecao", "UILivre", "BtnInerciaDoCorteDeSecao", 3, CriarTextoBotao(LayoutOptions.FillAndExpand));
             botaoInercia.HasShadow = true;
             linhaInercia.Children.Add(botaoInercia);
             gradeConfiguracao.Children.Add(linhaInercia);

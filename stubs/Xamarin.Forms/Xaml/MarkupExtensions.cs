@@ -9,7 +9,7 @@ namespace Xamarin.Forms.Xaml
 {
     [Flags] public enum XamlCompilationOptions { Compile = 1 << 1 }
 
-    // AllowMultiple: the pieces of one partial class (A.xaml.cs, A.2.xaml.cs) may each carry it; XAML is never compiled here.
+    // AllowMultiple: the pieces of one partial class (A.xaml.cs, A.Titulo.cs, ...) may each carry it; XAML is never compiled here.
     [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Module | AttributeTargets.Class, Inherited = false, AllowMultiple = true)]
     public sealed class XamlCompilationAttribute : Attribute
     {

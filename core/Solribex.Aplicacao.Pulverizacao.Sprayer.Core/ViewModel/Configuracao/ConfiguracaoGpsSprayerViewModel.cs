@@ -17,8 +17,8 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             Carregar();
         }
 
-        /// <summary>Os tipos de antena (a tela os lista sob este nome).</summary>
-        public IReadOnlyList<string> ListaTipoSimulacao { get; } = new[] { "GPS", "GPS RTK", "Simulador" };
+        /// <summary>Os tipos de antena.</summary>
+        public IReadOnlyList<string> ListaTipoAntena { get; } = new[] { "GPS", "GPS RTK", "Simulador" };
 
         public string TipoAntenaSelecionado { get; set; }
 
@@ -29,28 +29,28 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public IReadOnlyList<int> ListaBaudratePadrao { get; } = new[] { 4800, 9600, 19200, 38400, 57600, 115200 };
 
-        public int BaundrateSelecionado { get; set; }
+        public int BaudrateSelecionado { get; set; }
 
         /// <summary>Os endereços (IDs) que a antena pode ter: os dos módulos da eletrônica.</summary>
         public IReadOnlyList<int> ListaEnderecoDaAntena => ConfiguracaoDeEnderecoViewModelBase.Modulos;
 
         /// <summary>O endereço (ID) da antena: a tela o mostra desabilitado.</summary>
-        public object TipoSimulacaoType { get; set; }
+        public object EnderecoDaAntenaSelecionado { get; set; }
 
         protected override void Carregar()
         {
             TipoAntenaSelecionado = configuracao.GpsTipoAntena;
             ParametroNomeDaPortaSerial = configuracao.GpsPortaSerial;
-            BaundrateSelecionado = configuracao.GpsBaudrate;
-            TipoSimulacaoType = configuracao.GpsEnderecoDaAntena;
+            BaudrateSelecionado = configuracao.GpsBaudrate;
+            EnderecoDaAntenaSelecionado = configuracao.GpsEnderecoDaAntena;
         }
 
         protected override Task<bool> Gravar()
         {
             configuracao.GpsTipoAntena = TipoAntenaSelecionado;
             configuracao.GpsPortaSerial = ParametroNomeDaPortaSerial;
-            configuracao.GpsBaudrate = BaundrateSelecionado;
-            configuracao.GpsEnderecoDaAntena = (int)TipoSimulacaoType;
+            configuracao.GpsBaudrate = BaudrateSelecionado;
+            configuracao.GpsEnderecoDaAntena = (int)EnderecoDaAntenaSelecionado;
             return Task.FromResult(true);
         }
     }

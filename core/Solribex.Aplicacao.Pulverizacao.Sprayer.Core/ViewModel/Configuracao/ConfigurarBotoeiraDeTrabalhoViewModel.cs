@@ -28,7 +28,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             this.controlador = controlador;
             AvisoInverterLeituraDoSensorPopUp = fabricaAviso.Create();
             ComandoAvisoInverterLeituraDoSensorPopUp = new SynchronizedCommand(
-                () => AbrirComEstado(AvisoInverterLeituraDoSensorPopUp, e => EstadoBtnavisoInverterLeituraDoSensor = e), SynchronizationBehavior.Ignore, true);
+                () => AbrirComEstado(AvisoInverterLeituraDoSensorPopUp, e => EstadoBtnAvisoInverterLeituraDoSensor = e), SynchronizationBehavior.Ignore, true);
             BtnConfiguracaoPower = new SynchronizedCommand(() =>
             {
                 controlador.Modo = AplicacaoLigada ? ModoDoComando.Desligado : ModoDoComando.Ligado;
@@ -48,7 +48,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         /// <summary>Se o aparelho está aplicando (o comando não está desligado).</summary>
         public bool AplicacaoLigada { get; private set; }
 
-        public EstadosDoBotao EstadoBtnavisoInverterLeituraDoSensor { get; private set; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstadoBtnAvisoInverterLeituraDoSensor { get; private set; } = EstadosDoBotao.Normal;
 
         /// <summary>O popup do aviso, que a tela posiciona junto ao ícone tocado.</summary>
         public PresenterBase<AvisoInverterLeituraDoSensorPopUpViewModel, Void, Void> AvisoInverterLeituraDoSensorPopUp { get; }

@@ -26,7 +26,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
             this.configuracao = configuracao;
             BtnLarguraDasSecoes = Comando(() => AbrirComEstado(fabricaLarguraDasSecoes.Create(), e => EstadoBtnLarguraDasSecoes = e));
             BtnDistanciaEntreOGpsEAAplicacao = Comando(() => AbrirComEstado(fabricaDistanciaEntreGpsEaAplicacao.Create(), e => EstadoBtnDistanciaEntreOGpsEAAplicacao = e));
-            BtnInerciaDoCorteDeSecao = Comando(() => AbrirComEstado(fabricaInerciaDoCorteDasSecoes.Create(), e => EstadoBtnInerciaDoCoroteDeSecao = e));
+            BtnInerciaDoCorteDeSecao = Comando(() => AbrirComEstado(fabricaInerciaDoCorteDasSecoes.Create(), e => EstadoBtnInerciaDoCorteDeSecao = e));
             BtnDeslocamentoDaSecaoCentral = Comando(() => AbrirComEstado(fabricaDistanciaEntreGpsEaSecaoCentral.Create(), e => EstadoBtnDeslocamentoDaSecaoCentral = e));
             Carregar();
         }
@@ -36,7 +36,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         public EstadosDoBotao EstadoBtnLarguraDasSecoes { get; private set; } = EstadosDoBotao.Normal;
         public EstadosDoBotao EstadoBtnDistanciaEntreOGpsEAAplicacao { get; private set; } = EstadosDoBotao.Normal;
-        public EstadosDoBotao EstadoBtnInerciaDoCoroteDeSecao { get; private set; } = EstadosDoBotao.Normal;
+        public EstadosDoBotao EstadoBtnInerciaDoCorteDeSecao { get; private set; } = EstadosDoBotao.Normal;
         public EstadosDoBotao EstadoBtnDeslocamentoDaSecaoCentral { get; private set; } = EstadosDoBotao.Normal;
 
         /// <summary>O botão de informação não tem aviso: fica Normal e sem comando.</summary>

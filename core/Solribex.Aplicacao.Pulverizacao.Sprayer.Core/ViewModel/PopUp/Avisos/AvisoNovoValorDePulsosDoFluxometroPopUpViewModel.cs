@@ -23,7 +23,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos
             BtnConfirmar = new SynchronizedCommand(TaskBtnConfirmar, SynchronizationBehavior.Ignore, true);
         }
 
-        public int? NovoValordePulsosDoFluxometro { get; private set; }
+        public int? NovoValorDePulsosDoFluxometro { get; private set; }
 
         /// <summary>Se o novo valor foi gravado da última vez que o aviso foi aberto.</summary>
         public bool Confirmado { get; private set; }
@@ -34,14 +34,14 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.PopUp.Avisos
 
         protected override Task OnRunAsync(int? input, CancellationToken cancellationToken)
         {
-            NovoValordePulsosDoFluxometro = input;
+            NovoValorDePulsosDoFluxometro = input;
             Confirmado = false;
             return Task.CompletedTask;
         }
 
         private Task<bool> TaskBtnConfirmar()
         {
-            if (NovoValordePulsosDoFluxometro is int novo)
+            if (NovoValorDePulsosDoFluxometro is int novo)
             {
                 comando.PulsosPorLitroDoFluxometro = novo;
                 Confirmado = true;
