@@ -127,6 +127,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Assert.True(guia.LinhaCriada);
             Assert.True(Botao(pagina, "Realinhar").IsEnabled);
             TocarBotao(pagina, "Voltar");
+            Assert.True(guia.ExibindoTiposDeLinha); // o Voltar mostra de novo os tipos de linha, ao guia também
             TocarBotao(pagina, "Reta AB"); // o menu da reta aberto de novo não apaga a linha
             Assert.True(guia.LinhaCriada);
             aparelho.Rumo = 90;

@@ -888,7 +888,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
             if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia)
             {
 
-                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhasPonteH), null, true)
+                botaoTipoLinhaGuia = new ModeloApresentacaoBotaoInterativoBiFasico(new SynchronizedCommand(ExibirMenuTipoDeLinhas), null, true)
                 {
                     Imagem = string.Format(CultureInfo.CurrentCulture,
                         ImagePrefix,
@@ -1091,38 +1091,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.View.AplicativoSprayer
         }
         private void ExibirMenuTipoDeLinhas()
         {
-            if (ModeloApresentacao is SeletorPulverizacaoTransistorVeiculoGuia avancado)
-            {
-                avancado.ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
-            }
-            if (botaoVoltar != null)
-            {
-                botaoVoltar.Comando = new SynchronizedCommand(CriarBarraDireitaNavegacaoSprayer);
-            }
-
-            List<ModeloApresentacaoBotaoInterativo> botaoMenuTipoDeLinhas = new List<ModeloApresentacaoBotaoInterativo>()
-            {
-                botaoRetaAb,
-                botaoCurvaAb,
-                botaoCurvaLivre,
-                botaoTiroReto,
-                botaoVoltar,
-                botaoPowerSprayer,
-            };
-
-            if (BarraTelas?.BotoesInterativos != null)
-            {
-                BarraTelas.SubstituirTodosBotoes(new List<ModeloApresentacaoBotaoInterativoSelecionavel>(), botaoMenuTipoDeLinhas);
-            }
-            else
-            {
-                BarraTelas = new ModeloApresentacaoBarraBotoesInterativos(botaoMenuTipoDeLinhas);
-            }
-        }
-
-        private void ExibirMenuTipoDeLinhasPonteH()
-        {
-            if (ModeloApresentacao is SeletorPulverizacaoPonteHVeiculoGuia avancado)
+            if (ModeloApresentacao is ConfiguracaoSprayerVeiculoGuia avancado)
             {
                 avancado.ModeloAplicacaoControladorVeiculoGuia.ComandoExibirTipoDeLinha.Execute(null);
             }
