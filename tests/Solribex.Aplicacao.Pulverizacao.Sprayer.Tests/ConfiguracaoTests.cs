@@ -68,6 +68,18 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Tests
             Tocar(encher, "Cancelar");
             await fim;
             Assert.Equal(250, Servico<Tanque>(app).Quantidade);
+
+            // o tanque não guarda mais que a capacidade: nem ao encher, nem quando ela diminui
+            encher = Abrir<EncherTanque, EncherTanqueViewModel>(app, out fim);
+            Entradas(encher).Single().Text = "5000";
+            Tocar(encher, "Confirmar");
+            await fim;
+            Assert.Equal(1000, Servico<Tanque>(app).Quantidade);
+            tela = Abrir<ConfigurarTanque, ConfigurarTanqueViewModel>(app, out fim);
+            Entradas(tela)[0].Text = "100";
+            Tocar(tela, "Confirmar");
+            await fim;
+            Assert.Equal(100, Servico<Tanque>(app).Quantidade);
         }
 
         [Theory]

@@ -21,14 +21,25 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.Modelos
             };
         }
 
+        private double capacidade = 2000;
+        private double quantidade;
+
         /// <summary>Capacidade do tanque (litros).</summary>
-        public double Capacidade { get; set; } = 2000;
+        public double Capacidade
+        {
+            get => capacidade;
+            set { capacidade = value; Quantidade = System.Math.Min(quantidade, value); }
+        }
 
         /// <summary>Nível de alarme.</summary>
         public double NivelAlarme { get; set; } = 15;
 
-        /// <summary>Quantidade presente no tanque (litros).</summary>
-        public double Quantidade { get; set; }
+        /// <summary>Quantidade presente no tanque (litros): não cabe mais que a capacidade.</summary>
+        public double Quantidade
+        {
+            get => quantidade;
+            set => quantidade = System.Math.Min(value, capacidade);
+        }
 
         /// <summary>Quanto do tanque está cheio, de 0 a 100.</summary>
         public double Percentual => Capacidade > 0 ? System.Math.Min(100, 100 * Quantidade / Capacidade) : 0;

@@ -29,7 +29,6 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
         protected override Task<bool> Gravar()
         {
             tanque.Capacidade = CapacidadeDoTanque;
-            tanque.Quantidade = System.Math.Min(tanque.Quantidade, tanque.Capacidade); // não cabe mais que a capacidade
             tanque.NivelAlarme = NivelAlarme;
             return Task.FromResult(true);
         }

@@ -54,7 +54,7 @@ namespace Solribex.Aplicacao.Pulverizacao.Sprayer.Core.ViewModel.Configuracao
 
         protected override Task<bool> Gravar()
         {
-            tanque.Quantidade = System.Math.Min(CapacidadePresenteNoTanque, tanque.Capacidade); // não cabe mais que a capacidade
+            tanque.Quantidade = CapacidadePresenteNoTanque;
             return Task.FromResult(true);
         }
     }
